@@ -1,0 +1,9 @@
+namespace ZenleLin.Core.Forms.LogBook.ListRows
+{
+	class SALListRow
+	{
+        public SALListRow()
+		{
+		}
+	}
+}

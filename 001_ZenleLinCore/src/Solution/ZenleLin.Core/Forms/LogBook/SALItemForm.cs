@@ -1,0 +1,9 @@
+namespace ZenleLin.Core.Forms.LogBook
+{
+	class SALItemForm
+	{
+        public SALItemForm()
+        {
+        }
+    }
+}

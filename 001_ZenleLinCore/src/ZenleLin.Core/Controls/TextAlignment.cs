@@ -1,0 +1,9 @@
+namespace ZenleLin.Core.Controls
+{
+    public enum TextAlignment
+    {
+        Left,
+        Center,
+        Right
+    }
+}

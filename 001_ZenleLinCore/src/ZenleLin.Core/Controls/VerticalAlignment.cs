@@ -1,0 +1,10 @@
+namespace ZenleLin.Core.Controls
+{
+    public enum VerticalAlignment
+    {
+        Top,
+        Middle,
+        Bottom,
+        Stretch
+    }
+}

@@ -1,0 +1,7 @@
+namespace ZenleLin.Core.DeviceServices
+{
+	public enum BarCodeSimulationType
+	{
+		Unable, Cancel, Scan
+	}
+}

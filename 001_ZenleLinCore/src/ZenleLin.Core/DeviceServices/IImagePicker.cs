@@ -1,0 +1,8 @@
+namespace ZenleLin.Core.DeviceServices
+{
+  public enum ImagesPickerSource
+    {
+        Camera,
+        FileLibrary
+    }
+}

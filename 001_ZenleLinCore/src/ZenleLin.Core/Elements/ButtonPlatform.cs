@@ -1,0 +1,4 @@
+namespace ZenleLin.Core.Elements
+{
+    public enum ButtonPlatform { Android,iOS, Both, None }
+}

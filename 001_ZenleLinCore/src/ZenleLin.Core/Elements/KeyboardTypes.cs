@@ -1,0 +1,10 @@
+namespace ZenleLin.Core.Elements
+{
+	public enum KeyboardTypes
+	{
+		Alpha,
+		Numeric,
+		Email,
+		Phone
+	}
+}

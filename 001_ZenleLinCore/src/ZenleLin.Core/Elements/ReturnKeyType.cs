@@ -1,0 +1,4 @@
+namespace ZenleLin.Core.Elements
+{
+    public enum ReturnKeyType { Enter, Done, Next, Search };
+}

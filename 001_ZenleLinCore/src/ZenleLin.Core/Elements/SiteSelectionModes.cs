@@ -1,0 +1,7 @@
+namespace ZenleLin.Core.Elements
+{
+    public enum SiteSelectionModes
+    {
+        OnlineForUser, LocalSiteMaster, ToSite, Issue
+    }
+}

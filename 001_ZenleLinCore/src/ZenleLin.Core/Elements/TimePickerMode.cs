@@ -1,0 +1,4 @@
+namespace ZenleLin.Core.Elements
+{
+    public enum TimePickerMode { TimeOfDay, Duration, DurationSeconds }
+}

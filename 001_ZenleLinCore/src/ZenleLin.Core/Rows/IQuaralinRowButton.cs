@@ -1,0 +1,11 @@
+using MvvmCross.Core.ViewModels;
+
+namespace ZenleLin.Core.Rows
+{
+    public interface IQuaralinRowButton
+    {
+        IMvxCommand TapCommand { get; set; }
+
+        string Caption { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace ZenleLin.Core.Android.AppServices
+{
+	public interface IResourceLookup
+	{
+		int GetImageResourceId(string imageName);
+	}
+}

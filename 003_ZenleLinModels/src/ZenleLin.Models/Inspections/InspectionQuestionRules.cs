@@ -1,0 +1,9 @@
+namespace ZenleLin.Models.Inspections
+{
+    public class InspectionQuestionRules : QuaralinModelBase
+    {
+        public InspectionQuestionRules()
+        {
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace ZenleLin.Repository.Modules
+{
+
+    public class CommonServices
+    {
+       
+    }
+
+   
+}

@@ -1,0 +1,34 @@
+using ZenleLin.Core.Controls;
+using ZenleLin.Models.ListBoxes;
+using ZenleLin.Models.Truck;
+using MvvmCross.Core.ViewModels;
+using EvteDex.WorkRequest.Models.Inspections;
+using EvteDex.WorkRequest.Models.Inspections.Questions;
+
+namespace EvteDex.WorkRequest.Controls
+{
+    public interface IQuestionHeader : IQuaralinCustomControl
+    {
+        IMvxCommand ShowQuestionsListCommand { get; set; }
+
+        string QuestionText { get; set; }
+
+        IMvxCommand NextQuestionCommand { get; set; }
+
+        bool NextQuestionEnabled { get; set; }
+
+        IMvxCommand PrevQuestionCommand { get; set; }
+
+        bool PrevQuestionEnabled { get; set; }
+
+        bool NotesExists { get; set; }
+
+        IMvxCommand AddNotesCommand { get; set; }
+
+        bool HelpExists { get; set; }
+
+        IMvxCommand ShowHelpCommand { get; set; }
+
+        IMvxCommand FinishCommand { get; set; }
+    }
+}

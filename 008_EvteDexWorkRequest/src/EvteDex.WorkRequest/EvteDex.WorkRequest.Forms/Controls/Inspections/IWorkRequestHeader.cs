@@ -1,0 +1,29 @@
+using ZenleLin.Core.Controls;
+using ZenleLin.Models.ListBoxes;
+using ZenleLin.Models.Truck;
+using MvvmCross.Core.ViewModels;
+using EvteDex.WorkRequest.Models.Inspections;
+using EvteDex.WorkRequest.Models.Inspections.Questions;
+using EvteDex.WorkRequest.Models.Inspections.Responses;
+
+namespace EvteDex.WorkRequest.Controls
+{
+    public interface IWorkRequestHeader : IQuaralinCustomControl
+    {
+        string RequestDescription { get; set; }
+
+        string RequestDetails { get; set; }
+
+        string Location { get; set; }
+
+        string AssignedTo { get; set; }
+
+        string RequestedBy { get; set; }
+
+        string Priority { get; set; }
+
+        string DueDate { get; set; }
+
+        string Status { get; set; }
+    }
+}

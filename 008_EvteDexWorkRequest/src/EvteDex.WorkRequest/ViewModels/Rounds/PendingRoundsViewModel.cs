@@ -1,0 +1,73 @@
+using System;
+using System.Collections.ObjectModel;
+using ZenleLin;
+using ZenleLin.Core;
+using ZenleLin.Core.ViewModels.QuaralinViewModel;
+using ZenleLin.Interface.Repositories;
+using ZenleLin.Models.Maintenance.ReadOnlyViews;
+using ZenleLin.Models.Rounds.ReadOnlyViews;
+using ZenleLin.Repository;
+using MvvmCross.Core.ViewModels;
+
+
+namespace EvteDex.WorkRequest.ViewModels.Rounds
+{
+    public class PendingRoundsViewModel : MaintenanceViewModel
+    {
+        private ObservableCollection<RoundHistoryMasterSummary> _roundHistoryMasterSummaries;
+        public PendingRoundsViewModel()
+            : base()
+        {
+        }
+
+        public ObservableCollection<RoundHistoryMasterSummary> RoundHistoryMasterSummaries
+        {
+            get { return _roundHistoryMasterSummaries; }
+        }
+
+        private void ShowRound(RoundHistoryMasterSummary roundMasterSummary)
+        {
+            ShowViewModel<RoundDetailViewModel>(GuidLaunchArg.Create("rhm_u_row_id", roundMasterSummary.rhm_u_row_id));
+        }
+
+        private void ShowAddNewRound()
+        {
+            ShowViewModel<RoundPickerViewModel>();
+        }
+
+
+         public async override void DidAppear()
+        {       
+            base.DidAppear();
+            _roundHistoryMasterSummaries = (await Repo.Rounds.GetRoundHistoryMasterPending()).ToObservableCollection();
+            RaisePropertyChanged(() => RoundHistoryMasterSummaries);
+        }
+
+        public IMvxCommand RoundSelectedCommand
+        {
+            get
+            {
+                return new MvxCommand<RoundHistoryMasterSummary>(wos =>
+                {
+                    ShowRound(wos);
+                });
+            }
+        }
+
+        public IMvxCommand AddNewRoundCommand
+        {
+            get
+            {
+                return new MvxCommand<RoundHistoryMasterSummary>(wos =>
+                {
+                    ShowAddNewRound();
+                });
+            }
+        }
+        
+        protected override bool CanNavigate()
+        {
+            return true;
+        }
+    }
+}

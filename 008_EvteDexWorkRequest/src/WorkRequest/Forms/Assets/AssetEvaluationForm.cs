@@ -1,0 +1,9 @@
+namespace EvteDex.WorkRequest.Forms.Assets
+{
+    class AssetEvaluationForm
+    {
+        public AssetEvaluationForm()
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace EvteDex.WorkRequest.Forms.Assets
+{
+    class AssetEvaluationListForm
+    {
+        public AssetEvaluationListForm()
+        {
+        }
+    }
+}
