@@ -17,19 +17,21 @@ namespace ZenleLin.Core.Database
 
 		Task<T> ExecuteScalarAsync<T> (string sql, params Object[] args);
 
-		Task<int> DropTableAsync<T>(CancellationToken cancellationToken = default(CancellationToken)) where T : class;
+		Task<int> DropTableAsync<T>(CancellationToken cancellationToken = default(CancellationToken)) where T : class, new();
 
-		Task<T> FindAsync<T>(Expression<Func<T, bool>> predicate, CancellationToken cancellationToken = default(CancellationToken)) where T:class;
+		Task<T> FindAsync<T>(Expression<Func<T, bool>> predicate, CancellationToken cancellationToken = default(CancellationToken)) where T : class, new();
 
-		Task<T> FindAsync<T>(object pk, CancellationToken cancellationToken = default(CancellationToken)) where T : class;
+		Task<T> FindAsync<T>(object pk, CancellationToken cancellationToken = default(CancellationToken)) where T : class, new();
 
-		Task<T> GetAsync<T>(Expression<Func<T, bool>> predicate, CancellationToken cancellationToken = default(CancellationToken)) where T : class;
+		Task<T> GetAsync<T>(Expression<Func<T, bool>> predicate, CancellationToken cancellationToken = default(CancellationToken)) where T : class, new();
 
-		Task<T> GetAsync<T>(object pk, CancellationToken cancellationToken = default(CancellationToken)) where T:class;
+		Task<T> GetAsync<T>(object pk, CancellationToken cancellationToken = default(CancellationToken)) where T : class, new();
 
-        Task<List<T>> QueryAsync<T>(string sql, params object[] args) where T : class;
+        Task<List<T>> QueryAsync<T>(string sql, params object[] args) where T : class, new();
 
-        SQLite.Net.Async.AsyncTableQuery<T> Table<T>() where T : class;
+        Task QueryAsync(string sql, params object[] args);
+
+        SQLite.Net.Async.AsyncTableQuery<T> Table<T>() where T : class, new();
 
 		Task<int> InsertAllAsync(
 			IEnumerable items, CancellationToken cancellationToken = default(CancellationToken));
@@ -43,5 +45,7 @@ namespace ZenleLin.Core.Database
         void Init();
 
         void Execute (string query, params object[] args);
+
+        void DBLogError(Exception ex);
     }
 }

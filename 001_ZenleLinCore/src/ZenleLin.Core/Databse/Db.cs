@@ -1,12 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using ZenleLin.Models.DbAccess;
 using MvvmCross.Platform;
 using SQLite.Net.Interop;
 using ZenleLin.Core.DeviceServices;
-using ZenleLin.Models.WorkOrders;
-using ZenleLin.Models.Dispenser;
 
 namespace ZenleLin.Core.Database
 {
@@ -41,45 +38,9 @@ namespace ZenleLin.Core.Database
           
             var connection = Connection;
                        
-            List<Type> tablesToCreate = new List<Type>
-            {
-                typeof(TboUser),
-                typeof(TboDatabaseInfo),
-                typeof(TblNSGroup),
-                typeof(TblNSPriority),
-                typeof(TboApplication),
-                typeof(TboAppSetting),
-                typeof(TboPerformanceIssue),
-                typeof(TboNotificationInfo),
+            List<Type> tablesToCreate = AppServices.Services.AppInfo.GetTypesForDBTables();
 
-                typeof(TblWorkOrderDispenserCompound),
-
-                typeof(TboWorkOrderDispenserLog),
-                typeof(TblWorkOrderDispenser),
-                typeof(TblWorkOrder),
-                typeof(TblWorkOrderBarcode),
-
-                typeof(TblFooterStatus),
-                typeof(TblWorkOrderService),
-                typeof(TboSyncRequestLog),
-
-                typeof(TblAccount),
-                typeof(TblCustomer),
-                typeof(TblCustomerBarcode),
-
-                 typeof(TboInventoryHeader),
-                 typeof(TboInventoryLine),
-                 typeof(TblEquipment),
-                 typeof(TblEquipmentType),
-                 typeof(TblEquipmentModel),
-                 typeof(TblEquipmentManufacturer),
-            };
-
-            foreach (var table in tablesToCreate)
-            {
-                await connection.CreateTableAsync(table);
-            }
-
+            await connection.CreateTablesAsync(tablesToCreate.ToArray());
         }
     }
 }
