@@ -1,0 +1,16 @@
+// Stand-in for Android.Content.DialogClickEventArgs (Mono.Android): which button (negative constants) or list item
+// (its position) of a dialog was clicked.
+using System;
+
+namespace Android.Content
+{
+    public class DialogClickEventArgs : EventArgs
+    {
+        public DialogClickEventArgs(int which)
+        {
+            Which = which;
+        }
+
+        public int Which { get; }
+    }
+}
