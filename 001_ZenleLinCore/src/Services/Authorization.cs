@@ -1,7 +1,7 @@
 using System;
 using System.Threading.Tasks;
 using ZenleLin.Core.Models;
-using ZenleLin.Core.Models.AuthorizationModel;
+using static ZenleLin.Core.Models.AuthorizationModel;
 
 namespace ZenleLin.Core.Services
 {

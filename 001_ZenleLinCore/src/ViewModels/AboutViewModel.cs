@@ -2,10 +2,10 @@ using System;
 
 using MvvmCross.Core.ViewModels;
 using MvvmCross.Platform;
-using ZenleLin.Core.AppServices.Services;
+using static ZenleLin.Core.AppServices.Services;
 using ZenleLin.Core.DeviceServices;
 using ZenleLin.Core.Models;
-using ZenleLin.Core.DeviceServices.Services;
+using static ZenleLin.Core.DeviceServices.Services;
 using ZenleLin.Core.Resources;
 using ZenleLin.Models;
 using ZenleLin.Core.Services;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using MvvmCross.Core.ViewModels;
 using MvvmCross.Platform;
-using ZenleLin.Core.DeviceServices.Services;
+using static ZenleLin.Core.DeviceServices.Services;
 using ZenleLin.Core.Resources;
 using ZenleLin.Core.Models;
 using System.Collections.ObjectModel;

@@ -1,6 +1,7 @@
 // Stand-in for MvvmCross 4's Mvx static IoC container: singletons, lazy singletons and type mappings.
 using System;
 using System.Collections.Generic;
+using MvvmCross.Platform.Platform;
 
 namespace MvvmCross.Platform
 {
@@ -95,6 +96,20 @@ namespace MvvmCross.Platform
         public static T Create<T>() where T : class
         {
             return Resolve<T>();
+        }
+
+        #endregion
+
+        #region Trace
+
+        public static void Error(string message, params object[] args)
+        {
+            MvxTrace.TaggedTrace(MvxTraceLevel.Error, MvxTrace.DefaultTag, message, args);
+        }
+
+        public static void TaggedTrace(string tag, string message, params object[] args)
+        {
+            MvxTrace.TaggedTrace(MvxTraceLevel.Diagnostic, tag, message, args);
         }
 
         #endregion

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using ZenleLin.Models;
 namespace ZenleLin.Core.Resources {
-	public class EULA {
+	public partial class EULA {
 
 		#region EULA Text content
 		public const string EULA_AR = @"مينتيك متعال

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using ZenleLin.Core.Controls;
 using ZenleLin.Core.ViewModels;
 using MvvmCross.Core;
-using MvvmCross.Core.Navigation;
 using MvvmCross.Core.ViewModels;
 using MvvmCross.Core.Views;
 using MvvmCross.Platform;

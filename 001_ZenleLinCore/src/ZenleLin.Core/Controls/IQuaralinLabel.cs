@@ -1,7 +1,7 @@
 namespace ZenleLin.Core.Controls
 {
     using AppServices;
-    using AppServices.StyleManager;
+    using static AppServices.StyleManager;
     public interface IQuaralinLabel : IQuaralinControl
     {
         Color Color { get; set; }

@@ -16,7 +16,7 @@ namespace ZenleLin.Core.DeviceServices
 
         bool HasBarcodeScanner { get; }
 
-        Task<BarcodeResult> ScanNow(bool isUnableVisible = true, string unableButtonText = null);
+        Task<BarcodeResult> ScanNow(bool isUnableVisible = true, string unableButtonText = null, bool buildZxingControl = false);
 
         void CancelScan();
 

@@ -13,7 +13,7 @@ namespace ZenleLin.Core.DeviceServices
             get { return false; }
         }
 
-        public Task<BarcodeResult> ScanNow(bool isUnableVisible = true, string unableButtonText = null)
+        public Task<BarcodeResult> ScanNow(bool isUnableVisible = true, string unableButtonText = null, bool buildZxingControl = false)
         {
             throw new NotSupportedException("No barcode scanner available.");
         }

@@ -3,7 +3,7 @@ using ZenleLin.Core.Elements;
 using ZenleLin.Core.ViewModels;
 using MvvmCross.Binding.BindingContext;
 using ZenleLin.Core.Resources;
-using ZenleLin.Core.AppServices.Services;
+using static ZenleLin.Core.AppServices.Services;
 using ZenleLin.Core.Models;
 using MvvmCross.Platform;
 

@@ -1,8 +1,6 @@
 using ZenleLin.Core.Elements;
-using ZenleLin.Core.Elements.TouchLabels;
 using Forms = ZenleLin.Core.Forms;
 
-using ZenleLin.Core.Forms.TestSchedule;
 using ZenleLin.Core.Resources;
 using ZenleLin.Core.ViewModels;
 

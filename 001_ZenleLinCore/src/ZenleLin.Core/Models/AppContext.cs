@@ -2,7 +2,7 @@ using System;
 using Newtonsoft.Json;
 using System.Threading.Tasks;
 using ZenleLin.Core.Services;
-using ZenleLin.Core.DeviceServices.Services;
+using static ZenleLin.Core.DeviceServices.Services;
 using MvvmCross.Platform.Platform;
 
 namespace ZenleLin.Core.Models

@@ -12,7 +12,7 @@ using ZenleLin.Core.Models;
 using System.Collections;
 using System.ComponentModel;
 using System.Windows.Input;
-using ZenleLin.Core.AppServices.Services;
+using static ZenleLin.Core.AppServices.Services;
 
 
 namespace ZenleLin.Core.TestAutomation

@@ -1,11 +1,9 @@
 using System;
 using System.Linq;
 using ZenleLin.Core.AppServices;
-using ZenleLin.Core.AppServices.Services;
-using ZenleLin.Core.Caching;
-using ZenleLin.Core.Caching.Entries;
+using static ZenleLin.Core.AppServices.Services;
 using ZenleLin.Core.Database;
-using ZenleLin.Core.DeviceServices.Services;
+using static ZenleLin.Core.DeviceServices.Services;
 using ZenleLin.Core.Elements;
 using ZenleLin.Core.Models;
 using ZenleLin.Core.Resources;

@@ -1,9 +1,12 @@
 // Stand-in for MvvmCross 4's MvxNotifyPropertyChanged. It adds no public instance property: its
-// subclasses are SQLite tables and JSON bodies.
+// subclasses are SQLite tables and JSON bodies. PropertyChanged is raised through MvxMainThread
+// (the UI thread when the platform registered a dispatcher, else inline).
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq.Expressions;
 using System.Runtime.CompilerServices;
+using MvvmCross.Platform.Core;
 
 namespace MvvmCross.Core.ViewModels
 {
@@ -26,9 +29,29 @@ namespace MvvmCross.Core.ViewModels
             RaisePropertyChanged(new PropertyChangedEventArgs(whichProperty));
         }
 
+        public void RaiseAllPropertiesChanged()
+        {
+            RaisePropertyChanged(new PropertyChangedEventArgs(string.Empty));
+        }
+
         public virtual void RaisePropertyChanged(PropertyChangedEventArgs changedArgs)
         {
-            PropertyChanged?.Invoke(this, changedArgs);
+            if (PropertyChanged == null)
+            {
+                return;
+            }
+            MvxMainThread.Run(() => PropertyChanged?.Invoke(this, changedArgs));
+        }
+
+        protected bool SetProperty<T>(ref T storage, T value, [CallerMemberName] string propertyName = null)
+        {
+            if (EqualityComparer<T>.Default.Equals(storage, value))
+            {
+                return false;
+            }
+            storage = value;
+            RaisePropertyChanged(propertyName);
+            return true;
         }
     }
 }

@@ -1,6 +1,4 @@
-using MvvmCross.Platform.Converters;
 using MvvmCross.Binding.BindingContext;
-using ZenleLin.Core.Core;
 using ZenleLin.Core.ViewModels;
 using ZenleLin.Models;
 using Newtonsoft.Json;

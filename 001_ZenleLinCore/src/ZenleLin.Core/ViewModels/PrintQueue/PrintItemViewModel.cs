@@ -1,7 +1,7 @@
 using System;
 using System.Threading.Tasks;
 using ZenleLin.Core.DeviceServices;
-using ZenleLin.Core.DeviceServices.Services;
+using static ZenleLin.Core.DeviceServices.Services;
 using ZenleLin.Core.Resources;
 using ZenleLin.Models.Common;
 using MvvmCross.Core.ViewModels;

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.ObjectModel;
-using ZenleLin.Core.Extensions;
 using ZenleLin.Core.Services;
 using ZenleLin.Models.Common;
 using MvvmCross.Core.ViewModels;

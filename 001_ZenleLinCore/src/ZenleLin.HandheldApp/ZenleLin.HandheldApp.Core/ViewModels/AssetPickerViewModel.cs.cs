@@ -7,7 +7,7 @@ using ZenleLin.Core;
 using MvvmCross.Core.ViewModels;
 using MvvmCross.Platform;
 using ZenleLin.Core.Database;
-using ZenleLin.Core.DeviceServices.Services;
+using static ZenleLin.Core.DeviceServices.Services;
 using ZenleLin.Core.Resources;
 
 namespace ZenleLin.Core.ViewModels

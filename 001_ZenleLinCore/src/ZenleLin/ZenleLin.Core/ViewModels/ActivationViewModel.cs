@@ -1,10 +1,10 @@
 using System;
 using MvvmCross.Core.ViewModels;
-using ZenleLin.Core.AppServices.Services;
+using static ZenleLin.Core.AppServices.Services;
 using ZenleLin.Core.Models;
 using ZenleLin.Core.Services;
-using ZenleLin.Core.DeviceServices.Services;
-using ZenleLin.Core.Models.ActivationModel;
+using static ZenleLin.Core.DeviceServices.Services;
+using static ZenleLin.Core.Models.ActivationModel;
 using ZenleLin.Core.Resources;
 using MvvmCross.Platform;
 using ZenleLin.Core.DeviceServices;

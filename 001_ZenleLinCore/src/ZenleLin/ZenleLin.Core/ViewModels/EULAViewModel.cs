@@ -1,5 +1,4 @@
 using MvvmCross.Core.ViewModels;
-using ZenleLin.Core.Models.Receiving;
 using ZenleLin.Core.Models;
 
 namespace ZenleLin.Core.ViewModels

@@ -1,5 +1,5 @@
 using ZenleLin.Core.AppServices;
-using ZenleLin.Core.AppServices.Services;
+using static ZenleLin.Core.AppServices.Services;
 using ZenleLin.Models.Common;
 using System;
 using System.Collections.ObjectModel;

@@ -1,5 +1,5 @@
 using ZenleLin.Core.Utils;
-using ZenleLin.Core.DeviceServices.Services;
+using static ZenleLin.Core.DeviceServices.Services;
 using MvvmCross.Core.ViewModels;
 using MvvmCross.Platform;
 using System;
@@ -8,7 +8,6 @@ using System.Linq;
 using System.Collections.ObjectModel;
 using System.Threading.Tasks;
 using ZenleLin.Core.Models;
-using ZenleLin.Core.DeviceServices.Interface;
 using ZenleLin.Core.Resources;
 using ZenleLin.Core;
 

@@ -6,6 +6,7 @@ using ZenleLin.Models.Common;
 
 namespace ZenleLin.Core.Forms.PrintQueue.ListRows
 {
+    using Models = ZenleLin.Models;
     public class PrintQueueItemListRow : QuaralinListRow<Models.Common.PrintQueue>, IQuaralinListRow<Models.Common.PrintQueue>
     {
         IQuaralinLabel _documentName;

@@ -1,0 +1,9 @@
+namespace ZenleLin.Core.DeviceServices
+{
+    /// <summary>
+    /// The device location service.
+    /// </summary>
+    public interface ILocation
+    {
+    }
+}
