@@ -823,5 +823,15 @@ namespace ZenleLin.Core.Resources
             get { return LanguageManager.Instance.Resolve("Sync_AreYouSureOutboxNotEmpty", "Are you sure?\r\nYou have items in the outbox that will be deleted."); }
         }
 
+        public static string App_MenuDrawer_Title
+        {
+            get { return LanguageManager.Instance.Resolve("App_MenuDrawer_Title", "Menu"); }
+        }
+
+        public static string MODELS_INSPECTION_NOT_AVAILABLE
+        {
+            get { return LanguageManager.Instance.Resolve("MODELS_INSPECTION_NOT_AVAILABLE", "This inspection is not available."); }
+        }
+
     }
 }

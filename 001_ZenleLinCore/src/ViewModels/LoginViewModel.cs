@@ -37,10 +37,10 @@ namespace ZenleLin.Core.ViewModels
         {
             var errorFields = new List<ValidationError>();
             if (string.IsNullOrEmpty(AuthorizationModel.UserId)) {
-                errorFields.Add(ValidationError.Create(ValidationError.ErrorTypes.Missing, LanguageResources.Login_UserIDMissing));
+                errorFields.Add(ValidationError.Create(ValidationError.ErrorTypes.Error, LanguageResources.Login_UserIDMissing));
             }
             if (string.IsNullOrEmpty(AuthorizationModel.Password)) {
-                errorFields.Add(ValidationError.Create(ValidationError.ErrorTypes.Missing, LanguageResources.Login_PasswordMissing));
+                errorFields.Add(ValidationError.Create(ValidationError.ErrorTypes.Error, LanguageResources.Login_PasswordMissing));
             }
             if (errorFields.Count > 0) {
                 Popups.ShowValidationErrors(errorFields);
@@ -82,7 +82,7 @@ namespace ZenleLin.Core.ViewModels
         public async Task ForgotPassword() {
             var errorFields = new List<ValidationError>();
             if (string.IsNullOrEmpty(AuthorizationModel.UserId)) {
-                errorFields.Add(ValidationError.Create(ValidationError.ErrorTypes.Missing, LanguageResources.Login_UserIDMissing));
+                errorFields.Add(ValidationError.Create(ValidationError.ErrorTypes.Error, LanguageResources.Login_UserIDMissing));
             }
             if (errorFields.Count > 0) {
                 Popups.ShowValidationErrors(errorFields);

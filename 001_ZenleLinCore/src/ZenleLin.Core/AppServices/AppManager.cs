@@ -10,7 +10,8 @@ namespace ZenleLin.Core.AppServices
         Inventory,
         Maintenance,
         WorkRequest,
-        Other
+        Other,
+        EvteDex = WorkRequest
     }
     public interface IAppInfo
     {

@@ -31,7 +31,9 @@ namespace ZenleLin.Core.Models
             AcceptedEULA,
             Activated,
             Authorized,
-            SiteSelected
+            SiteSelected,
+            Normal,
+            AppNav
         }
 
         #endregion
@@ -144,6 +146,16 @@ namespace ZenleLin.Core.Models
             get { return _syncInProgress; }
             set { _syncInProgress = value; }
         }
+
+        /// <summary>
+        /// Gets or sets the server environment the local database belongs to.
+        /// </summary>
+        public string Environment { get; set; }
+
+        /// <summary>
+        /// Gets or sets the version of the data in the local database.
+        /// </summary>
+        public double LocalDataVersion { get; set; }
 
        
 

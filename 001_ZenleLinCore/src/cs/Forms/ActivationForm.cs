@@ -47,14 +47,14 @@ namespace ZenleLin.Core.Forms
             _activateButton.ButtonTwoCaption = LanguageResources.Activation_ScanQR_Btn;
             _activateButton.HasTwoButtons = true;
 
-            var activationSection = ElementFactory.CreateSection(header: null);
+            var activationSection = ElementFactory.CreateSection(caption: null);
             activationSection.Add(_url);
             activationSection.Add(_custId);
             activationSection.Add(_siteId);
             activationSection.Add(_sitePIN);
             activationSection.Add(_activateButton);
 
-            Root = ElementFactory.CreateRootElement(header: null);
+            Root = ElementFactory.CreateRootElement(caption: null);
             Root.Add(activationSection);
         }
 

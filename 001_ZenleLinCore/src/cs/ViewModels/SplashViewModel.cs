@@ -54,7 +54,6 @@ namespace ZenleLin.Core.ViewModels
 			AppContext.AppStates state = default(AppContext.AppStates);
 
 			await AppContext.InitAsync();
-			await AppMenu.Instance.LoadMenu();
 
 			base.DidAppear();
 
@@ -68,6 +67,7 @@ namespace ZenleLin.Core.ViewModels
             if (AppInfo.RequiresDatabase)
             {
                 await Db.Init();
+                await AppServices.AppMenu.Instance.LoadMenu();
 
                 await LanguageManager.Instance.PopulateFromDatabaseAsync();
             }

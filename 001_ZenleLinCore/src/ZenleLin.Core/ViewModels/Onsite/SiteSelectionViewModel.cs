@@ -93,34 +93,34 @@ namespace ZenleLin.Core.ViewModels
 		{
 			if (string.IsNullOrEmpty (siteName)) {
 				if (SelectionMode == SiteSelectionModes.ToSite) {
-					_filteredSites = await Db.Connection.QueryAsync<SiteSummary> (
+					_filteredSites = (await Db.Connection.QueryAsync<SiteSummary> (
 			@"
 select sim.sim_u_row_id, sim_c_site_id SiteId, sim_c_description Description, 
-    sim_c_address_1 Address1, sim_c_address_2,
+    sim_c_address_1 Address1, sim_c_address_2 Address2,
     sim_c_city City, sim_c_state State, sim_c_zip_code ZipCode,
     sim_c_phone Phone
 from SiteMasterTo sim
 join SiteMasterIssue smi on sim.sim_u_row_id = smi.sim_u_row_id
 where not Description is null 
 order by sim_c_site_id collate nocase
-limit 100").ToObservableCollection ();
+limit 100")).ToObservableCollection ();
 				}
 				else {
 					_filteredSites = _sites;
 				}
 			} else {
 				if (SelectionMode == SiteSelectionModes.ToSite) {
-					_filteredSites = await Db.Connection.QueryAsync<SiteSummary> (
+					_filteredSites = (await Db.Connection.QueryAsync<SiteSummary> (
 			@"
 select sim.sim_u_row_id, sim_c_site_id SiteId, sim_c_description Description, 
-    sim_c_address_1 Address1, sim_c_address_2,
+    sim_c_address_1 Address1, sim_c_address_2 Address2,
     sim_c_city City, sim_c_state State, sim_c_zip_code ZipCode,
     sim_c_phone Phone
 from SiteMasterTo sim
 join SiteMasterIssue smi on sim.sim_u_row_id = smi.sim_u_row_id
 where description like ? or SiteId like ? 
 order by sim_c_site_id collate nocase
-limit 100", string.Format ("%{0}%", siteName), string.Format ("%{0}%", siteName)).ToObservableCollection ();
+limit 100", string.Format ("%{0}%", siteName), string.Format ("%{0}%", siteName))).ToObservableCollection ();
 				}
 				else {
 					_filteredSites = _sites
@@ -249,7 +249,7 @@ limit 100", string.Format ("%{0}%", siteName), string.Format ("%{0}%", siteName)
 				IsBusy = true;
 				var sites_from_local_db = await Db.Connection.QueryAsync<SiteSummary> (
 					@"select sim_u_row_id, sim_c_site_id SiteId, sim_c_description Description, 
-    sim_c_address_1 Address1, sim_c_address_2,
+    sim_c_address_1 Address1, sim_c_address_2 Address2,
     sim_c_city City, sim_c_state State, sim_c_zip_code ZipCode,
     sim_c_phone Phone
    from SiteMaster 
@@ -265,7 +265,7 @@ limit 100", string.Format ("%{0}%", siteName), string.Format ("%{0}%", siteName)
 			case SiteSelectionModes.ToSite:
 				IsBusy = true;
 				var sites_to = await Db.Connection.QueryAsync<SiteSummary> (@"select sim_u_row_id, sim_c_site_id SiteId, sim_c_description Description, 
-    sim_c_address_1 Address1, sim_c_address_2,
+    sim_c_address_1 Address1, sim_c_address_2 Address2,
     sim_c_city City, sim_c_state State, sim_c_zip_code ZipCode,
     sim_c_phone Phone
   from  SiteMasterTo 
@@ -279,7 +279,7 @@ limit 100", string.Format ("%{0}%", siteName), string.Format ("%{0}%", siteName)
 				IsBusy = true;
 
 				var all_sites_issued = await Db.Connection.QueryAsync<SiteSummary> (@"select sim.sim_u_row_id, sim_c_site_id SiteId, sim_c_description Description, 
-    sim_c_address_1 Address1, sim_c_address_2,
+    sim_c_address_1 Address1, sim_c_address_2 Address2,
     sim_c_city City, sim_c_state State, sim_c_zip_code ZipCode,
     sim_c_phone Phone
     from SiteMasterTo sim
