@@ -18,6 +18,8 @@ namespace ZenleLin.Core.Resources
 					return EULA_DE;
 				case "es":
 					return EULA_ES;
+				case "fr":
+					return EULA_FR;
 				case "it":
 					return EULA_IT;
 				case "ja":

@@ -57,7 +57,7 @@ namespace ZenleLin.Core.Services
             HttpClient httpClient = new HttpClient();
 
             if (AppContext.Current.IsAuthorized)
-                httpClient.DefaultRequestHeaders.Add(STR_AuthHeader, AppContext.Current.AuthHeader.ToString());
+                httpClient.DefaultRequestHeaders.TryAddWithoutValidation(STR_AuthHeader, AppContext.Current.AuthHeader.ToString());
 
             var uri = new Uri(string.Format("{0}{1}/{2}/{3}", AppContext.Current.BaseWebURI, app, service, methodUrl));
             MvxTrace.Trace(MvvmCross.Platform.Platform.MvxTraceLevel.Diagnostic, "Posting Resource:" + uri);
@@ -80,6 +80,7 @@ namespace ZenleLin.Core.Services
         public static async Task GetRequest(string app, string methodUrl, string service = "QuaralinCore.svc")
         {
             var client = new HttpClient();
+            client.DefaultRequestHeaders.TryAddWithoutValidation(STR_AuthHeader, AppContext.Current.AuthHeader.ToString());
 
             var uri = string.Format("{0}{1}/{2}/{3}", AppContext.Current.BaseWebURI, app, service, methodUrl);
             MvxTrace.Trace(MvvmCross.Platform.Platform.MvxTraceLevel.Diagnostic, "Requesting Resource:" + uri);
@@ -96,6 +97,7 @@ namespace ZenleLin.Core.Services
         public static async Task<T> GetRequest<T>(string app, string methodUrl, string service = "QuaralinCore.svc") where T : class, new()
         {
             var client = new HttpClient();
+            client.DefaultRequestHeaders.TryAddWithoutValidation(STR_AuthHeader, AppContext.Current.AuthHeader.ToString());
 
             var uri = string.Format("{0}{1}/{2}/{3}", AppContext.Current.BaseWebURI, app, service, methodUrl);
             MvxTrace.Trace(MvvmCross.Platform.Platform.MvxTraceLevel.Diagnostic, "Requesting Resource:" + uri);
@@ -114,15 +116,7 @@ namespace ZenleLin.Core.Services
                     {
                         var eventsString = reader.ReadToEnd();
 
-                        //strip the property label
-                        char[] charsToTrim = { '{', '}' };
-
-                        var splitevents = eventsString.Split(':');
-
-                        if (splitevents.Count() < 2)
-                            return JsonConvert.DeserializeObject<T>(splitevents.First().Trim(charsToTrim));
-                        else
-                            return JsonConvert.DeserializeObject<T>(splitevents.Last().Trim(charsToTrim));
+                        return JsonConvert.DeserializeObject<T>(eventsString);
                     }
                 }
             }

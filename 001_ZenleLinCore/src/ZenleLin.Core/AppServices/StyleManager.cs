@@ -142,8 +142,8 @@ namespace ZenleLin.Core.AppServices
             get { return _cornerRadius; }
         }
 
-        public enum AppFontFamily { Regular, Medium, Bold, IconFont };
-        public enum AppFonts { XXLarge, XLarge, Large, Medium, Small, XSmall, XXSmall }
+        public enum AppFontFamily { Regular, Medium, Bold, IconFont, Icon = IconFont, FontAwesome = IconFont, Semibold = Medium, SourceSansSemibold = Medium, SourceSansRegular = Regular, Light = Regular, Italic = Regular };
+        public enum AppFonts { XXLarge, XLarge, Large, Medium, Small, XSmall, XXSmall, Heading = Large, Header = Large, AMDocsBold32 = XLarge, Base = Medium, Body = Medium, Normal = Medium, H4 = Medium, CardValue = Medium, LabelResultValue = Medium, LabelResultAlarm = Medium, DescriptionValue = Medium, Label = Small, CardCaptionBold = Small, LabelResultCaption = Small, DescriptionCaption = Small, Caption = XSmall, Update = XSmall }
 
         public AppFontFamily FontFamilyRegular
         {

@@ -13,7 +13,9 @@ namespace ZenleLin.Core.Controls
         Left,
         Center,
         Right,
-        Stretch
+        Stretch,
+        Fill = Stretch,
+        None
     }
 
     public interface IQuaralinControl

@@ -5,6 +5,7 @@ namespace ZenleLin.Core.Controls
         Top,
         Middle,
         Bottom,
-        Stretch
+        Stretch,
+        Center = Middle
     }
 }

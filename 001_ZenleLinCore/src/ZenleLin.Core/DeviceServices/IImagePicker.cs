@@ -3,6 +3,8 @@ namespace ZenleLin.Core.DeviceServices
   public enum ImagesPickerSource
     {
         Camera,
-        FileLibrary
+        FileLibrary,
+        Library = FileLibrary,
+        PhotoLibrary = FileLibrary
     }
 }

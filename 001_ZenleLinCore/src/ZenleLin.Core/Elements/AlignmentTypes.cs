@@ -18,6 +18,8 @@ namespace ZenleLin.Core.Elements
 		/// <summary>
 		/// Right aligned.
 		/// </summary>
-		Right
+		Right,
+
+		Fill
 	}
 }

@@ -5,6 +5,8 @@ namespace ZenleLin.Core.Elements
 		Alpha,
 		Numeric,
 		Email,
-		Phone
+		Phone,
+		Normal = Alpha,
+		Default = Alpha
 	}
 }

@@ -18,7 +18,13 @@ namespace ZenleLin.Core.Elements
         /// <summary>
         /// This only allows a single colum of text for display regardless of the widths availble to show
         /// </summary>
-        SingleLine
+        SingleLine,
+
+        Center,
+
+        Centered = Center,
+
+        Container
 
     }
 }

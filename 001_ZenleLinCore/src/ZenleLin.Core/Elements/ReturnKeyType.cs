@@ -1,4 +1,4 @@
 namespace ZenleLin.Core.Elements
 {
-    public enum ReturnKeyType { Enter, Done, Next, Search };
+    public enum ReturnKeyType { Enter, Done, Next, Search, Return = Enter };
 }

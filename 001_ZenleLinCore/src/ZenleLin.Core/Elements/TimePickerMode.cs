@@ -1,4 +1,4 @@
 namespace ZenleLin.Core.Elements
 {
-    public enum TimePickerMode { TimeOfDay, Duration, DurationSeconds }
+    public enum TimePickerMode { TimeOfDay, Duration, DurationSeconds, DateTime = TimeOfDay, Minutes = Duration, HourAndMinutes = Duration, Time = DurationSeconds }
 }

@@ -8,7 +8,7 @@ namespace ZenleLin.Core.Helpers
     {
         #region Enum
 
-        public enum ActionTypes { Show, Hide }
+        public enum ActionTypes { Show, Hide, Busy = Show, HideBusy = Hide }
 
         #endregion
 

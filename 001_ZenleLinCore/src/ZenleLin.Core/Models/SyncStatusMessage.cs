@@ -8,17 +8,19 @@ namespace ZenleLin.Core.Models
     {
         #region Enum 
 
-        public enum StatusTypes { StartNewSync, SyncHasStarted, SyncCompleted }
+        public enum StatusTypes { StartNewSync, SyncHasStarted, SyncCompleted, Error, SyncingDatabase = StartNewSync, Complete = SyncCompleted }
 
         #endregion
 
         #region Properties
 
-        public StatusTypes Status { get; private set; }
+        public StatusTypes Status { get; set; }
 
         public bool Success { get; private set;}
 
-        public string Message { get; private set; }
+        public string Message { get; set; }
+
+        public int AdditionalInformation { get; set; }
 
         #endregion
 
@@ -30,6 +32,11 @@ namespace ZenleLin.Core.Models
             Status = status;
             Success = success;
             Message = message;
+        }
+
+        public SyncStatusMessage(object sender)
+            : base(sender)
+        {
         }
 
         public SyncStatusMessage(object sender, StatusTypes status) 

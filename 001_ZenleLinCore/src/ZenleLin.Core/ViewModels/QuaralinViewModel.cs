@@ -181,6 +181,26 @@ namespace ZenleLin.Core.ViewModels
         }
         #endregion
 
+        #region PerformLocalOperation
+        protected async Task<T> PerformLocalOperation<T>(Func<Task<T>> action)
+        {
+            IsBusy = true;
+            try
+            {
+                return await action();
+            }
+            catch(Exception ex)
+            {
+                HandleDataError("LocalError", ex.Message, ex, false);
+                return default(T);
+            }
+            finally
+            {
+                IsBusy = false;
+            }
+        }
+        #endregion
+
         #region Keyboard
         public void HideKeyboard()
         {

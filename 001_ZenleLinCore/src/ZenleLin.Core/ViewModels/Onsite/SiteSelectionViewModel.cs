@@ -82,7 +82,7 @@ namespace ZenleLin.Core.ViewModels
 			if (!IsBackButtonVisible) {
 				ClearBackStack = true;
 			}
-			if (GetBoolNavParam (SHOW_BACK_BUTTON).Value) {
+			if (GetBoolNavParam (SHOW_BACK_BUTTON, false).Value) {
 				IsBackButtonVisible = true;
 			}
 		}

@@ -77,7 +77,7 @@ namespace ZenleLin.Core.ViewModels
             this._allAssets = assets.ToObservableCollection();
             if (_allAssets.Count == 0)
             {
-                Popups.ShowPopup(LanguageResources.Location_NoLocation);
+                Popups.ShowPopup(LanguageResources.Assets_NoAssets);
             }
             else
             {
