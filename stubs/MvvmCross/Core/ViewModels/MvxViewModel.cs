@@ -1,12 +1,12 @@
 // Stand-in for MvvmCross 4's view model base.
 // Navigation: every ShowViewModel form builds an MvxViewModelRequest (parameter object -> string
-// dictionary of its readable public properties; an IMvxBundle argument -> parameter values, except
+// dictionary of its readable public properties of simple types, booleans as "true"/"false", enums
+// by name; an IMvxBundle argument -> parameter values, except
 // in the (object, IMvxBundle) form where the bundle holds the presentation values) and hands it to
 // Mvx.Resolve<IMvxViewDispatcher>().ShowViewModel(request). Close(vm) hands an
 // MvxClosePresentationHint to IMvxViewDispatcher.ChangePresentation for the presenter to finish
 // the screen hosting vm. MvxViewModelLoader builds the next view model from the request.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Reflection;
@@ -82,6 +82,11 @@ namespace MvvmCross.Core.ViewModels
             foreach (var property in parameterValuesObject.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance))
             {
                 if (!property.CanRead || property.GetIndexParameters().Length > 0)
+                {
+                    continue;
+                }
+                var type = Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType;
+                if (!type.IsPrimitive && !type.IsEnum && type != typeof(string) && type != typeof(Guid) && type != typeof(DateTime) && type != typeof(decimal))
                 {
                     continue;
                 }
