@@ -68,7 +68,10 @@ namespace MvvmCross.Binding.Bindings
                     _dataContext = value;
                     Watch(0, value);
                 }
-                UpdateTarget();
+                if (value != null)
+                {
+                    UpdateTarget();
+                }
             }
         }
 
