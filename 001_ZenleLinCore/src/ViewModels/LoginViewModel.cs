@@ -5,9 +5,8 @@ using MvvmCross.Platform;
 using MvvmCross.Plugins.Messenger;
 using Newtonsoft.Json;
 using ZenleLin.Core.Services;
-using ZenleLin.Core.AppServices.Services;
-using ZenleLin.Core.DeviceServices.Services;
-using ZenleLin.Core.Messages;
+using static ZenleLin.Core.AppServices.Services;
+using static ZenleLin.Core.DeviceServices.Services;
 using System.Net.Http;
 using ZenleLin.Core.Resources;
 using System.Linq;
@@ -38,10 +37,10 @@ namespace ZenleLin.Core.ViewModels
         {
             var errorFields = new List<ValidationError>();
             if (string.IsNullOrEmpty(AuthorizationModel.UserId)) {
-                errorFields.Add(ValidationError.Create(ValidationError.ErrorTypes.Missing, LanguageResources.Login_UserIDMissing));
+                errorFields.Add(ValidationError.Create(ValidationError.ErrorTypes.Error, LanguageResources.Login_UserIDMissing));
             }
             if (string.IsNullOrEmpty(AuthorizationModel.Password)) {
-                errorFields.Add(ValidationError.Create(ValidationError.ErrorTypes.Missing, LanguageResources.Login_PasswordMissing));
+                errorFields.Add(ValidationError.Create(ValidationError.ErrorTypes.Error, LanguageResources.Login_PasswordMissing));
             }
             if (errorFields.Count > 0) {
                 Popups.ShowValidationErrors(errorFields);
@@ -83,7 +82,7 @@ namespace ZenleLin.Core.ViewModels
         public async Task ForgotPassword() {
             var errorFields = new List<ValidationError>();
             if (string.IsNullOrEmpty(AuthorizationModel.UserId)) {
-                errorFields.Add(ValidationError.Create(ValidationError.ErrorTypes.Missing, LanguageResources.Login_UserIDMissing));
+                errorFields.Add(ValidationError.Create(ValidationError.ErrorTypes.Error, LanguageResources.Login_UserIDMissing));
             }
             if (errorFields.Count > 0) {
                 Popups.ShowValidationErrors(errorFields);

@@ -1,11 +1,9 @@
 using System;
 using System.Linq;
 using ZenleLin.Core.AppServices;
-using ZenleLin.Core.AppServices.Services;
-using ZenleLin.Core.Caching;
-using ZenleLin.Core.Caching.Entries;
+using static ZenleLin.Core.AppServices.Services;
 using ZenleLin.Core.Database;
-using ZenleLin.Core.DeviceServices.Services;
+using static ZenleLin.Core.DeviceServices.Services;
 using ZenleLin.Core.Elements;
 using ZenleLin.Core.Models;
 using ZenleLin.Core.Resources;
@@ -56,7 +54,6 @@ namespace ZenleLin.Core.ViewModels
 			AppContext.AppStates state = default(AppContext.AppStates);
 
 			await AppContext.InitAsync();
-			await AppMenu.Instance.LoadMenu();
 
 			base.DidAppear();
 
@@ -70,6 +67,7 @@ namespace ZenleLin.Core.ViewModels
             if (AppInfo.RequiresDatabase)
             {
                 await Db.Init();
+                await AppServices.AppMenu.Instance.LoadMenu();
 
                 await LanguageManager.Instance.PopulateFromDatabaseAsync();
             }

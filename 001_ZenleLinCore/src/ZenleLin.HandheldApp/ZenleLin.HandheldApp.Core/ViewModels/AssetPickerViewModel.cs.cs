@@ -7,7 +7,7 @@ using ZenleLin.Core;
 using MvvmCross.Core.ViewModels;
 using MvvmCross.Platform;
 using ZenleLin.Core.Database;
-using ZenleLin.Core.DeviceServices.Services;
+using static ZenleLin.Core.DeviceServices.Services;
 using ZenleLin.Core.Resources;
 
 namespace ZenleLin.Core.ViewModels
@@ -77,7 +77,7 @@ namespace ZenleLin.Core.ViewModels
             this._allAssets = assets.ToObservableCollection();
             if (_allAssets.Count == 0)
             {
-                Popups.ShowPopup(LanguageResources.Location_NoLocation);
+                Popups.ShowPopup(LanguageResources.Assets_NoAssets);
             }
             else
             {
