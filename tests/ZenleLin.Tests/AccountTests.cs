@@ -1,0 +1,317 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
+using Microsoft.AspNetCore.Builder;
+using Microsoft.Extensions.DependencyInjection;
+using MvvmCross.Core.ViewModels;
+using MvvmCross.Core.Views;
+using MvvmCross.Platform;
+using MvvmCross.Plugins.Messenger;
+using Newtonsoft.Json;
+using Xunit;
+using ZenleLin.Core.AppServices;
+using ZenleLin.Core.Database;
+using ZenleLin.Core.DeviceServices;
+using ZenleLin.Core.Elements;
+using ZenleLin.Core.Resources;
+using ZenleLin.Core.ViewModels;
+using ZenleLinServer;
+using static ZenleLin.Tests.CoreTests;
+using AppContext = ZenleLin.Core.Models.AppContext;
+
+namespace ZenleLin.Tests
+{
+    /// <summary>
+    /// Activation, login and site selection of 001 through its view models and services against the
+    /// server stand-in started in-process on a free port of 127.0.0.1 with its seed data.
+    /// </summary>
+    [Collection("Mvx")]
+    public class AccountTests : IClassFixture<AccountTests.ServerFixture>
+    {
+        #region Server
+
+        /// <summary>
+        /// One server for the class, on a fresh state folder under the system temp folder.
+        /// </summary>
+        public class ServerFixture : IAsyncLifetime
+        {
+            private string _stateFolder;
+
+            public WebApplication App { get; private set; }
+
+            public string Url { get; private set; }
+
+            public DataStore Store
+            {
+                get { return App.Services.GetRequiredService<DataStore>(); }
+            }
+
+            public async Task InitializeAsync()
+            {
+                _stateFolder = Path.Combine(Path.GetTempPath(), "zenlelin-tests", Guid.NewGuid().ToString("N"));
+                App = await Program.StartAsync(0, _stateFolder);
+                Url = App.Urls.First().TrimEnd('/');
+            }
+
+            public async Task DisposeAsync()
+            {
+                await App.StopAsync();
+                await App.DisposeAsync();
+                Directory.Delete(_stateFolder, true);
+            }
+        }
+
+        #endregion
+
+        #region Setup
+
+        private static readonly Guid _jsmith = Guid.Parse("36f675cc-81e7-4ef5-a8e2-5d940ed90475");
+
+        private readonly ServerFixture _server;
+        private readonly Dictionary<string, string> _stored = new Dictionary<string, string>();
+        private readonly Fake _popups;
+        private readonly Fake _dispatcher;
+        private readonly Fake _errors;
+
+        public AccountTests(ServerFixture server)
+        {
+            _server = server;
+            Fake storage, appInfo;
+            Mvx.RegisterSingleton<IStorage>(Fake.Of<IStorage>(out storage));
+            storage.Answers["SerializeAsync"] = (m, a) => _stored[(string)a[0]] = JsonConvert.SerializeObject(a[1]);
+            storage.Answers["DeserializeAsync"] = (m, a) => _stored.ContainsKey((string)a[0])
+                ? JsonConvert.DeserializeObject(_stored[(string)a[0]], m.ReturnType.GetGenericArguments()[0]) : null;
+
+            Mvx.RegisterSingleton<IAppInfo>(Fake.Of<IAppInfo>(out appInfo));
+            appInfo.Answers["GetAppName"] = (m, a) => "Work Request";
+            appInfo.Answers["GetAppKey"] = (m, a) => "MobileWorkRequest";
+            appInfo.Answers["GetVersion"] = (m, a) => new Version(3, 0, 9);
+            appInfo.Answers["get_AppType"] = (m, a) => AppTypes.EvteDex;
+            appInfo.Answers["get_RequiresDatabase"] = (m, a) => true;
+            appInfo.Answers["GetSyncViewModelType"] = (m, a) => typeof(SyncViewModel);
+
+            Mvx.RegisterSingleton<IPopupDialog>(Fake.Of<IPopupDialog>(out _popups));
+            Mvx.RegisterSingleton<IMvxViewDispatcher>(Fake.Of<IMvxViewDispatcher>(out _dispatcher));
+            Mvx.RegisterSingleton<IDeviceInfo>(Fake.Of<IDeviceInfo>(out _));
+            Mvx.RegisterSingleton<ISystemDataServices>(Fake.Of<ISystemDataServices>(out _errors));
+            Mvx.RegisterSingleton<IUsage>(new NoUsage());
+            Mvx.RegisterSingleton<IMvxMessenger>(new MvxMessengerHub());
+            SiteSelectionViewModel.SelectionMode = SiteSelectionModes.OnlineForUser;
+            _stored["APP_CONTEXT"] = JsonConvert.SerializeObject(new AppContext { State = AppContext.AppStates.AcceptedEULA, DeviceId = Guid.NewGuid() });
+            AppContext.InitAsync().Wait();
+        }
+
+        private MvxViewModelRequest LastRequest
+        {
+            get { return (MvxViewModelRequest)_dispatcher.Call("ShowViewModel")[0]; }
+        }
+
+        /// <summary>
+        /// What the last popup said (ShowPopup(title, message) or ShowPopup(message)).
+        /// </summary>
+        private string LastPopup
+        {
+            get { return (string)_popups.Calls.Last(c => c.Key == "ShowPopup").Value.Last(); }
+        }
+
+        private static T Load<T>(MvxViewModelRequest request = null) where T : IMvxViewModel
+        {
+            return (T)new MvxViewModelLoader().LoadViewModel(request ?? new MvxViewModelRequest { ViewModelType = typeof(T) });
+        }
+
+        /// <summary>
+        /// Waits (at most 10 s) for the view model's background work to show something.
+        /// </summary>
+        private async Task Shown(string call)
+        {
+            var clock = Stopwatch.StartNew();
+            while (!_popups.Calls.Concat(_dispatcher.Calls).Any(c => c.Key == call) && clock.Elapsed < TimeSpan.FromSeconds(10))
+            {
+                await Task.Delay(10);
+            }
+        }
+
+        /// <summary>
+        /// The activation screen filled in and Verify tapped.
+        /// </summary>
+        private async Task Activate(string customerId, string siteId, string pin)
+        {
+            var activation = Load<ActivationViewModel>();
+            activation.ActivationModel.SiteURL = _server.Url;
+            activation.ActivationModel.CustomerId = customerId;
+            activation.ActivationModel.SiteID = siteId;
+            activation.ActivationModel.SitePIN = pin;
+            _popups.Calls.Clear();
+            activation.ActivateCommand.Execute();
+            await Task.WhenAny(Shown("ShowViewModel"), Shown("ShowPopup"));
+        }
+
+        /// <summary>
+        /// The device activated for MAIN, then the login screen filled in and Login tapped.
+        /// </summary>
+        private async Task LogIn(string userId, string password)
+        {
+            await Activate("EVTEDEX", "MAIN", "1234");
+            _dispatcher.Calls.Clear();
+            _popups.Calls.Clear();
+            var login = Load<LoginViewModel>();
+            login.AuthorizationModel.UserId = userId;
+            login.AuthorizationModel.Password = password;
+            login.LoginCommand.Execute();
+            await Task.WhenAny(Shown("ShowViewModel"), Shown("ShowPopup"));
+        }
+
+        #endregion
+
+        #region Activation
+
+        [Fact]
+        public async Task ActivationWithTheRightPinRegistersTheDeviceAndOpensLogin()
+        {
+            await Activate("EVTEDEX", "MAIN", "1234");
+
+            Assert.Equal(typeof(LoginViewModel), LastRequest.ViewModelType);
+            var context = AppContext.Current;
+            Assert.Equal(AppContext.AppStates.Activated, context.State);
+            Assert.Equal(new Uri(_server.Url + "/evtedex/"), context.BaseWebURI);
+            lock (_server.Store.SyncRoot)
+            {
+                var device = _server.Store.Table("HandHeldMaster").Single(d => d.Is("hhm_u_activationid", context.ActivationGuid));
+                Assert.Equal(context.DeviceId, device.Id("hhm_c_deviceID"));
+                Assert.Equal(context.hhm_u_row_id, device.Id("hhm_u_row_id"));
+                Assert.Equal("MAIN", device.Str("sim_c_site_id"));
+            }
+            await AppContext.InitAsync();
+            Assert.NotEqual(Guid.Empty, AppContext.Current.ActivationGuid);
+            Assert.Equal(context.ActivationGuid, AppContext.Current.ActivationGuid);
+        }
+
+        [Fact]
+        public async Task ActivationRefusedByTheServerShowsItsMessageAndStaysPut()
+        {
+            // a wrong PIN for a known customer (found through its vdir)
+            await Activate("EVTEDEX", "MAIN", "4321");
+            Assert.Equal("The PIN is not valid for site 'MAIN'.", LastPopup);
+
+            // a customer with no vdir: the server's root answers
+            await Activate("NOBODY", "MAIN", "1234");
+            Assert.Equal("Unknown customer id 'NOBODY'.", LastPopup);
+
+            Assert.DoesNotContain(_dispatcher.Calls, c => c.Key == "ShowViewModel");
+            Assert.Equal(AppContext.AppStates.AcceptedEULA, AppContext.Current.State);
+            Assert.Equal(Guid.Empty, AppContext.Current.ActivationGuid);
+        }
+
+        #endregion
+
+        #region Login
+
+        [Fact]
+        public async Task LoginWithTheRightPasswordOpensTheSiteList()
+        {
+            await LogIn("jsmith", "welcome1");
+
+            Assert.Equal(typeof(SiteSelectionViewModel), LastRequest.ViewModelType);
+            Assert.Equal(AppContext.AppStates.Authorized, AppContext.Current.State);
+            Assert.Equal(_jsmith, AppContext.Current.User.usm_u_row_id);
+            Assert.Equal("John Smith", AppContext.Current.User.FullName);
+            Assert.Equal("john.smith@evtedex.example", AppContext.Current.User.Email);
+        }
+
+        [Fact]
+        public async Task LoginRefusedShowsTheFailureAndForgetsThePassword()
+        {
+            // a wrong password: the server gives no message, the app says whose login failed
+            await LogIn("jsmith", "welcome2");
+            Assert.Equal(LanguageResources.Common_LoginFailure + " jsmith", LastPopup);
+            Assert.Null(AppContext.Current.User.Password);
+            Assert.Equal(AppContext.AppStates.Activated, AppContext.Current.State);
+
+            // the right password on a device the server does not know as activated: the server's message
+            AppContext.Current.ActivationGuid = Guid.NewGuid();
+            _popups.Calls.Clear();
+            var login = Load<LoginViewModel>();
+            login.AuthorizationModel.UserId = "jsmith";
+            login.AuthorizationModel.Password = "welcome1";
+            login.LoginCommand.Execute();
+            await Shown("ShowPopup");
+            Assert.Equal("This device is not activated; please activate it again.", LastPopup);
+            Assert.DoesNotContain(_dispatcher.Calls, c => c.Key == "ShowViewModel");
+            Assert.Equal(AppContext.AppStates.Activated, AppContext.Current.State);
+        }
+
+        [Fact]
+        public async Task ForgotPasswordAsksTheServerToMailTheUser()
+        {
+            await Activate("EVTEDEX", "MAIN", "1234");
+            var login = Load<LoginViewModel>();
+            login.AuthorizationModel.UserId = "mjones";
+
+            await login.ForgotPassword();
+
+            Assert.Equal(LanguageResources.Login_SendingPassword, LastPopup);
+            lock (_server.Store.SyncRoot)
+            {
+                var reset = _server.Store.Table("PasswordReset").Last();
+                Assert.Equal("mjones", reset.Str("prr_c_user_name"));
+                Assert.Equal("mary.jones@evtedex.example", reset.Str("prr_c_email"));
+            }
+        }
+
+        #endregion
+
+        #region Site selection
+
+        [Fact]
+        public async Task SiteListShowsTheUsersSitesAndPickingOneStartsTheFirstSync()
+        {
+            await LogIn("jsmith", "welcome1");
+            var sites = Load<SiteSelectionViewModel>(LastRequest);
+            _dispatcher.Calls.Clear();
+
+            sites.DidAppear();
+            var clock = Stopwatch.StartNew();
+            while (sites.FilteredSites == null && clock.Elapsed < TimeSpan.FromSeconds(10))
+            {
+                await Task.Delay(10);
+            }
+
+            Assert.Equal(new[] { "MAIN", "NORTH" }, sites.FilteredSites.Select(s => s.SiteId));
+            sites.SiteSelectedCommand.Execute(sites.FilteredSites[1]);
+            await Shown("ShowViewModel");
+            Assert.Equal(typeof(SyncViewModel), LastRequest.ViewModelType);
+            Assert.Equal("initialsync", LastRequest.ParameterValues["mode"]);
+            Assert.Equal(AppContext.AppStates.SiteSelected, AppContext.Current.State);
+            Assert.Equal("NORTH", AppContext.Current.SiteId);
+            Assert.Equal(Guid.Parse("d23f0824-128b-4f33-8c5c-7fd0a6a3a450"), AppContext.Current.sim_u_row_id);
+        }
+
+        [Fact]
+        public async Task SiteListWithOneSitePicksItAndWithNoneSaysSo()
+        {
+            // a user with one site goes straight on to the first sync
+            await LogIn("pbrown", "welcome3");
+            var request = LastRequest;
+            _dispatcher.Calls.Clear();
+            Load<SiteSelectionViewModel>(request).DidAppear();
+            await Shown("ShowViewModel");
+            Assert.Equal(typeof(SyncViewModel), LastRequest.ViewModelType);
+            Assert.Equal("NORTH", AppContext.Current.SiteId);
+
+            // credentials the server no longer takes: no sites come back
+            AppContext.Current.State = AppContext.AppStates.Authorized;
+            AppContext.Current.User.Password = "changed";
+            _dispatcher.Calls.Clear();
+            Load<SiteSelectionViewModel>(request).DidAppear();
+            await Shown("ChangePresentation");
+            Assert.Equal(LanguageResources.Sites_NoSites, LastPopup);
+            Assert.Equal("NetworkError", _errors.Call("AddDataErrorAsync")[0]);
+            Assert.DoesNotContain(_dispatcher.Calls, c => c.Key == "ShowViewModel");
+        }
+
+        #endregion
+    }
+}
