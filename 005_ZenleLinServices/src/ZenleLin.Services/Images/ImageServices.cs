@@ -5,7 +5,7 @@ using System.Threading.Tasks;
 using ZenleLin.Core.DeviceServices;
 using ZenleLin.Core.Models;
 
-using ZenleLin.Core.DeviceServices.Services;
+using static ZenleLin.Core.DeviceServices.Services;
 using Newtonsoft.Json;
 
 namespace ZenleLin.Services.Images
@@ -25,11 +25,11 @@ namespace ZenleLin.Services.Images
 		{
 
 			var strURI = string.Format("{0}/{1}/QuaralinCore.svc/images/{2}/{3}", AppContext.Current.BaseWebURI, TRWEBSERIVCES, objectTypeId, objectId.ToString());
-			var data = await ZenleLin.Core.DeviceServices.DeviceServices.Current.DeviceNetwork.GetWebRequestByteAsync(strURI, useCache);
+			var data = await Imaging.DownloadImageFromUrl(strURI, useCache);
 
 			if( data != null )
 			{
-				var picture = ZenleLin.Core.DeviceServices.DeviceServices.Current.DevicePicture.BuildPictureWrapper(data);
+				var picture = data;
 				return picture;
 			}
 
@@ -40,11 +40,11 @@ namespace ZenleLin.Services.Images
 		{
 
 			var strURI = string.Format("{0}/{1}/QuaralinCore.svc/thumbnails/{2}/{3}", AppContext.Current.BaseWebURI, TRWEBSERIVCES, objectTypeId, objectId.ToString());
-			var data = await ZenleLin.Core.DeviceServices.DeviceServices.Current.DeviceNetwork.GetWebRequestByteAsync(strURI, useCache);
+			var data = await Imaging.DownloadImageFromUrl(strURI, useCache);
 
 			if( data != null )
 			{
-				var picture = ZenleLin.Core.DeviceServices.DeviceServices.Current.DevicePicture.BuildPictureWrapper(data);
+				var picture = data;
 				return picture;
 			}
 

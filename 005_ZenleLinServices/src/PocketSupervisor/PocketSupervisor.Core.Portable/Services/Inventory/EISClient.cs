@@ -9,7 +9,6 @@ using System.ServiceModel.Channels;
 using Newtonsoft.Json;
 
 using ZenleLin.Models.Inventory;
-using AppContext = ZenleLin.Core.Models.AppContext;
 using ZenleLin.Services.QuaralinEIS;
 
 namespace ZenleLin.Services.Inventory
@@ -756,7 +755,7 @@ namespace ZenleLin.Services.Inventory
 
         protected TransactionsClient CreateServiceClient()
         {
-            var client = new TransactionsClient(TransactionsClient.EndpointConfiguration.BasicHttpsBinding_ITransactions);
+            var client = new TransactionsClient(ZenleLin.Core.Models.AppContext.Current.BaseWebURI.Scheme == Uri.UriSchemeHttps ? TransactionsClient.EndpointConfiguration.BasicHttpsBinding_ITransactions : TransactionsClient.EndpointConfiguration.BasicHttpBinding_ITransactions);
             var address = ZenleLin.Core.Models.AppContext.Current.BaseWebURI.ToString();
             address = address + (address.EndsWith("/") ? string.Empty : "/") + "EIS30/Transactions.svc";
             client.Endpoint.Address = new EndpointAddress(address);
