@@ -18,6 +18,7 @@ namespace ZenleLin.Models.Common
             Update,
             Create,
             All,
+            UnpackReceipt,
         }
     }
 }

@@ -61,7 +61,9 @@ namespace ZenleLin.Models.Inspections
             OnDemand,
             Asset,
             Round,
-            WorkOrder
+            WorkOrder,
+            Rounds,
+            Surveillance
         }
 
         public enum InspectionStatusTypes

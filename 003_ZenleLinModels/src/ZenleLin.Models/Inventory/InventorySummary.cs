@@ -29,5 +29,10 @@ namespace ZenleLin.Models.Inventory
         public string iim_c_FcstName { get; set; }
 
         public Boolean bCanBeInstalled { get; set; }
+
+        [PrimaryKey]
+        public int ism_i_history_id { get; set; }
+
+        public int remove { get; set; }
     }
 }

@@ -27,7 +27,8 @@ namespace ZenleLin.Repository.Modules
         {
             WorkOrder = 0,
             Round = 1,
-            Inspection = 2
+            Inspection = 2,
+            RoundHistoryMaster = 3
         }
 
         public static Dictionary<Guid, AuditTrail> _items = new Dictionary<Guid, AuditTrail>();

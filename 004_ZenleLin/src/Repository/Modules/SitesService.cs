@@ -4,7 +4,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using MvvmCross.Platform;
 using ZenleLin.Models.Common;
-using ZenleLin.Core.Interfaces;
 using ZenleLin.Core.Database;
 
 namespace ZenleLin.Repository.Modules

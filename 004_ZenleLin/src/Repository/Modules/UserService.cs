@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using ZenleLin.Models.Common;
-using ZenleLin.Services.Repositories.Providers;
 using ZenleLin.Core.Services;
 using Newtonsoft.Json;
 using ZenleLin.Core.Database;

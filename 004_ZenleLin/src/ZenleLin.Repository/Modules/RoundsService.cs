@@ -4,20 +4,15 @@ using System.Linq;
 
 
 using System.Threading.Tasks;
-using ZenleLin.Core.Cacheing;
 using MvvmCross.Platform;
 using SQLite;
 using ZenleLin.Core.Database;
 using Newtonsoft.Json;
 using ZenleLin.Repository;
 using ZenleLin.Core.Models;
-using ZenleLin.Models.InspectionTypes;
 using ZenleLin.Models.Rounds;
-using ZenleLin.Models.WorkOrders;
 using ZenleLin.Models;
-using ZenleLin.Models.Users;
 using ZenleLin.Models.Assets;
-using ZenleLin.Models.Readonly.Models;
 using ZenleLin.Models.Rounds.ReadOnlyViews;
 using ZenleLin.Repository;
 using ZenleLin.Core;

@@ -1,9 +1,9 @@
 using ZenleLin.Core;
 using ZenleLin.Core.AppServices;
-using ZenleLin.Core.AppServices.Services;
+using static ZenleLin.Core.AppServices.Services;
 using ZenleLin.Core.Database;
 using ZenleLin.Core.DeviceServices;
-using ZenleLin.Core.DeviceServices.Services;
+using static ZenleLin.Core.DeviceServices.Services;
 using ZenleLin.Core.Models;
 using ZenleLin.Models.Common;
 using ZenleLin.Models.Sync;
@@ -537,6 +537,9 @@ namespace ZenleLin.Repository.Modules
             PageView = 5,
             SystemLog = 6,
             AppNav = 7,
+            RoundAssetAdded = 8,
+            General = 9,
+            WorkOrderTimedComplete = 10,
         }
         #endregion
     }

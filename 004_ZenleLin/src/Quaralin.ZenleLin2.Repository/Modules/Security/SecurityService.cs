@@ -5,8 +5,6 @@ using ZenleLin.Repository.Modules;
 using System.Threading.Tasks;
 using ZenleLin.Core.Database;
 using ZenleLin.Models.Common;
-using ZenleLin.Models.ReturnObjects;
-using ZenleLin.Models.Security;
 
 
 namespace ZenleLin.Repository.Modules

@@ -362,11 +362,11 @@ namespace ZenleLin.Repository.Modules
                 {
                     TransactionTempHeader header = new TransactionTempHeader();
 
-                    header.Read(reader, protocolVersion);
+                    header = TransactionTempHeader.Read(reader, protocolVersion);
 
                     if (protocolVersion > 0)
                     {
-                        var billingString = await ZenleLin.Core.DeviceServices.Services.Storage.GetKVPAsync(string.Format("trn_billing_{0}", tth_u_row_id));
+                        var billingString = await ZenleLin.Core.DeviceServices.Services.Storage.GetKVPAsync(string.Format("trn_billing_{0}", tth_u_row_id), string.Empty);
 
                         if (!string.IsNullOrEmpty(billingString))
                         {

@@ -5,13 +5,8 @@ using System.Threading.Tasks;
 using ZenleLin.Core;
 using ZenleLin.Core.Database;
 using ZenleLin.Core.Models;
-using ZenleLin.Models.Activities;
 using ZenleLin.Models.Assets;
 using ZenleLin.Models.Common;
-using ZenleLin.Models.Messages;
-using ZenleLin.Models.Sites;
-using ZenleLin.Models.Simplex;
-using ZenleLin.Models.Synchronisation;
 using ZenleLin.Models.Work;
 using Newtonsoft.Json;
 
@@ -200,6 +195,16 @@ namespace ZenleLin.Repository.Modules
 			var woas = await Db.Connection.QueryAsync<WorkOrderActivity>("select * from WorkOrderActivity where woa_u_row_id = ? collate nocase", woa_u_row_id);
 			return woas.First();
 		}
+
+        /// <summary>
+        /// Replaces the work order's local activities of one type with those the server sent.
+        /// </summary>
+        public async Task RefreshWOAList(string activityType, System.Guid wom_u_row_id, List<WorkOrderActivity> activities)
+        {
+            await Db.Connection.ExecuteAsync("delete from WorkOrderActivity where woa_u_wom_u_row_id = ? collate nocase and woa_c_activity_type = ? collate nocase",
+                wom_u_row_id, activityType);
+            await Db.Connection.InsertAllAsync(activities);
+        }
 
         #endregion WorkOrderActivity Methods
 

@@ -61,7 +61,7 @@ namespace ZenleLin.Repository.Modules
         {
             // get features for a module
             return await Db.Connection.Table<MobileAppFeature>()
-                        .Where(f => f.maf_u_mad_u_row_id.HasValue && f.maf_u_mad_u_row_id.Value == mad_u_row_id)
+                        .Where(f => f.maf_u_mad_u_row_id == mad_u_row_id)
                         .OrderBy(f => f.maf_c_key)
                         .ToListAsync();
         }

@@ -19,14 +19,14 @@ namespace ZenleLin.Repository.Modules
         public async Task<List<AssetMaster>> GetAssetsForSiteAsync(Guid sim_u_row_id)
         {
             return await Db.Connection.Table<AssetMaster>()
-                .Where(a => a.asm_u_sim_u_row_id.HasValue && a.asm_u_sim_u_row_id.Value == sim_u_row_id)
+                .Where(a => a.asm_u_sim_u_row_id == sim_u_row_id)
                 .OrderBy(a => a.asm_c_description).ToListAsync();
         }
 
         public async Task<List<AssetMaster>> GetAssetsForSiteBySearchKeyAsync(Guid sim_u_row_id, string searchKey)
         {
             return await Db.Connection.Table<AssetMaster>()
-                .Where(a => a.asm_u_sim_u_row_id.HasValue && a.asm_u_sim_u_row_id.Value == sim_u_row_id && a.asm_c_description.Contains(searchKey))
+                .Where(a => a.asm_u_sim_u_row_id == sim_u_row_id && a.asm_c_description.Contains(searchKey))
                 .OrderBy(a => a.asm_c_description).ToListAsync();
         }
 

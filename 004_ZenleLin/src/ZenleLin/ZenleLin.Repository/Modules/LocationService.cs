@@ -25,7 +25,7 @@ namespace ZenleLin.Repository.Modules
         
         public async Task<LocationMaster> GetLocationStringAsync(string lom_u_row_id)
         {
-            Expression<Func<LocationMaster, bool>> filterExpr = sit => sit.lom_c_id.ToString() == lom_u_row_id;
+            Expression<Func<LocationMaster, bool>> filterExpr = sit => sit.lom_c_id == lom_u_row_id;
             Expression<Func<LocationMaster, string>> orderbyExpr = i => i.lom_c_description;
 
             return await Db.Connection.Table<LocationMaster>()

@@ -8,8 +8,6 @@ using ZenleLin.Models.Inspections.ReadOnlyViews;
 using ZenleLin.Core.Database;
 using ZenleLin.Repository.Modules;
 using ZenleLin.Core.Models;
-using AppContext = ZenleLin.Core.Models.AppContext;
-using ZenleLin.Services.Rest;
 using Newtonsoft.Json.Linq;
 using SQLite.Net.Async;
 
