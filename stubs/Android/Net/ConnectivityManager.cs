@@ -28,5 +28,11 @@ namespace Android.Net
         {
             get { return Screen.NetworkConnected; }
         }
+
+        /// <summary>The kind of network: the stand-in device is on Wi-Fi.</summary>
+        public string TypeName
+        {
+            get { return "WIFI"; }
+        }
     }
 }

@@ -3,10 +3,8 @@ using Android.Content;
 using Android.Graphics;
 using Android.Util;
 using Android.Widget;
-using ZenleLin.Core.XamarinAndroid.Elements;
 using ZenleLin.Core.Elements;
 using Android.Views;
-using Java.Security;
 using ZenleLin.Core.AppServices;
 
 using Android.App;

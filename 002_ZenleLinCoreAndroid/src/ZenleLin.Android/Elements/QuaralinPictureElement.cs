@@ -3,7 +3,6 @@ using Android.Content;
 using Android.Views;
 using ZenleLin.Core.Elements;
 using Android.Widget;
-using ZenleLin.Core.XamarinAndroid.Elements;
 using Android.Graphics;
 using ZenleLin.Core.DeviceServices;
 using ZenleLin.Core.Android.Models;

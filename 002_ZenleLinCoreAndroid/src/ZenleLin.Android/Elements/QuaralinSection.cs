@@ -4,7 +4,6 @@ using Android.Content;
 using Android.Graphics;
 using Android.Views;
 using Android.Widget;
-using Java.Util;
 using ZenleLin.Core.ViewModels;
 using ZenleLin.Core.Elements;
 using ZenleLin.Core.AppServices;
@@ -19,7 +18,7 @@ using Android.Graphics.Drawables.Shapes;
 
 namespace ZenleLin.Core.Android.Elements
 {
-	public class QuaralinSection : LinearLayout, IQuaralinSection, IOnTouchListener
+	public class QuaralinSection : LinearLayout, IQuaralinSection, IEnumerable<IQuaralinElement>, IOnTouchListener
 	{
 		TextView _caption;
 

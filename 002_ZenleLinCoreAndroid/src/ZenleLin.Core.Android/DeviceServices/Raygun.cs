@@ -4,6 +4,7 @@ using ZenleLin.Core.DeviceServices;
 
 namespace ZenleLin.Core.Android.DeviceServices
 {
+	using Models = ZenleLin.Core.Models;
 	public class Raygun : IUsage
 	{
 		public Raygun ()

@@ -4,7 +4,6 @@ using MvvmCross.Core.ViewModels;
 
 using Android.App;
 using Android.Content;
-using Android.Media;
 using Android.OS;
 using Android.Util;
 using Android.Views;

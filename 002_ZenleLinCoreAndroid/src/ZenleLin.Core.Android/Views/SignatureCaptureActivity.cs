@@ -13,6 +13,7 @@ using ZenleLin.Core.AppServices;
 using ZenleLin.Core.Resources;
 using System.Linq;
 using Android.Runtime;
+using Color = Android.Graphics.Color;
 
 namespace ZenleLin.Core.Android.Views
 {

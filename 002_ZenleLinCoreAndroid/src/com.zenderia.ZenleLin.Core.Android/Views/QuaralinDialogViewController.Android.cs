@@ -17,13 +17,11 @@ using Android.Animation;
 using Android.Graphics;
 using Android.Graphics.Drawables;
 using ZenleLin.Core.Resources;
-using Android.Support.V4.App;
 using Android.Content;
 using ZenleLin.Core.ViewModels;
 using ZenleLin.Core.TestAutomation;
 using Android.OS;
 using MvvmCross.Droid.Views;
-using Android.Support.V4.View;
 using ZenleLin.Core.Controls;
 using Java.IO;
 using ZenleLin.Core.Elements;
@@ -479,6 +477,16 @@ namespace ZenleLin.Core.Android.Views
             HideBusyCursor();
         }
 
+        protected override void OnViewModelSet()
+        {
+            base.OnViewModelSet();
+            var formType = Intent?.GetStringExtra(QuaralinAndroidViewPresenter.FORM_TYPE);
+            if (CurrentForm == null && formType != null)
+            {
+                CurrentForm = (QuaralinForm)Activator.CreateInstance(Type.GetType(formType));
+            }
+        }
+
         public QuaralinForm CurrentForm 
         {
             get { return _currentForm; }
@@ -707,6 +715,9 @@ namespace ZenleLin.Core.Android.Views
 
         public const int CAMERA_INTENT_REQUEST_CODE = 912;
         public const int PICKER_INTENT_REQUEST_CODE = 913;
+        public const int TAKEPICTURE_RESULT = CAMERA_INTENT_REQUEST_CODE;
+        public const int PICKIMAGE_RESULT = PICKER_INTENT_REQUEST_CODE;
+        public const int PICKDOC_RESULT = 914;
 
 
         public event EventHandler<ActivityResultEventArgs> ActivityResultEvent;
@@ -770,6 +781,10 @@ namespace ZenleLin.Core.Android.Views
             public Result ResultCode { get; set; }
 
             public global::Android.Content.Intent Data { get; set; }
+
+            public global::Android.Net.Uri ContentUri { get { return Data?.Data; } }
+
+            public string FilePath { get { return ContentUri?.Scheme == "file" ? ContentUri.Path : null; } }
         }
 
 

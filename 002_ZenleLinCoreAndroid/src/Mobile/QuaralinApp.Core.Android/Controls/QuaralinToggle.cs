@@ -2,7 +2,6 @@ using System;
 using Android.App;
 using Android.Content;
 using Android.Graphics;
-using Android.Hardware.Camera2;
 using Android.Views;
 using Android.Widget;
 using ZenleLin.Core.AppServices;

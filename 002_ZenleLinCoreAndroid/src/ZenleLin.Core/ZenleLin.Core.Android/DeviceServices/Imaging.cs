@@ -95,7 +95,7 @@ namespace ZenleLin.Core.Android.DeviceServices
             }
             catch (Exception ex)
             {
-                Services.Usage.LogException("DOWNLOAD IMAGE -> " + url, ex);
+                ZenleLin.Core.DeviceServices.Services.Usage.LogException("DOWNLOAD IMAGE -> " + url, ex);
                 return null;
             }
 

@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 using Android.Content;
 using Android.OS;
 using Android.Text;
-using Android.Text.Method;
 using MvvmCross.Platform;
 using MvvmCross.Platform.Droid.Platform;
 using MvvmCross.Plugins.Messenger;
@@ -14,11 +13,10 @@ using System.Collections.Generic;
 using System.Linq;
 using ZenleLin.Models;
 using System.Text;
-using ZenleLin.Core.AppServices.Services;
+using static ZenleLin.Core.AppServices.Services;
 using ZenleLin.Core.Android.Views;
 
 using ZenleLin.Core.Resources;
-using ZenleLin.Core.Helpers.UserSettings;
 
 
 namespace ZenleLin.Core.Android.DeviceServices

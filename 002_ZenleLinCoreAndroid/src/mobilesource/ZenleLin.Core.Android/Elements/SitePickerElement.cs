@@ -22,6 +22,10 @@ namespace ZenleLin.Core.Android.Elements {
 
     public Guid? sim_u_row_id { get; set; }
 
+    protected override void PickerTapped() {
+      ShowSiteSelectorView();
+    }
+
     private void ShowSiteSelectorView() {
       SiteSelectionViewModel.SelectionMode = SelectionMode;
       SiteSelectionViewModel.SiteSelectedAction.Enqueue((site) => {

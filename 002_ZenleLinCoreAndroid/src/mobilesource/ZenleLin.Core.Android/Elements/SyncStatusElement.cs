@@ -95,8 +95,8 @@ namespace ZenleLin.Core.Android.Elements {
     /// network connection and the status of the outbox.
     /// </summary>
     public async void Refresh() {
-      if(AppServices.Services.AppInfo.RequiresDatabase) {
-        if(DeviceServices.Services.Networking.IsConnected) {
+      if(ZenleLin.Core.AppServices.Services.AppInfo.RequiresDatabase) {
+        if(ZenleLin.Core.DeviceServices.Services.Networking.IsConnected) {
           _noConnection.Visibility = ViewStates.Gone;
           BackgroundColor = StyleManager.Instance.ColorSyncStatusBackground;
         } else {

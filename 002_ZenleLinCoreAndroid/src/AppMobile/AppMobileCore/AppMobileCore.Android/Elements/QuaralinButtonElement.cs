@@ -4,6 +4,7 @@ using Android.Widget;
 using Android.Graphics;
 using ZenleLin.Core.Elements;
 using Android.Graphics.Drawables;
+using Color = Android.Graphics.Color;
 
 namespace ZenleLin.Core.Android.Elements
 {

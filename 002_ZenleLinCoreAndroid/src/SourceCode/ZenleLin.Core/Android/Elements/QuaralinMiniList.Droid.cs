@@ -3,8 +3,6 @@ using System.Collections.ObjectModel;
 using Android.App;
 using Android.Widget;
 using Android.Views;
-using ZenleLin.Core.Repository;
-using ZenleLin.Models.Repository;
 using System.Linq.Expressions;
 using ZenleLin.Models;
 using Android.OS;

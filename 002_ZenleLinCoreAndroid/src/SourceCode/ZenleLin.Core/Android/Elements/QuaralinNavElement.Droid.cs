@@ -5,10 +5,8 @@ using ZenleLin.Core.Controls;
 using ZenleLin.Core.AppServices;
 using ZenleLin.Core.Elements;
 using MvvmCross.Core.ViewModels;
-using ZenleLin.Core.Extensions;
 using System;
 using Android.Content;
-using Java.Util;
 
 namespace ZenleLin.Core.Android.Elements
 {

@@ -3,8 +3,6 @@ using Android.Views;
 using Android.App;
 using ZenleLin.Core.AppServices;
 using ZenleLin.Core.Controls;
-using ZenleLin.Core.Extensions;
-using ZenleLin.Core.Receivers;
 using ZenleLin.Core.Services;
 using System;
 using Android.Content;

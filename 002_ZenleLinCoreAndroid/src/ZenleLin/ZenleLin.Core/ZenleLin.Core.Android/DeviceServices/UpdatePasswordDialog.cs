@@ -2,7 +2,7 @@ using Android.App;
 using Android.Widget;
 using ZenleLin.Core.AppServices;
 using Android.Runtime;
-using ZenleLin.Core.DeviceServices.Services;
+using static ZenleLin.Core.DeviceServices.Services;
 using ZenleLin.Core.Resources;
 using System;
 using ZenleLin.Core.Services;
@@ -116,7 +116,7 @@ namespace ZenleLin.Core.Android.DeviceServices
 
                 if (response != null && response.Authorized == true)
                 {
-                    PopupDialog.ShowPopup(LanguageResources.Login_UpdatedPassword);
+                    ZenleLin.Core.DeviceServices.Services.PopupDialog.ShowPopup(LanguageResources.Login_UpdatedPassword);
 
                     if (PasswordChanged != null)
                     {
@@ -125,12 +125,12 @@ namespace ZenleLin.Core.Android.DeviceServices
                 }
                 else
                 {
-                    PopupDialog.ShowPopup(LanguageResources.Login_PasswordEnterAValidPassword);
+                    ZenleLin.Core.DeviceServices.Services.PopupDialog.ShowPopup(LanguageResources.Login_PasswordEnterAValidPassword);
                 }
             }
             catch (Exception e)
             {
-                PopupDialog.ShowPopup(LanguageResources.Common_ErrorContactingServer);
+                ZenleLin.Core.DeviceServices.Services.PopupDialog.ShowPopup(LanguageResources.Common_ErrorContactingServer);
             }
         }
         protected override void OnCreate(global::Android.OS.Bundle savedInstanceState)

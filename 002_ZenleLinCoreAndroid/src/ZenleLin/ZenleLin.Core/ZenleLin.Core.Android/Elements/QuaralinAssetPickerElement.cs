@@ -7,7 +7,6 @@ using MvvmCross.Core.ViewModels;
 using MvvmCross.Platform;
 using ZenleLin.Core.ViewModels;
 using ZenleLin.Core.Models;
-using ZenleLin.Core.Models.DataServices;
 using System;
 using ZenleLin.Core.Resources;
 using ZenleLin.Models;

@@ -1,7 +1,6 @@
 using System;
 using ZenleLin.Core.Controls;
 using Android.Widget;
-using ZenleLin.Core.Models.StyleManager;
 using ZenleLin.Core.Android.Models;
 using ZenleLin.Core.AppServices;
 using ZenleLin.Core.Android.AppServices;
