@@ -1,0 +1,172 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Android.App;
+using Android.Content;
+using Android.StandIn;
+using Android.Views;
+using Android.Widget;
+using MvvmCross.Binding.Bindings.Target.Construction;
+using MvvmCross.Core.ViewModels;
+using MvvmCross.Core.Views;
+using MvvmCross.Droid.Platform;
+using MvvmCross.Droid.Views;
+using MvvmCross.Platform;
+using MvvmCross.Platform.Core;
+using MvvmCross.Platform.Droid.Platform;
+using MvvmCross.Plugins.Messenger;
+using Xunit;
+using ZenleLin.Core.Android.AppServices;
+using ZenleLin.Core.Android.Binders;
+using ZenleLin.Core.Android.Controls;
+using ZenleLin.Core.Android.Elements;
+using ZenleLin.Core.Android.Views;
+using ZenleLin.Core.AppServices;
+using ZenleLin.Core.Controls;
+using ZenleLin.Core.DeviceServices;
+using ZenleLin.Core.Elements;
+using ZenleLin.Core.Forms;
+using ZenleLin.Core.Resources;
+using ZenleLin.Core.ViewModels;
+using AppContext = ZenleLin.Core.Models.AppContext;
+using Fake = ZenleLin.Tests.CoreTests.Fake;
+
+namespace ZenleLin.Tests
+{
+    /// <summary>
+    /// The Android screens of 001's forms on the device stand-in: the app's setup, presenter, views container,
+    /// element factory and bindings, with the UI loop pumped after each action.
+    /// </summary>
+    [Collection("Mvx")]
+    public class AndroidTests : IDisposable
+    {
+        #region Setup
+
+        /// <summary>
+        /// The app's setup as Setup.cs does it, with the device services the screens do not use for real as doubles.
+        /// </summary>
+        private class AppSetup : MvxAndroidSetup
+        {
+            public AppSetup()
+                : base(Application.Context)
+            {
+            }
+
+            protected override IMvxApplication CreateApp()
+            {
+                Fake appInfo;
+                Mvx.RegisterSingleton<IAppInfo>(Fake.Of<IAppInfo>(out appInfo));
+                appInfo.Answers["GetVersion"] = (m, a) => new Version(3, 0, 9);
+                Mvx.RegisterSingleton<IStorage>(Fake.Of<IStorage>(out _));
+                Mvx.RegisterSingleton<IDeviceInfo>(Fake.Of<IDeviceInfo>(out _));
+                Mvx.RegisterSingleton<IResourceLookup>(Fake.Of<IResourceLookup>(out _));
+                Mvx.RegisterSingleton<IUsage>(new NoUsage());
+                Mvx.RegisterSingleton<IMvxMessenger>(new MvxMessengerHub());
+                Mvx.RegisterSingleton<IElementFactory>(new ElementFactory());
+                Mvx.RegisterType<IEULAText, EULATextControl>();
+                return new App();
+            }
+
+            protected override IMvxAndroidViewsContainer CreateViewsContainer(Context applicationContext)
+            {
+                var container = new QuaralinAndroidViewsContainer(applicationContext);
+                container.Add<EULAViewModel, QuaralinDialogViewController>(typeof(EULAForm));
+                container.Add<ActivationViewModel, QuaralinDialogViewController>(typeof(ActivationForm));
+                container.Add<LoginViewModel, QuaralinDialogViewController>(typeof(LoginForm));
+                return container;
+            }
+
+            protected override IMvxAndroidViewPresenter CreateViewPresenter()
+            {
+                return new QuaralinAndroidViewPresenter();
+            }
+
+            protected override void FillTargetFactories(IMvxTargetBindingFactoryRegistry registry)
+            {
+                base.FillTargetFactories(registry);
+                registry.RegisterFactory(new MvxCustomBindingFactory<QuaralinEntryElement>("Value", view => new QuaralinEntryElementValueBinder(view)));
+            }
+        }
+
+        public AndroidTests()
+        {
+            Screen.Reset();
+            MainThread.RunPending();
+            new AppSetup().Initialize();
+            AppContext.InitAsync().GetAwaiter().GetResult();
+        }
+
+        public void Dispose()
+        {
+            Screen.Reset();
+            // the other tests of the collection run without a UI loop
+            Mvx.RegisterSingleton((IMvxMainThreadDispatcher)null);
+        }
+
+        /// <summary>
+        /// Navigates to a view model as the view models do, and runs the UI loop.
+        /// </summary>
+        private static QuaralinDialogViewController Show<TViewModel>() where TViewModel : IMvxViewModel
+        {
+            Mvx.Resolve<IMvxViewDispatcher>().ShowViewModel(new MvxViewModelRequest { ViewModelType = typeof(TViewModel) });
+            MainThread.RunPending();
+            return (QuaralinDialogViewController)Screen.CurrentActivity;
+        }
+
+        private static IEnumerable<View> Views(View view)
+        {
+            yield return view;
+            var group = view as ViewGroup;
+            for (var i = 0; group != null && i < group.ChildCount; i++)
+            {
+                foreach (var child in Views(group.GetChildAt(i)))
+                {
+                    yield return child;
+                }
+            }
+        }
+
+        #endregion
+
+        #region Tests
+
+        [Fact]
+        public void LoginScreenShowsTheFormsElementsAndTypingReachesTheViewModel()
+        {
+            var screen = Show<LoginViewModel>();
+
+            Assert.IsType<LoginForm>(screen.CurrentForm);
+            var login = Assert.IsType<LoginViewModel>(screen.ViewModel);
+            var entries = Views(screen.Window.DecorView).OfType<QuaralinEntryElement>().ToList();
+            Assert.Equal(new[] { LanguageResources.Login_UserID, LanguageResources.Login_Password }, entries.Select(e => e.Caption));
+            Assert.Equal(new[] { false, true }, entries.Select(e => e.IsPassword));
+            var buttons = Views(screen.Window.DecorView).OfType<QuaralinButtonElement>();
+            Assert.Equal(new[] { LanguageResources.Login_Login_Btn, LanguageResources.Login_About }, buttons.Select(b => b.Caption));
+
+            var userId = Views(entries[0]).OfType<EditText>().Single();
+            Screen.Tap(userId);
+            userId.Text = "jdoe";
+            MainThread.RunPending();
+
+            Assert.Equal("jdoe", login.AuthorizationModel.UserId);
+        }
+
+        [Fact]
+        public void AcceptingTheEulaOpensActivationInPlaceOfTheEula()
+        {
+            var eula = Show<EULAViewModel>();
+            Assert.IsType<EULAForm>(eula.CurrentForm);
+
+            Screen.Tap(Views(eula.Window.DecorView).OfType<QuaralinButtonElement>().Single());
+            MainThread.RunPending();
+
+            var activation = Assert.IsType<QuaralinDialogViewController>(Assert.Single(Screen.Activities));
+            Assert.IsType<ActivationForm>(activation.CurrentForm);
+            Assert.IsType<ActivationViewModel>(activation.ViewModel);
+            Assert.True(eula.IsFinishing);
+            Assert.Same(activation, Mvx.Resolve<IMvxAndroidCurrentTopActivity>().Activity);
+        }
+
+        #endregion
+    }
+}
