@@ -19,6 +19,7 @@ using Xunit;
 using ZenleLin.Core.Android.AppServices;
 using ZenleLin.Core.Android.Binders;
 using ZenleLin.Core.Android.Controls;
+using ZenleLin.Core.Android.DeviceServices;
 using ZenleLin.Core.Android.Elements;
 using ZenleLin.Core.Android.Views;
 using ZenleLin.Core.AppServices;
@@ -47,6 +48,8 @@ namespace ZenleLin.Tests
         /// </summary>
         private class AppSetup : MvxAndroidSetup
         {
+            public Fake Popups;
+
             public AppSetup()
                 : base(Application.Context)
             {
@@ -54,6 +57,7 @@ namespace ZenleLin.Tests
 
             protected override IMvxApplication CreateApp()
             {
+                Mvx.RegisterSingleton<IPopupDialog>(Fake.Of<IPopupDialog>(out Popups));
                 Fake appInfo;
                 Mvx.RegisterSingleton<IAppInfo>(Fake.Of<IAppInfo>(out appInfo));
                 appInfo.Answers["GetVersion"] = (m, a) => new Version(3, 0, 9);
@@ -63,6 +67,7 @@ namespace ZenleLin.Tests
                 Mvx.RegisterSingleton<IUsage>(new NoUsage());
                 Mvx.RegisterSingleton<IMvxMessenger>(new MvxMessengerHub());
                 Mvx.RegisterSingleton<IElementFactory>(new ElementFactory());
+                Mvx.RegisterSingleton<ICameraBarcodeScanner>(new BarcodeScanner());
                 Mvx.RegisterType<IEULAText, EULATextControl>();
                 return new App();
             }
@@ -88,11 +93,14 @@ namespace ZenleLin.Tests
             }
         }
 
+        private readonly AppSetup _setup = new AppSetup();
+
         public AndroidTests()
         {
             Screen.Reset();
+            // the test's thread is the UI thread
             MainThread.RunPending();
-            new AppSetup().Initialize();
+            _setup.Initialize();
             AppContext.InitAsync().GetAwaiter().GetResult();
         }
 
@@ -165,6 +173,22 @@ namespace ZenleLin.Tests
             Assert.IsType<ActivationViewModel>(activation.ViewModel);
             Assert.True(eula.IsFinishing);
             Assert.Same(activation, Mvx.Resolve<IMvxAndroidCurrentTopActivity>().Activity);
+        }
+
+        [Fact]
+        public void TheCameraScannerHandsTheScannedCodeToTheScreenThatAsked()
+        {
+            var activation = Show<ActivationViewModel>();
+            var scanQr = Views(activation.Window.DecorView).OfType<TextView>().Single(t => t.Text == LanguageResources.Activation_ScanQR_Btn);
+
+            MainThread.Post(() => Screen.Tap(scanQr));
+            MainThread.RunPending();
+            var scanner = Screen.ExternalRequests.Single(r => r.Intent.Action == BarcodeScanner.SCAN_ACTION);
+            scanner.Answer(Result.Ok, new Intent().PutExtra(BarcodeScanner.SCAN_RESULT, "NOT-A-SITE-CODE"));
+            MainThread.RunPending();
+
+            Assert.Equal("Invalid Barcode NOT-A-SITE-CODE", _setup.Popups.Call("ShowPopup")[1]);
+            Assert.Same(activation, Screen.CurrentActivity);
         }
 
         #endregion
