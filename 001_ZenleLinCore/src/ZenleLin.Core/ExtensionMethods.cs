@@ -34,6 +34,11 @@ namespace ZenleLin.Core
                return dateTime.ToString("yyyy-MM-ddTHH:mm:ss.ffff");
           }
 
+          public static string Translate(this string text)
+          {
+               return Utils.LanguageManager.Instance.Resolve(text, text);
+          }
+
           public static Color ToColor(this string value)
           {
 			if (value != null) {

@@ -180,14 +180,13 @@ namespace ZenleLin.Core.Android.AppServices
 
         #endregion
 
-        #region Elements that read the repository (004)
+        #region Elements that read the repository
 
-        // until 004/006 are built: QuaralinLocationPickerElement, QuaralinAssetPickerElement and
-        // QuaralinSyncStatusElement are not compiled yet; these three then return new instances of them.
+        // until 006 is built: QuaralinSyncStatusElement is not compiled yet; it then returns a new one.
 
         public IQuaralinLocationPickerElement CreateLocationPickerElement(string caption = null)
         {
-            throw new NotSupportedException("QuaralinLocationPickerElement waits for the repository (004)");
+            return new QuaralinLocationPickerElement();
         }
 
         public IQuaralinSyncStatusElement CreateSyncStatusElement()
@@ -197,7 +196,7 @@ namespace ZenleLin.Core.Android.AppServices
 
         public IQuaralinAssetPickerElement CreateAssetPicker()
         {
-            throw new NotSupportedException("QuaralinAssetPickerElement waits for the repository (004)");
+            return new QuaralinAssetPickerElement();
         }
 
         #endregion
