@@ -33,5 +33,17 @@ namespace ZenleLin.Models.Inspections
 
         // Load
         public string iqt_c_type { get; set; }
+
+        /// <summary>
+        /// The row id of the detail of question questionNumber in section sectionNumber of inspection history ihm_u_row_id
+        /// (the same numbers give the same id).
+        /// </summary>
+        public static Guid CreateRowId(Guid ihm_u_row_id, int sectionNumber, int questionNumber)
+        {
+            using (var md5 = System.Security.Cryptography.MD5.Create())
+            {
+                return new Guid(md5.ComputeHash(System.Text.Encoding.UTF8.GetBytes(ihm_u_row_id + "." + sectionNumber + "." + questionNumber)));
+            }
+        }
     }
 }

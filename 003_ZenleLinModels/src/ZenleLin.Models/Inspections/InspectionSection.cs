@@ -27,5 +27,7 @@ namespace ZenleLin.Models.Inspections
 
         // Load
         public Int32 nquestioncount { get; set; }
+
+        public Guid? wom_u_row_id { get; set; }
     }
 }

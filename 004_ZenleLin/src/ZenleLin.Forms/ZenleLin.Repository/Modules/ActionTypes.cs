@@ -9,6 +9,10 @@ namespace ZenleLin.Repository.Modules
 
         public const int insert = 0;
 
+        public const int UPDATE_ASM = 0;
+
+        public const int WorkOrderUpdate = 0;
+
         #endregion
     }
 }
