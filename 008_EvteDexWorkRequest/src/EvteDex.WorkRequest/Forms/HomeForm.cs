@@ -1,6 +1,6 @@
 using System.Linq;
 using ZenleLin.Core.AppServices;
-using ZenleLin.Core.AppServices.Services;
+using static ZenleLin.Core.AppServices.Services;
 using ZenleLin.Core.Elements;
 using ZenleLin.Core.Models;
 using ZenleLin.Models.Common;
@@ -23,7 +23,7 @@ namespace EvteDex.WorkRequest.Forms
         {
             var mainMenu = ElementFactory.CreateMenu();
 
-            var master = AppMenu.Instance.Master;
+            var master = ZenleLin.Core.AppServices.AppMenu.Instance.Master;
             if (master != null && master.Modules != null)
             {
                 var grps = master.Modules

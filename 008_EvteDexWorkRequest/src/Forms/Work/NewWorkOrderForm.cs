@@ -1,7 +1,6 @@
 using ZenleLin.Core.Elements;
 using ZenleLin.Core.ViewModels;
 using ZenleLin.Models.Work;
-using EvteDex.WorkRequest.Contracts.Services;
 using EvteDex.WorkRequest.Resources;
 using EvteDex.WorkRequest.ViewModels.Work;
 

@@ -1,14 +1,11 @@
 using ZenleLin.Core.Elements;
 using ZenleLin.Core.Services;
-using ZenleLin.Core.UI.Models;
-using ZenleLin.Core.UI.Services;
 using ZenleLin.Models;
 using ZenleLin.Models.Meta;
 using EvteDex.WorkRequest.Forms.Assets.ListRows;
 using EvteDex.WorkRequest.Resources;
 using EvteDex.WorkRequest.ViewModels;
 using EvteDex.WorkRequest.ViewModels.Assets;
-using EvteDex.WorkRequest.ViewModels.WorkOrders;
 
 namespace EvteDex.WorkRequest.Forms.Assets
 {

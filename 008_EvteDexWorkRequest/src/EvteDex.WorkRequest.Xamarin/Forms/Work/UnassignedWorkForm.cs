@@ -159,8 +159,8 @@ namespace EvteDex.WorkRequest.Forms.Work
 			CreateBinding(_doneButton).For(c => c.TapCommand).To((UnassignedWorkOrderDetailViewModel vm) => vm.DoneCommand).OneWay().Apply();
 			CreateBinding(_cancelButton).For(c => c.TapCommand).To((UnassignedWorkOrderDetailViewModel vm) => vm.CancelCommand).OneWay().Apply();
 
-			CreateBinding(SyncStatusElement).For(s => s.SyncInProcess).To((WorkListViewModel vm) => vm.SyncInProgress).OneWay().Apply();
-			CreateBinding(SyncStatusElement).For(s => s.SyncNowCommand).To((WorkListViewModel vm) => vm.SyncNowCommand).OneWay().Apply();
+			CreateBinding(SyncStatusElement).For(s => s.SyncInProcess).To((UnassignedWorkOrderDetailViewModel vm) => vm.SyncInProgress).OneWay().Apply();
+			CreateBinding(SyncStatusElement).For(s => s.SyncNowCommand).To((UnassignedWorkOrderDetailViewModel vm) => vm.SyncNowCommand).OneWay().Apply();
 			
 		}
 

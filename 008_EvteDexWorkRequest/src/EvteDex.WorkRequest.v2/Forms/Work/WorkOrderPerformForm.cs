@@ -67,35 +67,35 @@ namespace EvteDex.WorkRequest.Forms.Work
 		public override void CreateBindings()
 		{
             //Add Note click
-		    CreateBinding(_generalNotes).For(c => c.TapCommand).To<WorkOrderPerformViewModel>(vm => vm.AddNoteCommand);
+		    CreateBinding(_generalNotes).For(c => c.TapCommand).To<WorkOrderPerformViewModel>(vm => vm.AddNoteCommand).Apply();
             //Add Parts Needed click
-            CreateBinding(_partsNeeded).For(c => c.TapCommand).To<WorkOrderPerformViewModel>(vm => vm.AddPartsNeededCommand);
+            CreateBinding(_partsNeeded).For(c => c.TapCommand).To<WorkOrderPerformViewModel>(vm => vm.AddPartsNeededCommand).Apply();
             //Add Parts Used click
-            CreateBinding(_partsUsed).For(c => c.TapCommand).To<WorkOrderPerformViewModel>(vm => vm.AddPartsUsedCommand);
+            CreateBinding(_partsUsed).For(c => c.TapCommand).To<WorkOrderPerformViewModel>(vm => vm.AddPartsUsedCommand).Apply();
 
 		    //Inspections is visible
-            CreateBinding(_inspectionSection).For(c => c.IsVisible).To<WorkOrderPerformViewModel>(vm => vm.InspectionSectionVisible);
+            CreateBinding(_inspectionSection).For(c => c.IsVisible).To<WorkOrderPerformViewModel>(vm => vm.InspectionSectionVisible).Apply();
             //Inspections are loaded
-            CreateBinding(_inspections).For(c => c.DataSource).To<WorkOrderPerformViewModel>(vm => vm.Inspections);
+            CreateBinding(_inspections).For(c => c.DataSource).To<WorkOrderPerformViewModel>(vm => vm.Inspections).Apply();
             //show the inspection when it is clicked on
-            CreateBinding(_inspections).For(c => c.ItemSelectedCommand).To<WorkOrderPerformViewModel>(vm => vm.ShowInspectionCommand);
+            CreateBinding(_inspections).For(c => c.ItemSelectedCommand).To<WorkOrderPerformViewModel>(vm => vm.ShowInspectionCommand).Apply();
 
             //Get back the user time input
-            CreateBinding(_timePicker).For(c => c.Value).To<WorkOrderPerformViewModel>(vm => vm.TimeWorked);
+            CreateBinding(_timePicker).For(c => c.Value).To<WorkOrderPerformViewModel>(vm => vm.TimeWorked).Apply();
             //update note count
-            CreateBinding(_generalNotes).For(c => c.Value).To<WorkOrderPerformViewModel>(vm => vm.NotesCount);
+            CreateBinding(_generalNotes).For(c => c.Value).To<WorkOrderPerformViewModel>(vm => vm.NotesCount).Apply();
             //Update parts needed
-            CreateBinding(_partsNeeded).For(c => c.Value).To<WorkOrderPerformViewModel>(vm => vm.PartsNeededCount);
+            CreateBinding(_partsNeeded).For(c => c.Value).To<WorkOrderPerformViewModel>(vm => vm.PartsNeededCount).Apply();
             //Update parts used
-            CreateBinding(_partsUsed).For(c => c.Value).To<WorkOrderPerformViewModel>(vm => vm.PartsUsedCount);
+            CreateBinding(_partsUsed).For(c => c.Value).To<WorkOrderPerformViewModel>(vm => vm.PartsUsedCount).Apply();
             //update WOs generated
-            CreateBinding(_workOrdersGenerated).For(c => c.Value).To<WorkOrderPerformViewModel>(vm => vm.GeneratedWOCount);
+            CreateBinding(_workOrdersGenerated).For(c => c.Value).To<WorkOrderPerformViewModel>(vm => vm.GeneratedWOCount).Apply();
 
 
-		    CreateBinding(_done).For(c => c.TapCommand).To<WorkOrderPerformViewModel>(vm => vm.DoneCommand);
+		    CreateBinding(_done).For(c => c.TapCommand).To<WorkOrderPerformViewModel>(vm => vm.DoneCommand).Apply();
 			
-			CreateBinding (SyncStatusElement).For (c => c.SyncInProcess).To<WorkListViewModel> (vm => vm.SyncInProgress);
-			CreateBinding (SyncStatusElement).For (c => c.SyncNowCommand).To<WorkListViewModel> (vm => vm.SyncNowCommand);
+			CreateBinding (SyncStatusElement).For (c => c.SyncInProcess).To<WorkOrderPerformViewModel> (vm => vm.SyncInProgress).Apply();
+			CreateBinding (SyncStatusElement).For (c => c.SyncNowCommand).To<WorkOrderPerformViewModel> (vm => vm.SyncNowCommand).Apply();
 		}
 
         public override string GetFormTitle()

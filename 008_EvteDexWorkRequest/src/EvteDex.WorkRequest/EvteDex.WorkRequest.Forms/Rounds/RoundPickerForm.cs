@@ -12,6 +12,7 @@ namespace EvteDex.WorkRequest.Forms.Rounds
     {
         #region StackList
         private IQuaralinList<RoundMaster> _onDemandRounds;
+        private IQuaralinTopNavButton _skipButton;
         #endregion
 
         public RoundPickerForm() : base()
@@ -23,6 +24,7 @@ namespace EvteDex.WorkRequest.Forms.Rounds
             IsSearchableList = true;
             SearchWatermark = LanguageResources.CommonSearch;
             SupportBackArrow = true;
+            _skipButton = AddRightTopTextButton(LanguageResources.CommonSkip);
         }
 
         public override void CreateForm()
@@ -38,6 +40,8 @@ namespace EvteDex.WorkRequest.Forms.Rounds
         {
             this.CreateBinding(_onDemandRounds).For(sl => sl.DataSource).To(vm => vm.OnDemandRoundsList).Apply();
             this.CreateBinding(_onDemandRounds).For(sl => sl.ItemSelectedCommand).To(vm => vm.RoundMasterSelectedCommand).Apply();
+            this.CreateBinding(_skipButton).For(c => c.IsVisible).To(vm => vm.SkipVisible).Apply();
+            this.CreateBinding(_skipButton).For(c => c.TapCommand).To(vm => vm.SkipCommand).Apply();
         }
 
         public override string GetFormTitle()

@@ -1,10 +1,7 @@
 using ZenleLin.Core.Elements;
-using ZenleLin.Core.Enums;
 using MvvmCross.Platform.IoC;
 using MvvmCross.Core.ViewModels;
 using MvvmCross.Core.Views;
-using EvteDex.WorkRequest.ViewModels.Main;
-using EvteDex.WorkRequest.Clients;
 using EvteDex.WorkRequest.ViewModels.Inspections;
 using ZenleLin.Core.AppServices;
 using ZenleLin.Models.Inspections.ReadOnlyViews;

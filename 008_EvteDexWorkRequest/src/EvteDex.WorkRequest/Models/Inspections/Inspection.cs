@@ -9,9 +9,7 @@ using System.Threading.Tasks;
 using MvvmCross.Core.ViewModels;
 using ZenleLin;
 using ZenleLin.Core.Elements;
-using ZenleLin.Core.DeviceServices.Services;
-using EvteDex.WorkRequest.Consts;
-using EvteDex.WorkRequest.Utils;
+using static ZenleLin.Core.DeviceServices.Services;
 
 using EvteDex.WorkRequest.Resources;
 using ZenleLin.Core.Database;
@@ -93,53 +91,19 @@ namespace EvteDex.WorkRequest.Models.Inspections
 		async private Task InitializeNewInspection(InspectionHistoryMaster.InspectionTypes inspectionType, Guid inm_u_row_id,
 			Guid? parent_u_row_id, Guid? asm_u_rowid, IDBAsyncConnection cn) {
 
-			IList<InspectionSection> sectionRows = await Repo.Inspections.FindSectionsForUserAsync (inm_u_row_id, cn: cn);
+			IList<InspectionSection> sectionRows = await Repo.Inspections.GetInspectionSections (inm_u_row_id, cn: cn);
 
-			Guid ihm_u_row_id = Guid.NewGuid ();
-
-			string inspectionTypeChar = "W";
-			string locations = "";
-			string locationIds = "";
-			switch (inspectionType) {
-				case InspectionHistoryMaster.InspectionTypes.AreaInspection:
-					inspectionTypeChar = "L";
-					locations = await Repo.Work.FindLocationForWorkArea (asm_u_rowid.Value);
-					locationIds = asm_u_rowid.Value.ToString ();
-					break;
-				case InspectionHistoryMaster.InspectionTypes.SystemInspection:
-					inspectionTypeChar = "S";
-					locations = await Repo.Work.FindLocationForWorkSystem (asm_u_rowid.Value);
-					locationIds = asm_u_rowid.Value.ToString ();
-					break;
-				default:
-					if (parent_u_row_id == null || parent_u_row_id == Guid.Empty) {
-						locations = await Repo.Work.FindLocationForWorkOrderAsync (asm_u_rowid.Value);
-						locationIds = asm_u_rowid.Value.ToString ();
-					} else {
-						locations = await Repo.Work.FindLocationForWorkOrderAsync (parent_u_row_id.Value);
-						locationIds = parent_u_row_id.Value.ToString ();
-					}
-					break;
-			}
-
-			_ihm = InspectionHistoryMaster.CreateIHM (ihm_u_row_id,
-				inm_u_row_id,
-				collectionRoute: Session.CurrentWorkOrderSchedule.CollectionRoundObject.RoutingHelper
-				.TechnicianRoute (Session.CurrentWorkOrderSchedule.RouteScheduleItem),
-				collectionLocation: locations,
-				collectionLocationIds: locationIds,
-				woomURowId: parent_u_row_id,
-				inspectionType: inspectionTypeChar,
-				acceptableCount: 0,
-				marginalCount: 0,
-				unacceptableCount: 0);
+			_ihm = await Repo.Inspections.CreateInspectionHistory (inm_u_row_id, inspectionType, parent_u_row_id, asm_u_rowid, cn);
+			_name = await Repo.Inspections.GetInspectionName (inm_u_row_id, cn);
 
 			_sections = new List<Section> ();
 			int sectionCounter = 0;
 			foreach (var sectionRow in sectionRows) {
 				_sections.Add (await Section.Create (sectionRow, _ihm, sectionCounter, cn));
+				_sections [sectionCounter].Inspection = this;
 				sectionCounter++;
 			}
+			GoToFirstUnansweredQuestion ();
 		}
 		
 	    async public static Task<Inspection> Create (InspectionHistoryMaster.InspectionTypes inspectionType, Guid inm_u_row_id,
@@ -162,7 +126,7 @@ namespace EvteDex.WorkRequest.Models.Inspections
 		/// <returns>The on demand.</returns>
 		/// <param name="inm_u_row_id">Inm u row identifier.</param>
 		async public static Task<Inspection> CreateOnDemand(Guid inm_u_row_id) {
-			return await Inspection.Create (InspectionHistoryMaster.InspectionTypes.WorkOrderInspection, inm_u_row_id, Guid.Empty, Guid.Empty, Db.Connection);
+			return await Inspection.Create (InspectionHistoryMaster.InspectionTypes.WorkOrder, inm_u_row_id, Guid.Empty, Guid.Empty, Db.Connection);
 		}
 		
 		
@@ -178,10 +142,10 @@ namespace EvteDex.WorkRequest.Models.Inspections
 			if ( cn == null ) {
 				cn = Db.Connection;
 			}
-			var workOrders = await Repo.Work.FindWorkOrdersByWomURowIdAsync (wom_u_row_id);	// Find the INP_Code
+			var workOrders = await Repo.Work.GetWorkOrderDetailWithInspectionCount (wom_u_row_id);	// Find the INP_Code
 			foreach (var wo  in workOrders) {											// Create an inspection 
-				var insp = await Create (InspectionHistoryMaster.InspectionTypes.WorkOrderInspection,				// for each work order
-					wo.Checklist_INM_U_Row_ID, parent_u_row_id: wom_u_row_id, asm_u_row_id: asm_u_row_id, cn: cn);
+				var insp = await Create (InspectionHistoryMaster.InspectionTypes.WorkOrder,				// for each work order
+					Guid.Parse (wo.wod_u_inm_u_row_id), parent_u_row_id: Guid.Parse (wo.wod_u_row_id), asm_u_row_id: asm_u_row_id, cn: cn);
 				_list.Add (insp);
 			}
 			return _list;
@@ -783,7 +747,7 @@ namespace EvteDex.WorkRequest.Models.Inspections
             get
             {
                 return (_ihm.ihm_c_inspection_status == "C") ?
-                    InspectionHistoryMaster.InspectionStatusTypes.Completed : InspectionHistoryMaster.InspectionStatusTypes.Incomplete;
+                    InspectionHistoryMaster.InspectionStatusTypes.Complete : InspectionHistoryMaster.InspectionStatusTypes.Incomplete;
             }
 
             set
@@ -797,7 +761,7 @@ namespace EvteDex.WorkRequest.Models.Inspections
                              _ihm.ihm_d_end_date = null;
                         }
 					break;
-                    case InspectionHistoryMaster.InspectionStatusTypes.Completed:
+                    case InspectionHistoryMaster.InspectionStatusTypes.Complete:
                         if (_ihm.ihm_c_inspection_status != "C")
                         {
                             _ihm.ihm_c_inspection_status = "C";
@@ -816,11 +780,11 @@ namespace EvteDex.WorkRequest.Models.Inspections
 		async public Task Exit()
         {
 			InspectionStatus = (UnansweredQuestionCount == 0) ? 
-				InspectionHistoryMaster.InspectionStatusTypes.Completed : 
+				InspectionHistoryMaster.InspectionStatusTypes.Complete : 
 				InspectionHistoryMaster.InspectionStatusTypes.Incomplete;
 
-			if ( !_fromRounds ) {
-				if ( InspectionStatus == InspectionHistoryMaster.InspectionStatusTypes.Completed ) {
+			if ( !_fromRounds && WOM_U_ROW_ID.HasValue ) {
+				if ( InspectionStatus == InspectionHistoryMaster.InspectionStatusTypes.Complete ) {
 					await Repo.Work.AddWOAAsync ( 
 						this.WOM_U_ROW_ID.Value, 
 						"IC", 
@@ -858,7 +822,7 @@ namespace EvteDex.WorkRequest.Models.Inspections
 			_ihm.ihm_d_last_mod_date = DateTime.Now;
 			int dbResults = await cn.UpdateAsync ( _ihm );
 			await Repo.Outbox.AddForUpdate<InspectionHistoryMaster>( 0,
-				this._ihm, throwOnSaveFail: true);
+				this._ihm, autoPost: true);
 		}
 
 		async private Task LoadExisting (Guid ihm_u_row_id, IDBAsyncConnection cn = null) {
@@ -866,20 +830,22 @@ namespace EvteDex.WorkRequest.Models.Inspections
 				cn = Db.Connection;
 			}
 
-			var ihmListItems = await Repo.Inspections.FindIHMsForUserAsync (ihm_u_row_id, cn: cn);
+			_ihm = await Repo.Inspections.GetInspectionHistoryMasterAsync (ihm_u_row_id, cn: cn);
 
-			if (ihmListItems.Count == 0) {
+			if (_ihm == null) {
 				throw new PublicApplicationException (ZenleLin.Core.Resources.LanguageResources.MODELS_INSPECTION_NOT_AVAILABLE);
 			}
 
-			_ihm = ihmListItems [0];
-			var sectionRows = await Repo.Inspections.FindSectionsForUserAsync (_ihm.inm_u_row_id, _ihm.ihm_u_row_id, cn: cn);
+			_name = await Repo.Inspections.GetInspectionName (_ihm.ihm_u_inm_u_row_id, cn);
+			var sectionRows = await Repo.Inspections.GetInspectionSections (_ihm.ihm_u_inm_u_row_id, cn: cn);
 			_sections = new List<Section>();
 			int index = 0;
 			foreach (var sectionRow in sectionRows) {
 				_sections.Add(await Section.Create(sectionRow, _ihm, index, cn));
+				_sections [index].Inspection = this;
 				++index;
 			}
+			GoToFirstUnansweredQuestion ();
 		}
 		
 		async public static Task<Inspection> LoadIHMAsync (Guid? ihm_u_row_id, IDBAsyncConnection cn = null)

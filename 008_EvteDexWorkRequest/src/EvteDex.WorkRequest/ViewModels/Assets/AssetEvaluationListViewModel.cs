@@ -7,7 +7,7 @@ namespace EvteDex.WorkRequest.ViewModels.Assets
     using ZenleLin.Core.ViewModels;
     using ZenleLin.Models;
     using ZenleLin.Models.Assets;
-    using ZenleLin.Repo;
+    using static ZenleLin.Repo;
 
     /// <summary>
     /// The asset evaluation list view model.

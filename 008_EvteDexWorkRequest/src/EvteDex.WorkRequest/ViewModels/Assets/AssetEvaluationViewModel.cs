@@ -5,7 +5,7 @@ namespace EvteDex.WorkRequest.ViewModels.Assets
     using ZenleLin.Core.ViewModels;
     using ZenleLin.Models;
     using ZenleLin.Models.Assets;
-    using ZenleLin.Repo;
+    using static ZenleLin.Repo;
 
     /// <summary>The asset evaluation view model.</summary>
     public class AssetEvaluationViewModel : QuaralinViewModel

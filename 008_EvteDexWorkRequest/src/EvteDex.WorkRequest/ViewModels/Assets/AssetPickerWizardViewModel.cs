@@ -7,7 +7,6 @@ namespace EvteDex.WorkRequest.ViewModels.Assets
 
     using ZenleLin.Core;
     using ZenleLin.Core.Database;
-    using ZenleLin.Core.MessagePlugin;
     using ZenleLin.Core.Resources;
     using ZenleLin.Core.ViewModels;
     using ZenleLin.Models;
@@ -15,7 +14,6 @@ namespace EvteDex.WorkRequest.ViewModels.Assets
 
     using MvvmCross.Core.ViewModels;
 
-    using EvteDex.WorkRequest.ViewModels.Dashboard;
     using EvteDex.WorkRequest.ViewModels.Inspections;
 
     /// <summary>The asset picker wizard view model.</summary>

@@ -2,14 +2,10 @@ using System;
 using System.Reflection;
 
 
-using ZenleLin.Resources;
 using ZenleLin.Models;
 
-using ZenleLin.Core.DataServices;
-using StatusAndErrors = ZenleLin.Core.DataServices.Sqlite.StatusAndErrors;
 using ZenleLin.Core.Models;
 using ZenleLin.Core;
-using ZenleLin.Core.Communication;
 
 using ZenleLin.Core.ViewModels;
 using ZenleLin.Core.DeviceServices;

@@ -2,9 +2,7 @@ using System;
 using System.Collections.ObjectModel;
 using ZenleLin;
 using ZenleLin.Core;
-using ZenleLin.Core.ViewModels.QuaralinViewModel;
-using ZenleLin.Interface.Repositories;
-using ZenleLin.Models.Maintenance.ReadOnlyViews;
+using static ZenleLin.Core.ViewModels.QuaralinViewModel;
 using ZenleLin.Models.Rounds.ReadOnlyViews;
 using ZenleLin.Repository;
 using MvvmCross.Core.ViewModels;
@@ -27,7 +25,7 @@ namespace EvteDex.WorkRequest.ViewModels.Rounds
 
         private void ShowRound(RoundHistoryMasterSummary roundMasterSummary)
         {
-            ShowViewModel<RoundDetailViewModel>(GuidLaunchArg.Create("rhm_u_row_id", roundMasterSummary.rhm_u_row_id));
+            ShowViewModel<RoundDetailViewModel>(GuidLaunchArg.Create(RoundDetailViewModel.RHM_U_ROW_ID, roundMasterSummary.rhm_u_row_id));
         }
 
         private void ShowAddNewRound()

@@ -2,14 +2,11 @@ using System;
 using System.Linq;
 using ZenleLin.Core.ViewModels;
 using EvteDex.WorkRequest.Resources;
-using ZenleLin.Models.BarcodeScanning;
-using ZenleLin.Log;
 using ZenleLin.Core.Database;
 using ZenleLin.Core.Models;
 using ZenleLin;
 using ZenleLin.Core;
 using ZenleLin.Models.Assets;
-using ZenleLin.Models.MeasurementLocations;
 using ZenleLin.Models.Work;
 using ZenleLin.Models;
 using ZenleLin.Models.Rounds;
@@ -97,7 +94,7 @@ namespace EvteDex.WorkRequest.ViewModels.Work
                 await Repo.Work.InsertWorkOrder(NewWorkOrder);
 
                 await Repo.AuditTrail.AddNote(NewWorkOrder.wom_u_row_id, "Started Timer and Loaded Work Order.");
-                await Repo.AuditTrail.FinishSessionAsync(NewWorkOrder.wom_u_row_id);
+                await Repo.AuditTrail.FinishSessionAsync(NewWorkOrder.wom_u_row_id, false);
 
                 if (_inm_u_row_id != null)
                 {

@@ -2,14 +2,10 @@ using System;
 using System.Collections.Generic;
 
 
-using ZenleLin.Resources;
 using ZenleLin.Models;
 
-using ZenleLin.Core.DataServices;
-using StatusAndErrors = ZenleLin.Core.DataServices.Sqlite.StatusAndErrors;
 using ZenleLin.Core.Models;
 using ZenleLin.Core;
-using ZenleLin.Core.Communication;
 
 using ZenleLin.Core.ViewModels;
 using ZenleLin.Core.DeviceServices;
@@ -17,9 +13,8 @@ using System.Linq.Expressions;
 using ZenleLin.Models.Work;
 using ZenleLin.Services;
 using EvteDex.WorkRequest.ViewModels.Rounds;
-using EvteDex.WorkRequest.Common;
 using EvteDex.WorkRequest.Resources;
-using ZenleLin.Core.Common;
+using static ZenleLin.Core.Common;
 using ZenleLin.Models.Assets;
 using ZenleLin.Models.Inspections;
 using ZenleLin.Models.Inspections.ReadOnlyViews;
@@ -215,7 +210,7 @@ namespace EvteDex.WorkRequest
 
             if (String.IsNullOrEmpty(_newWorkOrder.wom_c_description))
             {
-                errors.Add(ValidationError.Create(ValidationError.ErrorTypes.Required, LanguageResources.ValidationDescriptionRequired));
+                errors.Add(ValidationError.Create(ValidationError.ErrorTypes.Error, LanguageResources.ValidationDescriptionRequired));
             }
 
             if (_workType != STR_NEW_WORK_ROUND)
@@ -228,7 +223,7 @@ namespace EvteDex.WorkRequest
                     String.IsNullOrEmpty(_newWorkOrder.LocationDescription)
                     )
                 {
-                    errors.Add(ValidationError.Create(ValidationError.ErrorTypes.Required, LanguageResources.ValidationLocationOrDetailsIsRequired));
+                    errors.Add(ValidationError.Create(ValidationError.ErrorTypes.Error, LanguageResources.ValidationLocationOrDetailsIsRequired));
                 }
             }
 

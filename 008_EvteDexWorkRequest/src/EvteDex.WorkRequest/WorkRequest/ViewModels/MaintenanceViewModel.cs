@@ -149,7 +149,7 @@ namespace EvteDex.WorkRequest.ViewModels
 
         public async void Logout()
         {
-            if (!DeviceServices.Services.Networking.IsConnected)
+            if (!ZenleLin.Core.DeviceServices.Services.Networking.IsConnected)
             {
                 Popups.ShowNetworkErrorMessage();
                 return;
@@ -159,11 +159,11 @@ namespace EvteDex.WorkRequest.ViewModels
 
             if (count > 0)
             {
-                await DeviceServices.Services.PopupDialog.ShowPopupAsync(LanguageResources.LeftMenuLogoutMessageItemsInOutbox);
+                await ZenleLin.Core.DeviceServices.Services.PopupDialog.ShowPopupAsync(LanguageResources.LeftMenuLogoutMessageItemsInOutbox);
             }
             else
             {
-                var conf = await DeviceServices.Services.PopupDialog.Confirm(AppServices.Services.AppInfo.LeaveAppMessage);
+                var conf = await ZenleLin.Core.DeviceServices.Services.PopupDialog.Confirm(ZenleLin.Core.AppServices.Services.AppInfo.LeaveAppMessage);
 
                 if (conf)
                 {

@@ -128,7 +128,7 @@ namespace EvteDex.WorkRequest.ViewModels.Inspections
                     CurrentInspection = await Inspection.LoadIHMAsync(ihm_u_row_id);
                     CurrentInspection.FromRounds = GetBoolNavParam(FROM_ROUNDS, false).Value;
                     CurrentInspection.InspectionStartTimeStamp = DateTime.Now;
-                    CurrentInspection.WOM_U_ROW_ID = GetGuidNavParam("WOM_U_ROW_ID").Value;
+                    CurrentInspection.WOM_U_ROW_ID = GetGuidNavParam("WOM_U_ROW_ID");
                     
                     CurrentInspection.QuestionChanged += UpdateUI;          //Whenever the quesiton changes, update all the bindings
                     CurrentInspection.ShowBusyCursor += (sndr, busyMessage) => Popups.ShowBusyCursor(busyMessage);          //Hook in the busy cursor to the inspection class
@@ -136,7 +136,7 @@ namespace EvteDex.WorkRequest.ViewModels.Inspections
                     CurrentInspection.GotoTab += (sndr, tabIdx) => SelectedTabIndex = tabIdx;
                     QuestionNotes = CurrentInspection.CurrentQuestion.Notes;
 
-                    if (!CurrentInspection.FromRounds)
+                    if (!CurrentInspection.FromRounds && CurrentInspection.WOM_U_ROW_ID.HasValue)
                     {
                         await Repo.Work.AddWOAAsync(CurrentInspection.WOM_U_ROW_ID.Value, "IS", "InspectionStart", WorkOrderSummaryViewModel.StartViewTimeStamp.Value, DateTime.Now);
                     }

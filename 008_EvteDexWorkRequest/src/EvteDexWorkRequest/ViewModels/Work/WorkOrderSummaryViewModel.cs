@@ -5,7 +5,6 @@ using System.Runtime.CompilerServices;
 using ZenleLin.Models.Work;
 using ZenleLin.Core.Services;
 using MvvmCross.Core.ViewModels;
-using ZenleLin.Core.Ui.Messaging;
 using ZenleLin.Core.Utils;
 using ZenleLin.Core.ViewModels;
 using ZenleLin.Models.Common;
@@ -261,6 +260,7 @@ namespace EvteDex.WorkRequest.ViewModels.Work
                 Popups.ShowPopup(EvteDex.WorkRequest.Resources.LanguageResources.WorkOrderNoAssets);
 
                 Close((IMvxViewModel)this);
+                return;
             }
 
             _startWasPressed = true;

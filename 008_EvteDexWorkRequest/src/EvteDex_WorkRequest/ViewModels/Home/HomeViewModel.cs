@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using MvvmCross.Platform;
 using ZenleLin.Core.AppServices;
-using ZenleLin.Core.AppServices.SyncAgents;
 using ZenleLin.Core.Controls;
 using ZenleLin.Core.DeviceServices;
 using ZenleLin.Core.Elements;

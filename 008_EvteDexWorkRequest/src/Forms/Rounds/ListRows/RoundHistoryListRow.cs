@@ -2,11 +2,9 @@ using ZenleLin.Core;
 using ZenleLin.Core.AppServices;
 using ZenleLin.Core.Controls;
 using ZenleLin.Core.Rows;
-using ZenleLin.Models.General;
 using ZenleLin.Models.Rounds.ReadOnlyViews;
 using System;
 using EvteDex.WorkRequest.Resources;
-using EvteDex.WorkRequest.Settings;
 
 namespace EvteDex.WorkRequest.Forms.Rounds.ListRows
 {

@@ -2,7 +2,6 @@ using ZenleLin.Core;
 using ZenleLin.Core.AppServices;
 using ZenleLin.Core.Controls;
 using ZenleLin.Core.Rows;
-using ZenleLin.Models.General;
 using ZenleLin.Models.Rounds;
 using EvteDex.WorkRequest.Resources;
 

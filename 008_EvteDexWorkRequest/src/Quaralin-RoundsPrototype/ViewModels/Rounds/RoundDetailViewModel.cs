@@ -6,7 +6,6 @@ using ZenleLin;
 using ZenleLin.Core;
 using ZenleLin.Core.Database;
 using ZenleLin.Core.DeviceServices;
-using ZenleLin.Core.Enums;
 using ZenleLin.Core.Utils;
 using ZenleLin.Core.ViewModels;
 using ZenleLin.Models.Assets;
@@ -387,7 +386,7 @@ namespace EvteDex.WorkRequest.ViewModels.Rounds
                 // Add offline activity so that time worked or off round count (if any) can be transmitted
 
                 await Repo.Work.AddWOAAsync(_wom_u_row_id, "WT", WorkOrderSummaryViewModel.StartViewTimeStamp.Value, DateTime.Now);
-                await Repo.Outbox.AddForAction(Outbox.ActionTypes.WorkOrderUpdate, "refreshActivitySeconds", _workOrderMaster);
+                await Repo.Outbox.AddForAction(ActionTypes.WorkOrderUpdate, "refreshActivitySeconds", _workOrderMaster);
                 Close(this);
 
             }
@@ -474,7 +473,7 @@ namespace EvteDex.WorkRequest.ViewModels.Rounds
                     {
                         IsBusy = true;
                         BusyMessage = LanguageResources.InspectionPleaseWaitCreating;
-                        var inspection = await Inspection.Create(InspectionHistoryMaster.InspectionTypes.AssetRound, _roundHistoryDisplay.rhd_u_inm_u_row_id.Value, _roundHistoryDisplay.rhd_u_row_id, _roundHistoryDisplay.rhd_u_asm_u_row_id, null);
+                        var inspection = await Inspection.Create(InspectionHistoryMaster.InspectionTypes.Surveillance, _roundHistoryDisplay.rhd_u_inm_u_row_id.Value, _roundHistoryDisplay.rhd_u_row_id, _roundHistoryDisplay.rhd_u_asm_u_row_id, null);
                         startInspectionId = inspection.ihm.ihm_u_row_id;
                         IsBusy = false;
                         inspectionName = inspection.Name;

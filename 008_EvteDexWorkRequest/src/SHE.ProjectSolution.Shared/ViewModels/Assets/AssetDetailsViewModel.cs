@@ -1,12 +1,10 @@
 using System;
 using System.Collections.Generic;
-using ZenleLin.Core.UI.Models;
 using ZenleLin.Core.ViewModels;
 using ZenleLin.Core.Models;
 using ZenleLin.Core.Elements;
 using ZenleLin.Models.Meta;
 using ZenleLin.Core.Services;
-using EvteDex.WorkRequest.ViewModels.WorkOrders;
 
 namespace EvteDex.WorkRequest.ViewModels.Assets
 {

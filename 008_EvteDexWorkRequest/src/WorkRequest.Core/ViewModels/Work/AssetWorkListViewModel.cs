@@ -4,17 +4,15 @@ using System.Threading.Tasks;
 using MvvmCross.Core.ViewModels;
 
 using ZenleLin.Core;
-using ZenleLin.Core.AppServices.Services;
-using ZenleLin.Core.NetworkOperations;
+using static ZenleLin.Core.AppServices.Services;
 using ZenleLin.Core.Services;
-using ZenleLin.Models.Configuration;
 using ZenleLin.Models.Work;
 using ZenleLin.Models.Assets;
-using ZenleLin.Repo;
+using static ZenleLin.Repo;
 using EvteDex.WorkRequest.Models;
 using EvteDex.WorkRequest.Resources;
 using System.Collections.ObjectModel;
-using ZenleLin.Core.DeviceServices.Services;
+using static ZenleLin.Core.DeviceServices.Services;
 
 namespace EvteDex.WorkRequest.ViewModels.Work
 {

@@ -1,11 +1,9 @@
-using ZenleLin.Core.Style;
 using MvvmCross.Binding.BindingContext;
 using ZenleLin.Core.Elements;
 using ZenleLin.Core.AppServices;
 using ZenleLin.Models.Work;
 using EvteDex.WorkRequest.Forms.Work.ListRows;
 using EvteDex.WorkRequest.ViewModels.Work;
-using ZenleLin.Core.Binding;
 using EvteDex.WorkRequest.Resources;
 
 

@@ -1,7 +1,6 @@
 using ZenleLin.Core.AppServices;
 using ZenleLin.Core.Controls;
 using ZenleLin.Core.Elements;
-using ZenleLin.Models.Enums;
 using ZenleLin.Models.Work;
 using MvvmCross.Binding.BindingContext;
 using MvvmCross.Platform;

@@ -1,5 +1,6 @@
+using ZenleLin.Core;
 using ZenleLin.Core.AppServices;
-using ZenleLin.Core.AppServices.StyleManager;
+using static ZenleLin.Core.AppServices.StyleManager;
 using ZenleLin.Core.Controls;
 using ZenleLin.Core.Rows;
 using ZenleLin.Models.Work;

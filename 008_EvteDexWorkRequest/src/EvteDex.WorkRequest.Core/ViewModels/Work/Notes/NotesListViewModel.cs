@@ -135,14 +135,13 @@ namespace EvteDex.WorkRequest.ViewModels.Work.Notes
 
         public void AddNote()
         {
-            ShowViewModel<NotesEditViewModel>(new
-            {
-                WOM_U_ROW_ID = GetGuidNavParam(WOM_U_ROW_ID).ToString(), // note wom_u_row_id
-                IS_EDITING = false,
-                LAUNCH_TYPE = GetStringNavParam(ACTIVITY_TYPE)
+            ShowViewModel<NotesEditViewModel>(
+                GuidLaunchArg.Create(NotesEditViewModel.WOM_U_ROW_ID, GetGuidNavParam(WOM_U_ROW_ID).Value), // note wom_u_row_id
+                BoolLaunchArg.Create(NotesEditViewModel.IS_EDITING, false),
+                StrLaunchArg.Create(NotesEditViewModel.ACTIVITY_TYPE, GetStringNavParam(ACTIVITY_TYPE))
                 
 
-            });
+            );
         }
 
         public async void DeleteNote(ClickInfo<WorkOrderActivity> item)
@@ -154,12 +153,11 @@ namespace EvteDex.WorkRequest.ViewModels.Work.Notes
         public void EditNote(WorkOrderActivity woa)
         {
             
-            ShowViewModel<NotesEditViewModel>(new 
-            { 
-                IS_EDITING = true, 
-                LAUNCH_TYPE = GetStringNavParam(ACTIVITY_TYPE),
-                WOA_U_ROW_ID = woa.woa_u_row_id.ToString()
-            });
+            ShowViewModel<NotesEditViewModel>(
+                BoolLaunchArg.Create(NotesEditViewModel.IS_EDITING, true), 
+                StrLaunchArg.Create(NotesEditViewModel.ACTIVITY_TYPE, GetStringNavParam(ACTIVITY_TYPE)),
+                GuidLaunchArg.Create(NotesEditViewModel.WOA_U_ROW_ID, woa.woa_u_row_id)
+            );
         }
 
         #endregion

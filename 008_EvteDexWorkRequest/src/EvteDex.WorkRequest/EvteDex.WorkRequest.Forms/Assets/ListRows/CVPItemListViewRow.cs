@@ -1,11 +1,8 @@
 using System;
 using ZenleLin.Core.AppServices;
 using ZenleLin.Core.Controls;
-using ZenleLin.Core.Extensions;
 using ZenleLin.Core.Rows;
 using ZenleLin.Models.Meta;
-using ZenleLin.Models.WorkRequests;
-using ZenleLin.Repository.AppContexts;
 using MvvmCross.Platform;
 
 namespace EvteDex.WorkRequest.Forms.Assets.ListRows
@@ -45,7 +42,7 @@ namespace EvteDex.WorkRequest.Forms.Assets.ListRows
             _cvpValue.Right = StyleManager.Instance.SizeCardMargin;
             _cvpValue.MaxLines = 0;
             _cvpValue.Font = StyleManager.AppFonts.LabelResultValue;
-            _cvpValue.BindingProperty = "Caption";
+            _cvpValue.BindingProperty = "Value";
             _cvpValue.FontFamily = StyleManager.AppFontFamily.SourceSansRegular;
 
             AddChild(_cvpValue);

@@ -1,9 +1,6 @@
 using ZenleLin.Core.Controls;
-using ZenleLin.Models.ListBoxes;
-using ZenleLin.Models.Truck;
 using MvvmCross.Core.ViewModels;
 using EvteDex.WorkRequest.Models.Inspections;
-using EvteDex.WorkRequest.Models.Inspections.Questions;
 
 namespace EvteDex.WorkRequest.Controls
 {

@@ -7,18 +7,16 @@ using ZenleLin.Core.DeviceServices;
 using ZenleLin.Core.Utils;
 using ZenleLin.Core.ViewModels;
 using ZenleLin.Repository.Modules;
-using ZenleLin.Repository.Modules.SystemServices;
+using static ZenleLin.Repository.Modules.SystemServices;
 using EvteDex.WorkRequest.Resources;
-using EvteDex.WorkRequest.Services;
 using ZenleLin.Models.Inspections.ReadOnlyViews;
 using MvvmCross.Core.ViewModels;
 using ZenleLin.Models.Common;
-using ZenleLin.Core.Enums;
 using ZenleLin.Models.Work;
 using ZenleLin.Repository;
 using ZenleLin.Core;
 using EvteDex.WorkRequest.Models.Inspections;
-using ZenleLin.Core.DeviceServices.Services;
+using static ZenleLin.Core.DeviceServices.Services;
 
 namespace EvteDex.WorkRequest.ViewModels.Work
 {
@@ -35,6 +33,7 @@ namespace EvteDex.WorkRequest.ViewModels.Work
         public override void Start()
         {
             base.Start();
+            CanDelete = GetBoolNavParam(CREATE_NEW, false).Value;
 
            _timer = TimerManager.CreateTimer(TimeSpan.FromSeconds(0.5));
            _timer.Elapsed += ElapsedTimer;
@@ -84,15 +83,15 @@ namespace EvteDex.WorkRequest.ViewModels.Work
 
         public async void Populate()
         {
-            _workOrderMaster = await ZenleLin.Repo.Work.GetWomByGuidAsync(_workOrderMaster.wom_u_row_id);
+            _workOrderMaster = await ZenleLin.Repo.Work.GetWorkOrderMaster(GetGuidNavParam(WorkOrderSummaryViewModel.WOM_U_ROW_ID).Value);
 
-            int nQuestions = await ZenleLin.Repo.Work.GetQuestionCount(_workOrderMaster.wom_u_row_id);
+            int nQuestions = await ZenleLin.Repo.Inspections.GetInspectionGeneratedWorkOrderCount(_workOrderMaster.wom_u_row_id);
 
-            var workOrderActivities = await ZenleLin.Repo.Work.GetWorkOrderActivityListForPartNoted(_workOrderMaster.wom_u_row_id);
+            var workOrderActivities = await ZenleLin.Repo.Work.GetActivitiesForWOAsync(_workOrderMaster.wom_u_row_id, "PN");
 
-            var wos = await ZenleLin.Repo.Work.GetWorkOrderActivityListForParts(_workOrderMaster.wom_u_row_id);
+            var wos = await ZenleLin.Repo.Work.GetActivitiesForWOAsync(_workOrderMaster.wom_u_row_id, "MU");
 
-            var wog = await ZenleLin.Repo.Work.GetWorkOrderActivityListForWog(_workOrderMaster.wom_u_row_id);
+            var wog = await ZenleLin.Repo.Work.GetActivitiesForWOAsync(_workOrderMaster.wom_u_row_id, "WN");
 
             PartsNeededCount = workOrderActivities.Count.ToString();
             PartsUsedCount = wos.Count.ToString();
@@ -104,6 +103,7 @@ namespace EvteDex.WorkRequest.ViewModels.Work
             var summary = GetHeadersForInspections(inspections);
 
             Inspections = summary;
+            RaiseAllPropertiesChanged();
         }
 
         public string PartsNeededCount { get; set; }
@@ -226,7 +226,7 @@ namespace EvteDex.WorkRequest.ViewModels.Work
                     await ZenleLin.Repo.System.AddActivityLogEntry(SALTypes.General, "Missing StartViewTimeStamp");
                 }
                
-                await ZenleLin.Repo.Outbox.AddForAction(OutboxActionTypes.UPDATE_ASM, "refreshActivitySeconds", this._workOrderMaster);
+                await ZenleLin.Repo.Outbox.AddForAction(ActionTypes.UPDATE_ASM, "refreshActivitySeconds", this._workOrderMaster);
 
                 await ZenleLin.Repo.System.AddActivityLogEntry(SALTypes.WorkOrderTimedComplete, String.Format("{0} {1}", _workOrderMaster.wom_i_workordernum, _workOrderMaster.wom_u_row_id));
 

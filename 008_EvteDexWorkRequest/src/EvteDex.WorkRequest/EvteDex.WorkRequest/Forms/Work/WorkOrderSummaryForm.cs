@@ -1,13 +1,9 @@
 using ZenleLin.Core.Elements;
 using ZenleLin.Repository;
 using EvteDex.WorkRequest.ViewModels.Work;
-using ZenleLin.Core.Repositories;
 using EvteDex.WorkRequest.Forms;
 using EvteDex.WorkRequest.Controls;
 using EvteDex.WorkRequest.Resources;
-using ZenleLin.Core.Models.Mobile.SystemAdmin;
-using ZenleLin.Repository.Menu;
-using ZenleLin.Core.Models.Mobile.Work;
 
 namespace EvteDex.WorkRequest.Forms.Work
 {
@@ -111,6 +107,14 @@ namespace EvteDex.WorkRequest.Forms.Work
             recordInfoSection.Add(_workCreateDate);
 
             recordInfoSection.Add(_workordernumber);
+            recordInfoSection.Add(_workordertype);
+            recordInfoSection.Add(_workorderstatus);
+            recordInfoSection.Add(_workorderclassification);
+            recordInfoSection.Add(_readOnlyPriority);
+            recordInfoSection.Add(_readOnlyDueDate);
+            recordInfoSection.Add(_wodescription);
+            recordInfoSection.Add(_details);
+            recordInfoSection.Add(_location);
 
 
             Root.Add(recordInfoSection);
@@ -160,6 +164,8 @@ namespace EvteDex.WorkRequest.Forms.Work
 
             Root.Add(_assetSection);
             #endregion
+
+            _startWorkButton = AddRightTopTextButton(LanguageResources.CommonStart);
         }
 
         public override void CreateBindings()
@@ -198,6 +204,7 @@ namespace EvteDex.WorkRequest.Forms.Work
 
             CreateBinding<IQuaralinNavElement>(_generalNotes).For(e => e.Value).To<WorkOrderSummaryViewModel>(vm => vm.NotesCount).Apply();
             CreateBinding<IQuaralinNavElement>(_generalNotes).For(e => e.TapCommand).To<WorkOrderSummaryViewModel>(vm => vm.AddNoteCommand).Apply();
+            CreateBinding<IQuaralinTopNavButton>(_startWorkButton).For(e => e.TapCommand).To<WorkOrderSummaryViewModel>(vm => vm.StartWorkCommand).Apply();
 
 
         }

@@ -2,10 +2,8 @@ using System;
 using ZenleLin.Core.Database;
 using ZenleLin.Models.Inspections;
 using System.Threading.Tasks;
-using ZenleLin.Repo;
+using static ZenleLin.Repo;
 using System.ComponentModel;
-using ZenleLin.Sync;
-using ZenleLin.Service;
 
 namespace EvteDex.WorkRequest.Models.Inspections
 {
@@ -107,7 +105,7 @@ namespace EvteDex.WorkRequest.Models.Inspections
             get { return false; }
 		}
 
-        public bool GenerateWorkOrder { get { return _answerTemplate.iqa_b_notes_required; } }
+        public bool GenerateWorkOrder { get { return _answerTemplate.iqa_b_generate_work_order; } }
 
 		public Guid AnswerOptionId
 		{

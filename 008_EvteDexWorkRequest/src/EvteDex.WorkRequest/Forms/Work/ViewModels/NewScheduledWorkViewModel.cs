@@ -4,7 +4,7 @@ using System.Linq;
 using MvvmCross.Core.ViewModels;
 using ZenleLin.Models;
 using ZenleLin.Core.Models;
-using ZenleLin.Repo;
+using static ZenleLin.Repo;
 using ZenleLin.Models.Assets;
 using ZenleLin.Core.DeviceServices;
 using ZenleLin.Core;
@@ -85,7 +85,7 @@ namespace EvteDex.WorkRequest.ViewModels.Work
             // Uses an Outbox item to ensure assignment etc will be sent.
             await Outbox.AddForInsert(0, NewWorkOrder);
             await AuditTrail.AddNote(NewWorkOrder.wom_u_row_id, "Submitted New Work order to Server.");
-            await AuditTrail.FinishSessionAsync(NewWorkOrder.wom_u_row_id); ;
+            await AuditTrail.FinishSessionAsync(NewWorkOrder.wom_u_row_id, true); ;
             if (!string.IsNullOrEmpty(NewWorkOrder.wom_c_requester_email))
             {
                 await Services.Storage.StoreKVPAsync("DEFAULT_WORK_EMAIL", NewWorkOrder.wom_c_requester_email);

@@ -2,6 +2,8 @@ using System;
 using ZenleLin.Core.ViewModels;
 using MvvmCross.Core.ViewModels;
 using ZenleLin.Models.Work;
+using ZenleLin;
+using ZenleLin.Core;
 
 namespace EvteDex.WorkRequest.ViewModels.Work.Notes
 {
@@ -58,7 +60,7 @@ namespace EvteDex.WorkRequest.ViewModels.Work.Notes
                         form_name = EvteDex.WorkRequest.Resources.LanguageResources.WorkOrderNotes;
                         break;
                     case WOActivityType.PartsNeeded:
-                        form_name = EvteDex.WorkRequest.Resources.LanguageResources.WorkOrderPartsUsed;
+                        form_name = EvteDex.WorkRequest.Resources.LanguageResources.WorkOrderPartsNeeded;
                         break;
                     case WOActivityType.PartsUsed:
                         form_name = EvteDex.WorkRequest.Resources.LanguageResources.WorkOrderPartsUsed;

@@ -1,7 +1,7 @@
 using System;
 using ZenleLin.Core.ViewModels;
 using MvvmCross.Core.ViewModels;
-using ZenleLin.Repo;
+using static ZenleLin.Repo;
 using ZenleLin.Models.Inspections.ReadOnlyViews;
 using ZenleLin.Core;
 using System.Collections.ObjectModel;

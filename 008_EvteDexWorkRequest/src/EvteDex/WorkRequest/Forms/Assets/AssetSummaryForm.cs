@@ -1,4 +1,3 @@
-using ZenleLin.Core.Constants;
 using ZenleLin.Core.Elements;
 using MvvmCross.Binding.BindingContext;
 using EvteDex.WorkRequest.Resources;

@@ -1,5 +1,4 @@
 using ZenleLin.Core.Elements;
-using ZenleLin.Core.UserInterface;
 using EvteDex.WorkRequest.Resources;
 using EvteDex.WorkRequest.Forms.Rounds.ListRows;
 using EvteDex.WorkRequest.ViewModels.Rounds;
@@ -205,7 +204,7 @@ namespace EvteDex.WorkRequest.Forms.Rounds
             CreateBinding(_inspectionButton).For(c => c.TapCommand).To<RoundDetailViewModel>(vm => vm.RoundInspectionCommand).OneWay().Apply();
             CreateBinding(_scanNowButton).For(c => c.TapCommand).To<RoundDetailViewModel>(vm => vm.ScanNowCommand).Apply();
             CreateBinding(_roundList).For(c => c.DataSource).To<RoundDetailViewModel>(vm => vm.RoundHistoryDisplayDetails).OneWay().Apply();
-            CreateBinding(_roundList).For(c => c.ItemSelectedCommand).To<PendingRoundsViewModel>(vm => vm.RoundSelectedCommand).OneWay().Apply();
+            CreateBinding(_roundList).For(c => c.ItemSelectedCommand).To<RoundDetailViewModel>(vm => vm.RoundSelectedCommand).OneWay().Apply();
             CreateBinding(_firstMissedButton).For(c => c.TapCommand).To<RoundDetailViewModel>(vm => vm.FirstMissedCommand).OneWay().Apply();
 
             CreateBinding(_summaryRemaining).For(c => c.Value).To<RoundDetailViewModel>(vm => vm.RemainingPointsCount).OneWay().Apply();

@@ -1,6 +1,5 @@
 using ZenleLin.Core.AppServices;
 using ZenleLin.Core.Elements;
-using ZenleLin.Core.Enums;
 using ZenleLin.Core.Models;
 using MvvmCross.Platform.Core;
 using System;
@@ -12,7 +11,7 @@ namespace EvteDex.WorkRequest.Forms
     /// <summary>
     /// Defines the <see cref="MaintenanceForm" />
     /// </summary>
-    public abstract class MaintenanceForm : QuaralinForm
+    public abstract class MaintenanceForm : QuaralinForm<MaintenanceViewModel>
     {
         /// <summary>
         /// The _changeSitesMenu
@@ -91,12 +90,17 @@ namespace EvteDex.WorkRequest.Forms
             var workSection = menu.CreateMenuSection(LanguageResources.LeftMenuWork);
             _allWorkMenu = workSection.CreateMenuItem(LanguageResources.LeftMenuAllWork);
             _addWorkMenu = workSection.CreateMenuItem(LanguageResources.LeftMenuAddWorkRequest);
+            _myWorkMenu = workSection.CreateMenuItem(LanguageResources.LeftMenuMyWork);
+            _addUnscheduleWorkMenu = workSection.CreateMenuItem(LanguageResources.LeftMenuAddUnscheduledWork);
+            _unassignedWorkList = workSection.CreateMenuItem(LanguageResources.LeftMenuUnassignedWorkOrder);
 
             var utilitySection = menu.CreateMenuSection(LanguageResources.LeftMenuUtilities);
             _syncMenu = utilitySection.CreateMenuItem(LanguageResources.LeftMenuSyncDashboard);
 
             var settingSection = menu.CreateMenuSection(LanguageResources.LeftMenuSettings);
             _helpMenu = settingSection.CreateMenuItem(LanguageResources.LeftMenuAbout);
+            _languageMenu = settingSection.CreateMenuItem(LanguageResources.TranslationsMenuChangeLanguage);
+            _languageExceptionReportMenu = settingSection.CreateMenuItem(LanguageResources.TranslationsMenuExceptions);
 
             var userSection = menu.CreateMenuSection($"{LanguageResources.LeftMenuUser}: {AppContext.Current.User.UserName}");
             _logoutMenu = userSection.CreateMenuItem(LanguageResources.LeftMenuLogout);

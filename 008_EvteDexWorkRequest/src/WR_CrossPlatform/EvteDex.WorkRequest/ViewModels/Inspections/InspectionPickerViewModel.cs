@@ -36,7 +36,7 @@ namespace EvteDex.WorkRequest.ViewModels.Inspections
                     {
                         DateLaunchArg.Create("START_WORK", startWork.Value),
                         GuidLaunchArg.Create("ASM_U_ROW_ID", asmUrowId.Value),
-                        BoolLaunchArg.Create("WIZARD", GetBoolNavParam("WIZARD").Value),
+                        BoolLaunchArg.Create("WIZARD", GetBoolNavParam("WIZARD", false).Value),
                         StrLaunchArg.Create("NEW_WORK_TYPE", GetStringNavParam("NEW_WORK_TYPE")),
                         GuidLaunchArg.Create("INM_U_ROW_ID", summary.inm_u_row_id)
                     });
@@ -46,7 +46,7 @@ namespace EvteDex.WorkRequest.ViewModels.Inspections
                     ShowViewModel<NewUnscheduledWorkViewModel>(new ILaunchArg[]
                     {
                         DateLaunchArg.Create("START_WORK", startWork.Value),
-                        BoolLaunchArg.Create("WIZARD", GetBoolNavParam("WIZARD").Value),
+                        BoolLaunchArg.Create("WIZARD", GetBoolNavParam("WIZARD", false).Value),
                         StrLaunchArg.Create("NEW_WORK_TYPE", GetStringNavParam("NEW_WORK_TYPE")),
                         GuidLaunchArg.Create("INM_U_ROW_ID", summary.inm_u_row_id)
                     });
@@ -64,7 +64,7 @@ namespace EvteDex.WorkRequest.ViewModels.Inspections
         {
             base.DidAppear();
 
-            if (GetBoolNavParam("WIZARD").Value)
+            if (GetBoolNavParam("WIZARD", false).Value)
             {
                 SkipVisible = true;
                 Redraw();
@@ -114,7 +114,7 @@ namespace EvteDex.WorkRequest.ViewModels.Inspections
                 ShowViewModel<NewUnscheduledWorkViewModel>(new ILaunchArg[]
                 {
                     DateLaunchArg.Create("START_WORK", startWork.Value),
-                    BoolLaunchArg.Create("WIZARD", GetBoolNavParam("WIZARD").Value),
+                    BoolLaunchArg.Create("WIZARD", GetBoolNavParam("WIZARD", false).Value),
                     StrLaunchArg.Create("NEW_WORK_TYPE", GetStringNavParam("NEW_WORK_TYPE")),
                     GuidLaunchArg.Create("ASM_U_ROW_ID", asmUrowId.Value)
                 });
@@ -124,7 +124,7 @@ namespace EvteDex.WorkRequest.ViewModels.Inspections
                 ShowViewModel<NewUnscheduledWorkViewModel>(new ILaunchArg[]
                 {
                     StrLaunchArg.Create("NEW_WORK_TYPE", GetStringNavParam("NEW_WORK_TYPE")),
-                    BoolLaunchArg.Create("WIZARD", GetBoolNavParam("WIZARD").Value),
+                    BoolLaunchArg.Create("WIZARD", GetBoolNavParam("WIZARD", false).Value),
                     DateLaunchArg.Create("START_WORK", startWork.Value)
                 });
             }

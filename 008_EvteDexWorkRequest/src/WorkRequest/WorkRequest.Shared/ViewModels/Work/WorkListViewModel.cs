@@ -1,6 +1,7 @@
 using System;
 using MvvmCross.Core.ViewModels;
 using ZenleLin.Models.Work;
+using ZenleLin.Models;
 using System.Collections.Generic;
 using System.Linq;
 using ZenleLin.Core.Utils;

@@ -1,11 +1,9 @@
-using ZenleLin.Core.AppServices.Services;
+using static ZenleLin.Core.AppServices.Services;
 using EvteDex.WorkRequest.Resources;
-using ZenleLin.Core.DeviceServices.Services;
-using ZenleLin.Core.Err;
+using static ZenleLin.Core.DeviceServices.Services;
 using ZenleLin.Core.Models;
 using ZenleLin.Core.ViewModels;
 using ZenleLin.Models.Work;
-using ZenleLin.Repository.Services;
 using MvvmCross.Core.ViewModels;
 using System;
 using System.Collections.Generic;

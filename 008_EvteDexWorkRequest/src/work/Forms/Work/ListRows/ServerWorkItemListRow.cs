@@ -5,8 +5,6 @@ using ZenleLin.Core.Rows;
 using ZenleLin.Models.Work;
 using System;
 using EvteDex.WorkRequest.Resources;
-using EvteDex.WorkRequest.ViewStateModels.Work;
-using EvteDex.WorkRequest.Work.ViewModels;
 
 namespace EvteDex.WorkRequest.Forms.Work.ListRows
 {

@@ -1,5 +1,3 @@
-using EvteDex.WorkRequest.Work.ViewModels;
-using EvteDex.WorkRequest.ViewStateModels.Work;
 using ZenleLin.Core;
 using ZenleLin.Core.Rows;
 using ZenleLin.Core.Controls;

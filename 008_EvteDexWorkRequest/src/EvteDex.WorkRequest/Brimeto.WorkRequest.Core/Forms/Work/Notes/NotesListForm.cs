@@ -6,8 +6,6 @@ using EvteDex.WorkRequest.Resources;
 using ZenleLin.Models.Work;
 using EvteDex.WorkRequest.ViewModels.Work.Notes;
 using ZenleLin.Core.Forms;
-using ZenleLin.Core.Config;
-using ZenleLin.Core.DataModels;
 using ZenleLin.Core.Controls;
 
 namespace EvteDex.WorkRequest.Forms.Work.Notes

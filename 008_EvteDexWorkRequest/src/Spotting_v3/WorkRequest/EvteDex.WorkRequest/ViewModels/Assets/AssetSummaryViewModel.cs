@@ -36,12 +36,13 @@ namespace EvteDex.WorkRequest.ViewModels.Assets
             base.Start();
 
             //Retrieve asset id from asset id field
-            var assetMaster = await PerformLocalOperation(() => ZenleLin.Repo.Asset.GetAssetAsyncByAssetIdSiteId(AssetId, ZenleLin.Core.Models.AppContext.Current.sim_u_row_id));
+            AssetId = GetStringNavParam(ASM_U_ROW_ID);
+            var assetMaster = await PerformLocalOperation(() => ZenleLin.Repo.Asset.GetAssetAsyncByAssetIdSiteId(ZenleLin.Core.Models.AppContext.Current.sim_u_row_id, AssetId));
             if (assetMaster == null) return;
 
-            this.AssetDescription = assetMaster.asm_x_descr;
-            this.AssetLocation = assetMaster.asm_c_location;
-            this.AssetId = assetMaster.asm_c_id;
+            this.AssetDescription = assetMaster.asm_c_description;
+            this.AssetLocation = assetMaster.lom_c_description;
+            this.AssetId = assetMaster.asm_c_asset_id;
         }
 
         public override void DidAppear()

@@ -30,6 +30,39 @@ namespace EvteDex.WorkRequest.Models.Inspections
             
         }
 
+        /// <summary>
+        /// The section of an inspection history: its questions are loaded where they were begun, else begun.
+        /// </summary>
+        public static async Task<Section> Create(InspectionSection row, InspectionHistoryMaster ihm, int index, IDBAsyncConnection cn)
+        {
+            var section = new Section(row) { SectionNumber = index };
+            var begun = await cn.ExecuteScalarAsync<int>(@"
+select count(*)
+  from InspectionHistoryDetail ihd
+  join InspectionDetail ind on ind.ind_u_row_id = ihd.ihd_u_ind_u_row_id collate nocase
+  where ihd_u_ihm_u_row_id = ? collate nocase and ind_u_ins_u_row_id = ? collate nocase", ihm.ihm_u_row_id, row.ins_u_row_id);
+
+            if (begun > 0)
+            {
+                await section.LoadQuestions(ihm.ihm_u_row_id, cn);
+                return section;
+            }
+
+            foreach (var template in await section.LoadQuestionTemplates(cn))
+            {
+                section.Add(await Question.Create(ihm.ihm_u_row_id, ihm.ihm_u_row_id, template, cn));
+            }
+            return section;
+        }
+
+        bool Add(Question qst)
+        {
+            qst.Section = this;
+            _questions.Add(qst);
+            qst.QuestionNumber = _questions.Count;
+            return true;
+        }
+
         public async Task<int> CreateQuestions(Guid txid, Guid ihm_u_row_id, IDBAsyncConnection cn)
         {
             int ret = 0;
@@ -52,7 +85,7 @@ namespace EvteDex.WorkRequest.Models.Inspections
                     detail.ind_u_iqm_u_row_id = iqm.iqm_u_row_id;
                     detail.ind_u_wom_u_row_id = _section.wom_u_row_id;
                     detail.ind_u_ihm_u_row_id = ihm_u_row_id;
-                    detail.ind_u_ins_u_row_id = _section.ins_u_row_id;
+                    detail.ind_u_ins_u_row_id = Guid.Parse(_section.ins_u_row_id);
                     detail.ind_u_row_id = InspectionDetail.CreateRowId(ihm_u_row_id, SectionNumber, iqm.QuestionNumber);
                     detail.ind_b_synched = false;
                     detail.ind_i_sort_order = iqm.QuestionNumber;
@@ -144,9 +177,9 @@ select ind.*, iqm_c_question, iqm_b_allow_na, iqm_c_Help
 
             foreach (var iqm in list)
             {
-                var qst = new Question();
+                var qst = await Question.Load(inspectionHistoryId, iqm, cn);
 
-                var added = await qst.Load(inspectionHistoryId, this.Inspection, this, iqm, cn);
+                var added = Add(qst);
 
                 if (added)
                     cnt++;

@@ -1,12 +1,9 @@
-using Microsoft.Practices.ServiceLocation;
 using ZenleLin.Core;
 using ZenleLin.Core.Database;
 using ZenleLin.Core.Models;
-using ZenleLin.Core.ObservableModels;
 using ZenleLin.Models.Inspections;
-using ZenleLin.Repo;
+using static ZenleLin.Repo;
 using ZenleLin.Services.Images;
-using ZenleLin.Services.ServiceInterfaces;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -16,7 +13,6 @@ using System.Threading.Tasks;
 using EvteDex.WorkRequest.Resources;
 using ZenleLin.Core.DeviceServices;
 #if !__IOS__
-using ZenleLin.Services.Resources;
 #endif
 #if __SILVERLIGHT__
 using System.Windows.Resources;
@@ -143,6 +139,11 @@ namespace EvteDex.WorkRequest.Models.Inspections
         /// </summary>
         /// <value>The question number.</value>
         public int QuestionNumber { get; set; }
+
+        /// <summary>
+        /// Gets the number of the section the question is in.
+        /// </summary>
+        public int SectionNumber { get { return Section.SectionNumber; } }
 
         /// <summary>
         /// Gets a value indicating whether this <see cref="Question"/> should skip
@@ -681,10 +682,10 @@ namespace EvteDex.WorkRequest.Models.Inspections
             }
             foreach (InspectionHistoryAnswer oldSavedAnswer in existingAnswersSelected)
             {
-                await Outbox.AddToTransactionForDelete((int)OperationStage.Collection, _answer.ihd_u_ihm_u_row_id, _answer.ihd_u_row_id, oldSavedAnswer.GetTable(), oldSavedAnswer.iha_u_row_id);
+                await Outbox.AddToTransactionForDelete((int)OperationStage.Collection, _answer.ihd_u_ihm_u_row_id, oldSavedAnswer);
                 await cn.DeleteAsync(oldSavedAnswer);
             }
-            await Outbox.AddToTransactionForUpdate((int)OperationStage.Collection, _answer.ihd_u_ihm_u_row_id, _answer.ihd_u_row_id, _answer);
+            await Outbox.AddToTransactionForUpdate((int)OperationStage.Collection, _answer.ihd_u_ihm_u_row_id, _answer);
             _isDirty = false;
 
             return true;

@@ -80,7 +80,7 @@ namespace EvteDex.WorkRequest.ViewModels.Rounds
                 }
                 else
                 {
-                    if (await Popups.Confirm(Resources.LanguageResources.RoundAlreadyExists))
+                    if (RoundSelectedAction.Count > 0 && await Popups.Confirm(Resources.LanguageResources.RoundAlreadyExists))
                     {
                         var action = RoundSelectedAction.Dequeue();
                         Close(this);

@@ -1,8 +1,6 @@
 using ZenleLin.Core;
-using ZenleLin.Core.Binding;
 using ZenleLin.Core.Controls;
 using ZenleLin.Core.Elements;
-using ZenleLin.Core.Service;
 using MvvmCross.Binding;
 using MvvmCross.Platform;
 using EvteDex.WorkRequest.Controls;
