@@ -54,10 +54,22 @@ namespace ZenleLin.Tests
         private readonly Guid _site = Guid.NewGuid();
         private readonly Guid _otherSite = Guid.NewGuid();
 
+        /// <summary>The outbox double and the signed-in site, for the tests that reuse this set-up.</summary>
+        internal static Fake Outbox
+        {
+            get { return _outbox; }
+        }
+
+        internal Guid Site
+        {
+            get { return _site; }
+        }
+
         public async Task InitializeAsync()
         {
             Fake storage, appInfo;
             Mvx.RegisterSingleton<IStorage>(Fake.Of<IStorage>(out storage));
+            storage.Answers["SerializeAsync"] = (m, a) => _stored[(string)a[0]] = JsonConvert.SerializeObject(a[1]);
             storage.Answers["DeserializeAsync"] = (m, a) => _stored.ContainsKey((string)a[0])
                 ? JsonConvert.DeserializeObject(_stored[(string)a[0]], m.ReturnType.GetGenericArguments()[0]) : null;
             Mvx.RegisterSingleton<IAppInfo>(Fake.Of<IAppInfo>(out appInfo));
@@ -84,7 +96,7 @@ namespace ZenleLin.Tests
             return DateTime.Today.AddDays(days).ToString("yyyy-MM-ddTHH:mm:ss.ffff");
         }
 
-        private static async Task Insert(params object[] rows)
+        internal static async Task Insert(params object[] rows)
         {
             foreach (var row in rows)
             {

@@ -644,6 +644,10 @@ namespace EvteDex.WorkRequest.Models.Inspections
             if (cn == null)
                 cn = Db.Connection;
 
+            // an answer given (with the notes it requires) marks the question answered
+            if (IsNotAnswered && !MustAnswerOnServer && (!string.IsNullOrEmpty(AnswerText) || _answers.Any(ans => ans.Selected)) && !ShowRequiredNotesWarning)
+                _answer.ihd_c_answered_status = STR_ANSWERED;
+
             int rowsSaved = await cn.UpdateAsync(_answer);
             if (rowsSaved <= 0)
             {
