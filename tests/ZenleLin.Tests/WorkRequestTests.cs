@@ -25,7 +25,7 @@ namespace ZenleLin.Tests
     /// RepositoryTests, with popups, navigation and timers as test doubles.
     /// </summary>
     [Collection("Mvx")]
-    public class WorkRequestTests : IAsyncLifetime
+    public partial class WorkRequestTests : IAsyncLifetime
     {
         #region Setup
 

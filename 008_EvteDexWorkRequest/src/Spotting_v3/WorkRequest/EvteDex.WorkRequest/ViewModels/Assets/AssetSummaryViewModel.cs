@@ -37,12 +37,14 @@ namespace EvteDex.WorkRequest.ViewModels.Assets
 
             //Retrieve asset id from asset id field
             AssetId = GetStringNavParam(ASM_U_ROW_ID);
+            OpenWorkButtonCaption = LanguageResources.AssetMenuOpenWork;
             var assetMaster = await PerformLocalOperation(() => ZenleLin.Repo.Asset.GetAssetAsyncByAssetIdSiteId(ZenleLin.Core.Models.AppContext.Current.sim_u_row_id, AssetId));
             if (assetMaster == null) return;
 
             this.AssetDescription = assetMaster.asm_c_description;
             this.AssetLocation = assetMaster.lom_c_description;
             this.AssetId = assetMaster.asm_c_asset_id;
+            RaiseAllPropertiesChanged();
         }
 
         public override void DidAppear()
