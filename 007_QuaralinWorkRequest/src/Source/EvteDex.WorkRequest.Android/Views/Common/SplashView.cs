@@ -7,8 +7,6 @@ using Android.Widget;
 using Mindscape.Raygun4Net;
 using EvteDex.WorkRequest.Forms.Work;
 using EvteDex.WorkRequest.ViewModels.Work;
-using Java.Util;
-using EvteDex.WorkRequest.Controls.Translations;
 using ZenleLin.Core.ViewModels;
 using ZenleLin.Core.Forms;
 
