@@ -126,6 +126,25 @@ namespace ZenleLin.Models.Inventory
             }
         }
 
+        /// <summary>
+        /// Writes the transaction as one record of a list in the sync request: Boolean true (a record follows),
+        /// Int32 byte count, then the bytes of Write (the list ends with Boolean false).
+        /// </summary>
+        public void WriteRecord(BinaryWriter writer)
+        {
+            using (var buffer = new MemoryStream())
+            {
+                using (var recordWriter = new BinaryWriter(buffer))
+                {
+                    Write(recordWriter);
+                }
+                var bytes = buffer.ToArray();
+                writer.Write(true);
+                writer.Write(bytes.Length);
+                writer.Write(bytes);
+            }
+        }
+
         public static TransactionTempHeader Read(BinaryReader reader, double protocolVersion)
         {
             var retVal = new TransactionTempHeader();

@@ -15,6 +15,12 @@ namespace ZenleLin.Models.Sync
 
         #endregion
 
+        /// <summary>Versions of the sync request (written first, as Int16).</summary>
+        public enum Versions : short
+        {
+            Version20 = 20
+        }
+
         public int row_id { get; set; }
 
         public string transaction_id { get; set; }

@@ -15,6 +15,12 @@ namespace ZenleLin.Models.Sync
 
         #endregion
 
+        /// <summary>Versions of the sync reply (read first, as Int16).</summary>
+        public enum Versions : short
+        {
+            Version20 = 20
+        }
+
         public enum StatusTypes
         {
             Success,

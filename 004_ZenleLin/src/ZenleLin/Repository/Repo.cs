@@ -5,7 +5,7 @@ using MvvmCross.Platform;
 
 namespace ZenleLin
 {
-    public static class Repo
+    public static partial class Repo
     {
         private static AssetsService _asset;
         private static WorkService _work;

@@ -35,7 +35,7 @@ namespace ZenleLin.Sync.Forms.ListRows
             _duration.Top = 64;
             _duration.Width = double.NaN;
             _duration.Left = 14;
-            _duration.BindingProperty = "cDurationValue";   
+            _duration.BindingProperty = "cDuration";   
 
             AddChild(_notes);
             AddChild(_description);

@@ -5,9 +5,8 @@ using ZenleLin.Sync.Services;
 using System;
 
 using ZenleLin.Models.Sync;
-using ZenleLin.Core.AppDataCache;
-using ZenleLin.Core.AppServices.Services;
-using ZenleLin.Core.DeviceServices.Services;
+using static ZenleLin.Core.AppServices.Services;
+using static ZenleLin.Core.DeviceServices.Services;
 using ZenleLin.Core.Resources;
 
 namespace ZenleLin.Sync.ViewModels
@@ -181,6 +180,7 @@ namespace ZenleLin.Sync.ViewModels
 
             if (await Popups.Confirm(key))
             {
+                OutboxService.Instance.Clear(); // the full sync's download replaces the local data; what waited in the outbox goes with it
                 SyncNow(true);
             }
         }

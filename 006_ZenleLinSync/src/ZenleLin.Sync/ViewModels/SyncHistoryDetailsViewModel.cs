@@ -1,7 +1,6 @@
 using MvvmCross.Core.ViewModels;
 using ZenleLin.Core;
 using ZenleLin.Core.ViewModels;
-using ZenleLin.Core.AppDataCache;
 
 using ZenleLin.Models.Sync;
 using System.Collections.ObjectModel;

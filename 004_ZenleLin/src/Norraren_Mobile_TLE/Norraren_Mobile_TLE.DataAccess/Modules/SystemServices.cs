@@ -16,7 +16,7 @@ using System.Threading.Tasks;
 
 namespace ZenleLin.Repository.Modules
 {
-    public class SystemServices : ISystemDataServices
+    public partial class SystemServices : ISystemDataServices
     {
         #region GetSyncHistoryAsync
 

@@ -384,6 +384,23 @@ namespace ZenleLin.Repository.Modules
             }
         }
 
+        /// <summary>
+        /// The locally saved transaction to send with the next sync (null when its file is gone).
+        /// </summary>
+        public async Task<TransactionTempHeader> GetTransactionHeaderForBatchUpload(Guid tth_u_row_id)
+        {
+            var fileName = tth_u_row_id + ".trn";
+            if (!await ZenleLin.Core.DeviceServices.Services.Storage.FileExists(fileName))
+            {
+                return null;
+            }
+
+            using (var reader = new BinaryReader(await ZenleLin.Core.DeviceServices.Services.Storage.OpenLocalFile(fileName)))
+            {
+                return TransactionTempHeader.Read(reader, TransactionTempHeader.PROTOCOL_VERSION);
+            }
+        }
+
         public async Task DeleteLocalInventoryItem(Guid tth_u_row_id)
         {
             await Db.Connection.ExecuteAsync("delete from transactiontempheader where tth_u_row_id = ?", tth_u_row_id.ToDBFormat());

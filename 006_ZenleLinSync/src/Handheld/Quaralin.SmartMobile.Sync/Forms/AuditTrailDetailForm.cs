@@ -3,7 +3,6 @@ using ZenleLin.Models.Common;
 using ZenleLin.Sync.Forms.ListRows;
 using ZenleLin.Core.Forms;
 using ZenleLin.Core.Resources;
-using ZenleLin.Core.Converters;
 using ZenleLin.Core.Elements;
 using ZenleLin.Core.Rows;
 

@@ -1,7 +1,6 @@
 using System.Collections.ObjectModel;
 using MvvmCross.Core.ViewModels;
 using ZenleLin.Core;
-using ZenleLin.Core.Diagnostics;
 using ZenleLin.Core.Resources;
 using ZenleLin.Core.ViewModels;
 using ZenleLin.Models.Sync;

@@ -7,7 +7,6 @@ using System.Threading;
 using System.Net.Http;
 using System.IO;
 using ZenleLin.Core.Models;
-using ZenleLin.Core.Controllers;
 using ZenleLin.Core;
 using System.Net.Http.Headers;
 using ZenleLin.Sync.Utils;
@@ -21,6 +20,8 @@ using ZenleLin.Core.Utils;
 using Common = ZenleLin.Models.Common;
 using ZenleLin.Sync.Models;
 using ZenleLin.Sync.Services;
+using AppServices = ZenleLin.Core.AppServices;
+using DeviceServices = ZenleLin.Core.DeviceServices;
 
 namespace ZenleLin.Sync.Services
 {
@@ -73,7 +74,7 @@ namespace ZenleLin.Sync.Services
         {
             string uid = AppContext.Current.User.usm_u_row_id.ToDBFormat();
             string row_id = AppContext.Current.sim_u_row_id.ToDBFormat();
-            string device_date_stamp = DateTime.Now.ToUniversalTime().ToDBFormat();
+            string device_date_stamp = ZenleLin.Core.ExtensionMethods.ToDBFormat(DateTime.Now.ToUniversalTime());
             
             client.DefaultRequestHeaders.Add("usm_u_row_id", uid);
             client.DefaultRequestHeaders.Add("hhm_u_activationid",  AppContext.Current.ActivationGuid.ToDBFormat());
@@ -218,7 +219,7 @@ namespace ZenleLin.Sync.Services
                 return false;
             }
 
-            await Repo.System.AddSyncHistoryDetail(thisSync.snc_i_row_id, taskName, string.Format("Uploading {0}", pictureItem.otd_i_row_id), 0);
+            await Repo.System.AddSyncHistoryDetail(thisSync.snc_i_row_id, taskName, string.Format("Uploading {0}", pictureItem.out_i_row_id), 0);
 
             string[] propertiesToIgnore = new[] {
                 "out_c_service_name",
@@ -254,7 +255,7 @@ namespace ZenleLin.Sync.Services
 				{
 					DateTime dtPropVal = (DateTime)val;
 
-					val = dtPropVal.ToDBFormat();
+					val = ZenleLin.Core.ExtensionMethods.ToDBFormat(dtPropVal);
 				}
                 queryStrings[i] = string.Format("{0}={1}", Uri.EscapeDataString(prop.Name), val != null ? Uri.EscapeDataString(val.ToString()) : "");
 			}
@@ -264,7 +265,7 @@ namespace ZenleLin.Sync.Services
             HttpResponseMessage response;
 
 			var preq = Mvx.Resolve<IMvxImageHelper<string>>();
-			Stream imageStream = await preq.GetImageStreamAsync(string.Format(Repo.ImageRepo.LocalImagePathFormatter, pictureItem.obi_c_object_name));
+			Stream imageStream = await preq.GetImageStreamAsync(string.Format(Repo.ImageRepo.LocalImagePathFormatter, pictureItem.out_c_payload));
 
 			MemoryStream ms = new MemoryStream();
 			imageStream.CopyTo(ms);
@@ -278,14 +279,14 @@ namespace ZenleLin.Sync.Services
         if (response.StatusCode == System.Net.HttpStatusCode.RequestEntityTooLarge)
         {
 					// toss the too large file...
-          await Repo.Outbox.DeleteItem(pictureItem.obi_i_internal_id);
+          await Repo.Outbox.DeleteItem(pictureItem.out_i_row_id);
 				}
 
-				await Repo.System.AddSyncHistoryDetail(thisSync.snc_i_row_id, "Picture Uploads", string.Format("Started {0}", startTimeStamp.ToDBFormat()), 0);
+				await Repo.System.AddSyncHistoryDetail(thisSync.snc_i_row_id, "Picture Uploads", string.Format("Started {0}", ZenleLin.Core.ExtensionMethods.ToDBFormat(startTimeStamp)), 0);
 
 				if (response.IsSuccessStatusCode)
 				{
-					await Repo.Outbox.DeleteItem(pictureItem.obi_i_internal_id);
+					await Repo.Outbox.DeleteItem(pictureItem.out_i_row_id);
 					return true;
 				}
 				else
@@ -315,7 +316,7 @@ namespace ZenleLin.Sync.Services
         private async Task<SyncResults> Sync(SyncHistory thisSync, SyncHistory previousSync, string srvc, string action)
         {
 
-            var dbFilename = String.Format(Core.Constants.DATABASE_FILENAME, AppContext.Current.Environment, AppContext.Current.CustomerId, AppContext.Current.User.Username);
+            var dbFilename = String.Format(Core.Constants.DATABASE_FILENAME, AppContext.Current.Environment, AppContext.Current.CustomerId, AppContext.Current.User.UserName);
            
             var server = await Repo.System.GetCellServer();
             if (server == null)
@@ -369,7 +370,7 @@ namespace ZenleLin.Sync.Services
             var imageData = await Repo.Outbox.GetOutboxForServiceAsync("image");
             foreach (var image in imageData)
             {
-                string path = string.Format("~/Images/{0}", image.obi_c_object_name);
+                string path = string.Format("~/Images/{0}", image.out_c_payload);
 
                 HttpResponseMessage ireply;
 
@@ -408,7 +409,7 @@ namespace ZenleLin.Sync.Services
 
                 if (ireply.IsSuccessStatusCode)
                 {
-                    await Repo.Outbox.DeleteItem(image.obi_i_internal_id);
+                    await Repo.Outbox.DeleteItem(image.out_i_row_id);
                 }
             }
 
@@ -439,7 +440,7 @@ namespace ZenleLin.Sync.Services
 
                 string uid = AppContext.Current.User.usm_u_row_id.ToDBFormat();
                 string row_id = AppContext.Current.sim_u_row_id.ToDBFormat();
-                string device_date_stamp = DateTime.Now.ToUniversalTime().ToDBFormat();
+                string device_date_stamp = ZenleLin.Core.ExtensionMethods.ToDBFormat(DateTime.Now.ToUniversalTime());
 
                 outputWriter.Write(uid);
                 outputWriter.Write(AppContext.Current.ActivationGuid.ToDBFormat());
@@ -475,11 +476,18 @@ namespace ZenleLin.Sync.Services
                 #endregion
 
                 await UploadEISTransactions(eisItems, outputWriter);
+                outputWriter.Write(false); // request: end of the EIS records (Table.cs)
 
                 var dataservers = Repo.System.GetDataServerSequence();
 				outputWriter.Write(previousSync != null ? previousSync.snc_dt_server_time : (DateTime?)null);
 				outputWriter.Write(AppContext.Current.LocalDataVersion);
-                outputWriter.Write(dataservers != null ? dataservers.svr_c_sequence_name : null);
+                outputWriter.Write(dataservers != null ? dataservers.svr_c_sequence_name : string.Empty);
+
+                // Request: the outbox follows the data-server sequence name: Int32 count, then one HandheldRequest per row
+                // (photos, images and EIS transactions go their own ways); the reply answers them after its data tables.
+                var outboxItems = (await OutboxService.Instance.GetOutboxForSyncAsync()).Where(item => string.IsNullOrEmpty(item.out_c_service_name)).ToList();
+                outputWriter.Write(outboxItems.Count);
+                outboxItems.ForEach(item => HandheldRequest.CreateForOutbox(item).Serialize(outputWriter));
 
                 outputWriter.Flush();
                 var reqBody = outputStream.ToArray();
@@ -520,6 +528,7 @@ namespace ZenleLin.Sync.Services
                         await Repo.Session.Execute(ZenleLin.Repository.Utils.SQLiteMigratorConnection.ThreadSafeAWCTransaction(dbFilename, cn => {
                             result = ProcessNewSyncData(reader, cn);
                         }));
+                        await ProcessUploadResults(thisSync, reader); // reply: the results of the uploaded outbox records follow the data tables
                         break;
 
                     default:
@@ -551,6 +560,7 @@ namespace ZenleLin.Sync.Services
 				await Repo.System.AddSyncHistoryDetail(thisSync.snc_i_row_id, "Picture Uploads", "SUCCESS", 0);
 
 			await Repo.ImageRepo.PreLoadImages(currentSitePictures);
+            await Repo.System.FinalizeSyncHistoryDetail(thisSync.snc_i_row_id, result.Rows, "Complete", "Success");
             
 			return new SyncResults { Rows = result.Rows };
         }
@@ -601,7 +611,7 @@ namespace ZenleLin.Sync.Services
 
 			}
 
-            var syncResults = await Sync(thisSync, previouslastsnc, "DownloadDataService", action);
+            var syncResults = await Sync(thisSync, fullSync ? null : previouslastsnc, "DownloadDataService", action); // a full sync builds on no previous one
 
             var updateTarget = Repo.System.IncrementPostSyncCounter(thisSync);
 

@@ -7,8 +7,9 @@ using Newtonsoft.Json.Linq;
 using ZenleLin.Core;
 using ZenleLin.Core.Database;
 using ZenleLin.Core.DeviceServices;
-using ZenleLin.Core.DeviceServices.Services;
+using static ZenleLin.Core.DeviceServices.Services;
 using ZenleLin.Models.Sync;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 
 namespace ZenleLin.Sync.Services
@@ -117,7 +118,7 @@ namespace ZenleLin.Sync.Services
                 await Save(outboxItem);
 
                 if (autoPost)
-                    Sync20.Instance.SyncNow15MinIntervalAsync();
+                    ToggleDebounceTimer();
             }
             catch (Exception ex)
             {
@@ -134,7 +135,7 @@ namespace ZenleLin.Sync.Services
                 outboxItem.out_u_transaction_id = transactionId;            
                 outboxItem.out_c_payload = JsonConvert.SerializeObject(obj);
                 await Save(outboxItem);
-                Sync20.Instance.SyncNow15MinIntervalAsync();
+                ToggleDebounceTimer();
             }
             catch (Exception ex)
             {
@@ -151,7 +152,7 @@ namespace ZenleLin.Sync.Services
                 await Save(outboxItem);
 
                 if (autoPost)
-                    Sync20.Instance.SyncNow15MinIntervalAsync();
+                    ToggleDebounceTimer();
             }
             catch (Exception ex)
             {
@@ -167,7 +168,7 @@ namespace ZenleLin.Sync.Services
                 Outbox outboxItem = CreateOutbox(aud_i_row_id, action, typeof(T).Name);
                 outboxItem.out_c_payload = JsonConvert.SerializeObject(obj);
                 await Save(outboxItem);
-                Sync20.Instance.SyncNow15MinIntervalAsync();
+                ToggleDebounceTimer();
             }
             catch (Exception ex)
             {
@@ -185,7 +186,7 @@ namespace ZenleLin.Sync.Services
                 outboxItem.out_u_transaction_id = transactionId;
                 outboxItem.out_c_payload = JsonConvert.SerializeObject(obj);
                 await Save(outboxItem);
-                Sync20.Instance.SyncNow15MinIntervalAsync();
+                ToggleDebounceTimer();
             }
             catch (Exception ex)
             {
@@ -201,7 +202,7 @@ namespace ZenleLin.Sync.Services
                 Outbox outboxItem = CreateOutbox(aud_i_row_id, "delete", typeof(T).Name);
                 outboxItem.out_c_payload = JsonConvert.SerializeObject(obj);
                 await Save(outboxItem);
-                Sync20.Instance.SyncNow15MinIntervalAsync();
+                ToggleDebounceTimer();
             }
             catch (Exception ex)
             {
@@ -233,7 +234,7 @@ namespace ZenleLin.Sync.Services
                 outboxItem.out_c_payload = JsonConvert.SerializeObject(obj);
                 await Save(outboxItem);
 
-                Sync20.Instance.SyncNow15MinIntervalAsync();
+                ToggleDebounceTimer();
             }
             catch (Exception ex)
             {
@@ -275,8 +276,8 @@ namespace ZenleLin.Sync.Services
                     // Success, so delete the row from the outbox
                     await Db.Connection.ExecuteAsync("delete from Outbox where out_i_row_id = ?", response.out_i_row_id);
                     break;
-                case HandheldResponse.StatusTypes.Fail:
-                case HandheldResponse.StatusTypes.Retry:
+                case HandheldResponse.StatusTypes.Failed:
+                case HandheldResponse.StatusTypes.RolledBack:
                     // Issue, so update the outbox item reason
                     var outboxItem = await GetOutboxItemAsync(response.out_i_row_id);
                     if (outboxItem != null)
@@ -370,6 +371,27 @@ namespace ZenleLin.Sync.Services
             }
         }
         
+        /// <summary>
+        /// The items queued for one service (e.g. "photo"), oldest first.
+        /// </summary>
+        public async Task<IEnumerable<Outbox>> GetOutboxForServiceAsync(string service)
+        {
+            return await Db.Connection.QueryAsync<Outbox>("select * from Outbox where out_c_service_name = ? collate nocase order by out_d_date_stamp asc", service);
+        }
+
+        /// <summary>
+        /// The items the filter picks, oldest first.
+        /// </summary>
+        public async Task<IEnumerable<Outbox>> GetOutboxForServiceAsync(Func<Outbox, bool> filter)
+        {
+            return (await GetOutboxForSyncAsync()).Where(filter).ToList();
+        }
+
+        public async Task DeleteItem(long id)
+        {
+            await ClearItem(id);
+        }
+
         public async Task<Outbox> GetNextImageToUploadAsync()
         {
             try

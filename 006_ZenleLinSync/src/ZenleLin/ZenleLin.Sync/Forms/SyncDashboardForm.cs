@@ -1,7 +1,6 @@
 using ZenleLin.Core.Helpers;
 using ZenleLin.Core.Elements;
 using ZenleLin.Core.Resources;
-using ZenleLin.Repository.SqLite;
 using ZenleLin.Sync.ViewModels;
 
 namespace ZenleLin.Sync.Forms

@@ -21,6 +21,20 @@ namespace ZenleLin.Sync.Services
             Bool
         }
 
+        /// <summary>
+        /// The sync's tasks and their names (as listed in SystemServices.CurrentTasks and the sync history).
+        /// </summary>
+        public static class EnumTask
+        {
+            public const int PictureUploads = 0;
+
+            private static readonly string[] _items = { "Picture Uploads" };
+
+            public static string GetItem(int task)
+            {
+                return _items[task];
+            }
+        }
 
     }
 }

@@ -22,6 +22,29 @@ namespace ZenleLin.Models.Sync
 
         public int snc_i_rows { get; set; }
 
+        /// <summary>Server's message when it refused the sync (nothing else was processed).</summary>
+        public string header { get; set; }
+
+        /// <summary>Start of the sync, then the server's time stamp (UTC) of the data it sent.</summary>
+        public DateTime snc_dt_server_time { get; set; }
+
+        public DateTime? snc_dt_service_error_stamp { get; set; }
+
+        /// <summary>Set when the sync starts, cleared when it ends well.</summary>
+        public DateTime? snc_dt_client_error_stamp { get; set; }
+
+        public DateTime? snc_dt_device_end_time { get; set; }
+
+        public int snc_i_dataserver_version { get; set; }
+
+        public int snc_i_start_data_version { get; set; }
+
+        public double snc_f_stop_data_version { get; set; }
+
+        public int snc_i_transaction_log_count { get; set; }
+
+        public float snc_f_service_time { get; set; }
+
         [Ignore]
         public string ShortDateDisplay 
         { 

@@ -1,6 +1,6 @@
 using System;
 using ZenleLin.Core.Controls;
-using ZenleLin.Core.AppServices.StyleManager;
+using static ZenleLin.Core.AppServices.StyleManager;
 using ZenleLin.Models.Common;
 using ZenleLin.Core.AppServices;
 using ZenleLin.Core.Rows;

@@ -1,5 +1,5 @@
 using ZenleLin.Core.Controls;
-using ZenleLin.Core.AppServices.StyleManager;
+using static ZenleLin.Core.AppServices.StyleManager;
 using ZenleLin.Models.Sync;
 using ZenleLin.Core.AppServices;
 using ZenleLin.Core.Rows;
