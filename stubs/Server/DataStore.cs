@@ -1,5 +1,7 @@
 // Stand-in for the ZenleLin web server's database: tables of rows (JSON objects, columns named as the
 // model properties) kept as one JSON file per table in the state folder, plus stored files (images, documents).
+// Saving a table stamps its added and changed rows ("$changed", UTC), keeps its removed rows in RemovedRows and
+// counts a new data version: what the sync needs to send only the changes since a client's last sync.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -18,6 +20,13 @@ namespace ZenleLinServer
         public const string DbDateFormat = "yyyy-MM-ddTHH:mm:ss.ffff";
         const string TablesFolder = "tables";
         const string SeededMarker = ".seeded";
+        const string VersionFile = "dataversion.txt";
+
+        /// <summary>The column that stamps when a row was added or last changed (UTC, DbDateFormat).</summary>
+        public const string ChangedColumn = "$changed";
+
+        /// <summary>Rows removed from a table: {table, row, $changed}.</summary>
+        public const string RemovedTable = "RemovedRows";
 
         static readonly Regex _relativeDate = new Regex(@"^\$today([+-]\d+)?(T\d\d:\d\d)?$");
 
@@ -27,6 +36,7 @@ namespace ZenleLinServer
 
         readonly object _lock = new object();
         readonly Dictionary<string, List<JObject>> _tables = new Dictionary<string, List<JObject>>(StringComparer.OrdinalIgnoreCase);
+        readonly Dictionary<string, Dictionary<JObject, string>> _saved = new Dictionary<string, Dictionary<JObject, string>>(StringComparer.OrdinalIgnoreCase);
 
         #endregion
 
@@ -42,8 +52,12 @@ namespace ZenleLinServer
             }
             foreach (var file in Directory.GetFiles(Path.Combine(stateFolder, TablesFolder), "*.json"))
             {
-                _tables[Path.GetFileNameWithoutExtension(file)] = Parse(File.ReadAllText(file)).Children<JObject>().ToList();
+                var rows = Parse(File.ReadAllText(file)).Children<JObject>().ToList();
+                _tables[Path.GetFileNameWithoutExtension(file)] = rows;
+                _saved[Path.GetFileNameWithoutExtension(file)] = Snapshot(rows);
             }
+            var versionPath = Path.Combine(stateFolder, VersionFile);
+            DataVersion = File.Exists(versionPath) ? double.Parse(File.ReadAllText(versionPath), CultureInfo.InvariantCulture) : 1;
         }
 
         #endregion
@@ -56,6 +70,9 @@ namespace ZenleLinServer
         {
             get { return _lock; }
         }
+
+        /// <summary>The version of the data: one more each time a save changed something.</summary>
+        public double DataVersion { get; private set; }
 
         #endregion
 
@@ -75,6 +92,16 @@ namespace ZenleLinServer
 
         /// <summary>Writes a table back to its file in the state folder; hold SyncRoot.</summary>
         public void Save(string name)
+        {
+            if (Track(name))
+            {
+                DataVersion++;
+                File.WriteAllText(Path.Combine(StateFolder, VersionFile), DataVersion.ToString(CultureInfo.InvariantCulture));
+            }
+            Write(name);
+        }
+
+        void Write(string name)
         {
             var path = Path.Combine(StateFolder, TablesFolder, name + ".json");
             var temp = path + ".tmp";
@@ -106,6 +133,53 @@ namespace ZenleLinServer
         public static string Now()
         {
             return DateTime.Now.ToString(DbDateFormat, CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>Stamps the rows added or changed since the table was last saved; keeps its removed rows. True when any.</summary>
+        bool Track(string name)
+        {
+            if (string.Equals(name, RemovedTable, StringComparison.OrdinalIgnoreCase))
+            {
+                return false;
+            }
+            Dictionary<JObject, string> saved;
+            if (!_saved.TryGetValue(name, out saved))
+            {
+                saved = Snapshot(new JObject[0]);
+            }
+            var now = DateTime.UtcNow.ToString(DbDateFormat, CultureInfo.InvariantCulture);
+            var current = Snapshot(Table(name));
+            var changed = false;
+            foreach (var entry in current)
+            {
+                string before;
+                if (!saved.TryGetValue(entry.Key, out before) || before != entry.Value)
+                {
+                    entry.Key[ChangedColumn] = now;
+                    changed = true;
+                }
+            }
+            foreach (var row in saved.Keys.Where(r => !current.ContainsKey(r)).ToList())
+            {
+                Table(RemovedTable).Add(new JObject { ["table"] = name, ["row"] = row, [ChangedColumn] = now });
+                Write(RemovedTable);
+                changed = true;
+            }
+            _saved[name] = current;
+            return changed;
+        }
+
+        static Dictionary<JObject, string> Snapshot(IEnumerable<JObject> rows)
+        {
+            return rows.ToDictionary<JObject, JObject, string>(row => row, Content, ReferenceEqualityComparer.Instance);
+        }
+
+        /// <summary>A row's columns as text, without its change stamp.</summary>
+        static string Content(JObject row)
+        {
+            var copy = (JObject)row.DeepClone();
+            copy.Remove(ChangedColumn);
+            return copy.ToString(Formatting.None);
         }
 
         /// <summary>First start on this state folder: copy the seed data, resolving "$today[+-N][THH:mm]" dates.</summary>

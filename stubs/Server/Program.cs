@@ -60,6 +60,7 @@ namespace ZenleLinServer
             WorkOrderRoutes.Map(app, store);
             CoreRoutes.Map(app, store);
             FileRoutes.Map(app, store);
+            SyncRoutes.Map(app, store);
             return app;
         }
 
