@@ -369,7 +369,7 @@ namespace ZenleLinServer
         static JToken Value(JObject row, string column)
         {
             var token = row.GetValue(column, StringComparison.OrdinalIgnoreCase);
-            return token == null || token.Type == JTokenType.Null ? null : token;
+            return token == null || token.Type == JTokenType.Null || (token is JValue && ((JValue)token).Value == null) ? null : token;
         }
 
         static void WriteTable(BinaryWriter writer, SyncTable spec, List<KeyValuePair<string, char>> columns, List<JObject> rows, bool replaceAll)
