@@ -1,7 +1,8 @@
 // Stand-in for the ZenleLin web server's binary sync (DownloadDataService; the format is written down at the top of
 // the client's 006 Table.cs): checks the request's auth token against the user's password, applies the uploaded
 // outbox records to its data (one HandheldResponse each), answers the app's tables for the caller's site (the rows
-// changed since the client's last sync stamp, or all of them), serves the full data set and takes outbox photos.
+// changed since the client's last sync stamp, or all of them), logs each sync as a HandheldSyncSession with its
+// HandheldSyncLog lines (the app's server log), serves the full data set and takes outbox photos.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -96,6 +97,7 @@ namespace ZenleLinServer
         /// <summary>Reads the request, refuses it or applies its uploads, then writes the reply.</summary>
         static void Sync(DataStore store, byte[] body, BinaryWriter writer)
         {
+            var started = DateTime.Now;
             writer.Write(Version20);
             using (var reader = new BinaryReader(new MemoryStream(body)))
             {
@@ -119,31 +121,70 @@ namespace ZenleLinServer
                 var device = Caller.FindDevice(store, Rows.ToGuid(header[4]), Rows.ToGuid(header[1]));
                 var user = store.Table("UserMaster").FirstOrDefault(u => u.Is("usm_u_row_id", Rows.ToGuid(header[3])));
                 var site = Rows.ToGuid(header[5]);
-                if (device == null)
+                var refusal = device == null ? "This device is not activated; please activate it again."
+                    : user == null || header[19] != Token(header[3], header[2], user.Str("usm_c_password"), header[6]) ? "The user id or password is not valid."
+                    : !store.Table("UserSite").Any(us => us.Is("usm_u_row_id", user.Id("usm_u_row_id")) && us.Is("sim_u_row_id", site)) ? "The user may not use this site."
+                    : null;
+                if (refusal != null)
                 {
-                    writer.Write("This device is not activated; please activate it again.");
-                    return;
-                }
-                if (user == null || header[19] != Token(header[3], header[2], user.Str("usm_c_password"), header[6]))
-                {
-                    writer.Write("The user id or password is not valid.");
-                    return;
-                }
-                if (!store.Table("UserSite").Any(us => us.Is("usm_u_row_id", user.Id("usm_u_row_id")) && us.Is("sim_u_row_id", site)))
-                {
-                    writer.Write("The user may not use this site.");
+                    writer.Write(refusal);
+                    if (user != null)
+                    {
+                        Log(store, user, header[12], started, "Refused", Line("Refused", refusal, started, 0));
+                    }
                     return;
                 }
                 writer.Write(string.Empty);
 
                 var results = uploads.Select(u => u.Apply(store)).Concat(transactions.Select(Upload.NotTaken)).ToList();
-                SyncTables.Write(writer, new SyncScope(store, user, device, site, header[16]), since, Stamp());
+                var uploaded = Line("Upload", string.Format("{0} records taken, {1} refused", results.Count(r => r.Taken), results.Count(r => !r.Taken)), started, results.Count);
+                var downloadStart = DateTime.Now;
+                var sent = SyncTables.Write(writer, new SyncScope(store, user, device, site, header[16]), since, Stamp());
+                var downloaded = Line("Download", string.Format("{0} tables, {1} rows {2}", sent.Tables, sent.Rows, since.HasValue ? "changed since the last sync" : "(all)"), downloadStart, sent.Rows);
                 writer.Write(results.Count);
                 foreach (var result in results)
                 {
                     result.Write(writer);
                 }
+                Log(store, user, header[12], started, "Success", uploaded, downloaded);
             }
+        }
+
+        /// <summary>Records the sync as a session of the user with its log lines.</summary>
+        static void Log(DataStore store, JObject user, string deviceName, DateTime started, string status, params JObject[] lines)
+        {
+            var session = Guid.NewGuid().ToString();
+            store.Table("HandheldSyncSession").Add(new JObject
+            {
+                ["hhs_u_row_id"] = session,
+                ["hhs_d_create_date"] = started.ToString(DataStore.DbDateFormat, System.Globalization.CultureInfo.InvariantCulture),
+                ["hhs_c_status"] = status,
+                ["hhs_c_description"] = "Sync from " + deviceName,
+                ["hhs_d_syncstart"] = started.ToString(DataStore.DbDateFormat, System.Globalization.CultureInfo.InvariantCulture),
+                ["hhs_d_syncend"] = DataStore.Now(),
+                ["hhs_u_usm_u_row_id"] = user.Str("usm_u_row_id"),
+            });
+            foreach (var line in lines)
+            {
+                line["hhl_u_hhs_u_row_id"] = session;
+                store.Table("HandheldSyncLog").Add(line);
+            }
+            store.Save("HandheldSyncSession");
+            store.Save("HandheldSyncLog");
+        }
+
+        static JObject Line(string type, string details, DateTime started, int records)
+        {
+            return new JObject
+            {
+                ["hhl_u_row_id"] = Guid.NewGuid().ToString(),
+                ["hhl_d_create_date"] = DataStore.Now(),
+                ["hhl_c_logtype"] = type,
+                ["hhl_c_logdetails"] = details,
+                ["hhl_c_description"] = type,
+                ["hhl_f_duration_seconds"] = (DateTime.Now - started).TotalSeconds,
+                ["hhl_i_record_count"] = records,
+            };
         }
 
         /// <summary>Base64(MD5(UTF8(usm_u_row_id + action + Base64(MD5(UTF8(password))) + device date stamp))).</summary>
@@ -197,6 +238,11 @@ namespace ZenleLinServer
             string _keyName = string.Empty;
             string _key = string.Empty;
             string _notes;
+
+            public bool Taken
+            {
+                get { return _status == "Success"; }
+            }
 
             public static Upload Read(BinaryReader reader)
             {

@@ -253,16 +253,19 @@ namespace ZenleLinServer
         /// <summary>
         /// The data part of a sync reply: data version, server time stamp, the tables. since null: every row of every table,
         /// each replacing the local one; else the rows changed since then (keyless tables whole) and "$removerows".
+        /// Returns how many tables and rows it wrote.
         /// </summary>
-        public static void Write(BinaryWriter writer, SyncScope scope, DateTime? since, string stamp)
+        public static (int Tables, int Rows) Write(BinaryWriter writer, SyncScope scope, DateTime? since, string stamp)
         {
             var tables = new List<Action<BinaryWriter>>();
+            var rowCount = 0;
             if (since.HasValue)
             {
                 var removed = Removed(scope, since.Value);
                 if (removed.Count > 0)
                 {
                     tables.Add(w => WriteRemoved(w, removed));
+                    rowCount += removed.Count;
                 }
             }
             foreach (var spec in _tables)
@@ -275,6 +278,7 @@ namespace ZenleLinServer
                 {
                     var replaceAll = !since.HasValue || spec.Key == null;
                     tables.Add(w => WriteTable(w, spec, columns, rows, replaceAll));
+                    rowCount += rows.Count;
                 }
             }
 
@@ -285,6 +289,7 @@ namespace ZenleLinServer
             {
                 table(writer);
             }
+            return (tables.Count, rowCount);
         }
 
         static DateTime Changed(JObject row)

@@ -52,6 +52,7 @@ namespace ZenleLin.Tests
         private static readonly Fake _timer;
         private static readonly ITimer _debounceTimer = Fake.Of<ITimer>(out _timer);
 
+        private Fake _storage;
         private Fake _dispatcher;
         private Fake _errors;
         private object _repoOutbox;
@@ -61,10 +62,10 @@ namespace ZenleLin.Tests
 
         public async Task InitializeAsync()
         {
-            Fake storage, appInfo, device, timers, popups, imaging;
-            Mvx.RegisterSingleton<IStorage>(Fake.Of<IStorage>(out storage));
-            storage.Answers["SerializeAsync"] = (m, a) => _stored[(string)a[0]] = JsonConvert.SerializeObject(a[1]);
-            storage.Answers["DeserializeAsync"] = (m, a) => _stored.ContainsKey((string)a[0])
+            Fake appInfo, device, timers, popups, imaging;
+            Mvx.RegisterSingleton<IStorage>(Fake.Of<IStorage>(out _storage));
+            _storage.Answers["SerializeAsync"] = (m, a) => _stored[(string)a[0]] = JsonConvert.SerializeObject(a[1]);
+            _storage.Answers["DeserializeAsync"] = (m, a) => _stored.ContainsKey((string)a[0])
                 ? JsonConvert.DeserializeObject(_stored[(string)a[0]], m.ReturnType.GetGenericArguments()[0]) : null;
             Mvx.RegisterSingleton<IAppInfo>(Fake.Of<IAppInfo>(out appInfo));
             appInfo.Answers["GetTypesForDBTables"] = (m, a) => RepositoryTests.AppTables;
@@ -334,6 +335,7 @@ namespace ZenleLin.Tests
         public async Task FirstSyncFromTheDashboardFillsTheDatabaseAndOpensHome()
         {
             var store = await SignIn();
+            var serverVersion = store.DataVersion;
 
             var dashboard = (SyncDashboardViewModel)new MvxViewModelLoader().LoadViewModel(new MvxViewModelRequest
             {
@@ -366,8 +368,8 @@ namespace ZenleLin.Tests
             Assert.Equal("Success", sync.snc_c_status);
             Assert.Null(sync.snc_dt_client_error_stamp);
             Assert.True(sync.snc_i_rows > 100);
-            Assert.Equal(store.DataVersion, AppContext.Current.LocalDataVersion);
-            Assert.Equal((int)store.DataVersion, sync.snc_i_dataserver_version);
+            Assert.Equal(serverVersion, AppContext.Current.LocalDataVersion);
+            Assert.Equal((int)serverVersion, sync.snc_i_dataserver_version);
             Assert.Equal(new[] { "Data transmissions", "Sync", "Finalize uploads", "Picture Uploads", "Success" },
                 (await Repo.System.GetSyncHistoryDetailAsync(sync.snc_i_row_id)).Select(d => d.snd_c_description));
         }
@@ -379,7 +381,15 @@ namespace ZenleLin.Tests
             Assert.True(await Sync20.Instance.SyncNowAsync(true));
             var version = AppContext.Current.LocalDataVersion;
 
-            // on the device: a note to upload, an update the server cannot take, a local edit of a server row
+            // on the device: a photo, a note to upload, an update the server cannot take, a local edit of a server row
+            var photo = new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G', 1, 2, 3 };
+            var photoId = Guid.NewGuid();
+            var photoFile = new MemoryStream();
+            _storage.Answers["CreateLocalFile"] = (m, a) => photoFile;
+            Fake images;
+            Mvx.RegisterSingleton<IMvxImageHelper<string>>(Fake.Of<IMvxImageHelper<string>>(out images));
+            images.Answers["GetImageStreamAsync"] = (m, a) => new MemoryStream(photoFile.ToArray());
+            await Repo.Outbox.AddImageUplaod(0, "woa", photoId, photo);
             var note = new WorkOrderActivity { woa_u_row_id = Guid.NewGuid(), woa_u_wom_u_row_id = _wo1003, woa_c_activity_type = "WN", woa_c_activity_details = "Belt tracking adjusted", woa_d_create_date = "2026-03-02T10:00:00.0000" };
             await Db.Connection.InsertAsync(note);
             await Repo.Outbox.AddForInsert(0, note, false);
@@ -405,6 +415,16 @@ namespace ZenleLin.Tests
             var left = Assert.Single(await Repo.Outbox.GetOutboxForSyncAsync());
             Assert.Equal(new object[] { "WorkOrderMaster", "Failed", 1 }, new object[] { left.out_c_description, left.out_c_status, left.out_i_retry_count });
             Assert.Contains("No WorkOrderMaster", left.out_c_notes);
+
+            // the photo went up from the file the outbox kept
+            Assert.EndsWith("woa." + photoId, (string)images.Call("GetImageStreamAsync")[0]);
+            Assert.Equal(photo, File.ReadAllBytes(Path.Combine(_stateFolder, "images", "woa", photoId.ToString())));
+
+            // the server logged both syncs for the user (the app's server log)
+            var sessions = await Server.GetSyncSessions();
+            Assert.Equal(new[] { "Success", "Success" }, sessions.Select(x => x.hhs_c_status));
+            Assert.Equal(new[] { "1 records taken, 1 refused", "3 tables, 3 rows changed since the last sync" },
+                (await Server.GetSyncLog(sessions.First().hhs_u_row_id)).Select(l => l.hhl_c_logdetails));
 
             // only the changes came down: the renamed location, the removed asset; the local edit stands
             Assert.Equal("Production Line 1 (east)", (await Local<LocationMaster>("select * from LocationMaster where lom_c_id = 'LINE1'")).Single().lom_c_description);
