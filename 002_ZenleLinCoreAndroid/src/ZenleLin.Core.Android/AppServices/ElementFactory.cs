@@ -182,8 +182,6 @@ namespace ZenleLin.Core.Android.AppServices
 
         #region Elements that read the repository
 
-        // until 006 is built: QuaralinSyncStatusElement is not compiled yet; it then returns a new one.
-
         public IQuaralinLocationPickerElement CreateLocationPickerElement(string caption = null)
         {
             return new QuaralinLocationPickerElement();
@@ -191,7 +189,7 @@ namespace ZenleLin.Core.Android.AppServices
 
         public IQuaralinSyncStatusElement CreateSyncStatusElement()
         {
-            throw new NotSupportedException("QuaralinSyncStatusElement waits for the repository (004)");
+            return new QuaralinSyncStatusElement();
         }
 
         public IQuaralinAssetPickerElement CreateAssetPicker()

@@ -451,6 +451,39 @@ namespace EvteDex.WorkRequest.Android {
 			// aapt resource value: 0x7f020049
 			public const int wu = 2130837577;
 			
+			// aapt resource value: 0x7f02004a
+			public const int checkmark = 2130837578;
+			
+			// aapt resource value: 0x7f02004b
+			public const int DarkProgressBarStyle = 2130837579;
+			
+			// aapt resource value: 0x7f02004c
+			public const int help = 2130837580;
+			
+			// aapt resource value: 0x7f02004d
+			public const int ic_action_done = 2130837581;
+			
+			// aapt resource value: 0x7f02004e
+			public const int nextArrow = 2130837582;
+			
+			// aapt resource value: 0x7f02004f
+			public const int notes = 2130837583;
+			
+			// aapt resource value: 0x7f020050
+			public const int notesExists = 2130837584;
+			
+			// aapt resource value: 0x7f020051
+			public const int openList = 2130837585;
+			
+			// aapt resource value: 0x7f020052
+			public const int prevArrow = 2130837586;
+			
+			// aapt resource value: 0x7f020053
+			public const int Round = 2130837587;
+			
+			// aapt resource value: 0x7f020054
+			public const int RoundEmpty = 2130837588;
+			
 			static Drawable() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}

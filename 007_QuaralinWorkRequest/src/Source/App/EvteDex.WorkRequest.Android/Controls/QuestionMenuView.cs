@@ -21,6 +21,7 @@ using EvteDex.WorkRequest.Controls;
 using EvteDex.WorkRequest.Models.Inspections;
 using EvteDex.WorkRequest.Resources;
 using View = Android.Views.View;
+using Color = Android.Graphics.Color;
 
 namespace EvteDex.WorkRequest.Android.Controls
 {
@@ -152,10 +153,10 @@ namespace EvteDex.WorkRequest.Android.Controls
           _questionsListAdapter.Questions = _questions;
           break;
         case States.Done:
-          _questionsListAdapter.Questions = _questions.Where(qst => qst.AnswerStatus != Question.AnswerStatusTypes.Open).ToObservableCollection();
+          _questionsListAdapter.Questions = _questions.Where(qst => qst.AnswerStatus != Question.AnswerStatusTypes.NotAnswered).ToObservableCollection();
           break;
         case States.NotDone:
-          _questionsListAdapter.Questions = _questions.Where(qst => qst.AnswerStatus == Question.AnswerStatusTypes.Open).ToObservableCollection();
+          _questionsListAdapter.Questions = _questions.Where(qst => qst.AnswerStatus == Question.AnswerStatusTypes.NotAnswered).ToObservableCollection();
           break;
         default:
           break;
@@ -373,7 +374,7 @@ namespace EvteDex.WorkRequest.Android.Controls
           _questionText.Text = value.QuestionText;
           _questionNumber.Text = value.QuestionNumberText;
 
-          if (value.AnswerStatus == Question.AnswerStatusTypes.Open)
+          if (value.AnswerStatus == Question.AnswerStatusTypes.NotAnswered)
           {
             _questionStatus.Visibility = ViewStates.Gone;
           }
