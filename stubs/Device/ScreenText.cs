@@ -95,7 +95,8 @@ namespace Device
 
         void Visit(View view, int indent)
         {
-            if (view.Visibility != ViewStates.Visible)
+            var size = view.LayoutParameters;
+            if (view.Visibility != ViewStates.Visible || (size != null && size.Width == 0 && size.Height == 0))
             {
                 return;
             }
