@@ -184,7 +184,7 @@ namespace ZenleLin.Core.Android.AppServices
 
         public IQuaralinLocationPickerElement CreateLocationPickerElement(string caption = null)
         {
-            return new QuaralinLocationPickerElement();
+            return new QuaralinLocationPickerElement { Caption = caption };
         }
 
         public IQuaralinSyncStatusElement CreateSyncStatusElement()
