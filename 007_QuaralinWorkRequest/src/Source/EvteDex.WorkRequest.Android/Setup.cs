@@ -141,6 +141,9 @@ namespace EvteDex.WorkRequest.Android
             container.Add<AssetPickerWizardViewModel, ZenleLin.Core.Android.Views.QuaralinDialogViewController>(typeof(AssetPickerWizardForm));
             container.Add<AboutViewModel, ZenleLin.Core.Android.Views.QuaralinDialogViewController>(typeof(AboutForm));
             container.Add<LanguageViewModel, ZenleLin.Core.Android.Views.QuaralinDialogViewController>(typeof(LanguageForm));
+            container.Add<ZenleLin.Core.ViewModels.PrintQueue.PrintQueueViewModel, ZenleLin.Core.Android.Views.QuaralinDialogViewController>(typeof(ZenleLin.Core.Forms.PrintQueue.PrintQueueForm));
+            container.Add<ZenleLin.Core.ViewModels.PrintQueue.PrintQueueHistoryViewModel, ZenleLin.Core.Android.Views.QuaralinDialogViewController>(typeof(ZenleLin.Core.Forms.PrintQueue.PrintQueueHistoryForm));
+            container.Add<ZenleLin.Core.ViewModels.PrintQueue.PrintItemViewModel, ZenleLin.Core.Android.Views.QuaralinDialogViewController>(typeof(ZenleLin.Core.Forms.PrintQueue.PrintItemForm));
             container.Add<SyncHistoryViewModel, ZenleLin.Core.Android.Views.QuaralinDialogViewController>(typeof(SyncHistoryForm));
             container.Add<SyncHistoryDetailsViewModel, ZenleLin.Core.Android.Views.QuaralinDialogViewController>(typeof(SyncHistoryDetailsForm));
             container.Add<SyncDashboardViewModel, ZenleLin.Core.Android.Views.QuaralinDialogViewController>(typeof(SyncDashboardForm));
