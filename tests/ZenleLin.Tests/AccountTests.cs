@@ -12,12 +12,18 @@ using MvvmCross.Platform;
 using MvvmCross.Plugins.Messenger;
 using Newtonsoft.Json;
 using Xunit;
+using ZenleLin.Core.Android.Database;
 using ZenleLin.Core.AppServices;
 using ZenleLin.Core.Database;
 using ZenleLin.Core.DeviceServices;
 using ZenleLin.Core.Elements;
 using ZenleLin.Core.Resources;
+using ZenleLin.Core.Utils;
 using ZenleLin.Core.ViewModels;
+using ZenleLin.Core.ViewModels.PrintQueue;
+using ZenleLin.Models.Assets;
+using ZenleLin.Models.Common;
+using ZenleLin.Models.Sync;
 using ZenleLinServer;
 using static ZenleLin.Tests.CoreTests;
 using AppContext = ZenleLin.Core.Models.AppContext;
@@ -25,11 +31,12 @@ using AppContext = ZenleLin.Core.Models.AppContext;
 namespace ZenleLin.Tests
 {
     /// <summary>
-    /// Activation, login and site selection of 001 through its view models and services against the
-    /// server stand-in started in-process on a free port of 127.0.0.1 with its seed data.
+    /// Activation, login, site selection, about, language and print queue of 001 through its view models and
+    /// services against the server stand-in started in-process on a free port of 127.0.0.1 with its seed data;
+    /// the pickers and the screens that clear or keep local data on a temporary database.
     /// </summary>
     [Collection("Mvx")]
-    public class AccountTests : IClassFixture<AccountTests.ServerFixture>
+    public class AccountTests : IClassFixture<AccountTests.ServerFixture>, IDisposable
     {
         #region Server
 
@@ -75,6 +82,8 @@ namespace ZenleLin.Tests
         private readonly Fake _popups;
         private readonly Fake _dispatcher;
         private readonly Fake _errors;
+        private readonly Fake _device;
+        private string _databasePath;
 
         public AccountTests(ServerFixture server)
         {
@@ -92,16 +101,38 @@ namespace ZenleLin.Tests
             appInfo.Answers["get_AppType"] = (m, a) => AppTypes.EvteDex;
             appInfo.Answers["get_RequiresDatabase"] = (m, a) => true;
             appInfo.Answers["GetSyncViewModelType"] = (m, a) => typeof(SyncViewModel);
+            appInfo.Answers["GetTypesForDBTables"] = (m, a) => RepositoryTests.AppTables;
 
             Mvx.RegisterSingleton<IPopupDialog>(Fake.Of<IPopupDialog>(out _popups));
             Mvx.RegisterSingleton<IMvxViewDispatcher>(Fake.Of<IMvxViewDispatcher>(out _dispatcher));
-            Mvx.RegisterSingleton<IDeviceInfo>(Fake.Of<IDeviceInfo>(out _));
+            Mvx.RegisterSingleton<IDeviceInfo>(Fake.Of<IDeviceInfo>(out _device));
             Mvx.RegisterSingleton<ISystemDataServices>(Fake.Of<ISystemDataServices>(out _errors));
             Mvx.RegisterSingleton<IUsage>(new NoUsage());
             Mvx.RegisterSingleton<IMvxMessenger>(new MvxMessengerHub());
             SiteSelectionViewModel.SelectionMode = SiteSelectionModes.OnlineForUser;
             _stored["APP_CONTEXT"] = JsonConvert.SerializeObject(new AppContext { State = AppContext.AppStates.AcceptedEULA, DeviceId = Guid.NewGuid() });
             AppContext.InitAsync().Wait();
+        }
+
+        public void Dispose()
+        {
+            // the language test leaves no translations behind for the other tests
+            LanguageManager.Instance.MobileTranslationValues.Clear();
+            if (_databasePath != null)
+            {
+                SQLite.SQLiteAsyncConnection.ResetPool();
+                File.Delete(_databasePath);
+            }
+        }
+
+        /// <summary>
+        /// The app's database on a temporary file with the app's tables, for the screens that read or clear it.
+        /// </summary>
+        private async Task OpenDatabase()
+        {
+            _databasePath = Path.Combine(Path.GetTempPath(), "zenlelin-account-" + Guid.NewGuid() + ".sqlite");
+            Mvx.RegisterSingleton<IDBAsyncConnection>(new DBAsyncConnection(_databasePath));
+            await Db.Init();
         }
 
         private MvxViewModelRequest LastRequest
@@ -132,6 +163,19 @@ namespace ZenleLin.Tests
             {
                 await Task.Delay(10);
             }
+        }
+
+        /// <summary>
+        /// Waits (at most 10 s) for what a screen started without waiting (async void).
+        /// </summary>
+        private static async Task Until(Func<bool> done)
+        {
+            var clock = Stopwatch.StartNew();
+            while (!done() && clock.Elapsed < TimeSpan.FromSeconds(10))
+            {
+                await Task.Delay(10);
+            }
+            Assert.True(done());
         }
 
         /// <summary>
@@ -203,6 +247,27 @@ namespace ZenleLin.Tests
             Assert.DoesNotContain(_dispatcher.Calls, c => c.Key == "ShowViewModel");
             Assert.Equal(AppContext.AppStates.AcceptedEULA, AppContext.Current.State);
             Assert.Equal(Guid.Empty, AppContext.Current.ActivationGuid);
+        }
+
+        [Fact]
+        public async Task ActivationFromAScannedSiteCodeFillsTheFieldsAndActivates()
+        {
+            Fake camera;
+            Mvx.RegisterSingleton<ICameraBarcodeScanner>(Fake.Of<ICameraBarcodeScanner>(out camera));
+            camera.Answers["ScanNow"] = (m, a) => new BarcodeResult { Text = _server.Url + "|EVTEDEX|NORTH|5678|pbrown@evtedex.example" };
+            var activation = Load<ActivationViewModel>();
+
+            await activation.ScanQRCode();
+            await Shown("ShowViewModel");
+
+            Assert.Equal("NORTH", activation.ActivationModel.SiteID);
+            Assert.Equal("pbrown@evtedex.example", activation.ActivationModel.Email);
+            Assert.Equal(typeof(LoginViewModel), LastRequest.ViewModelType);
+            lock (_server.Store.SyncRoot)
+            {
+                var device = _server.Store.Table("HandHeldMaster").Single(d => d.Is("hhm_u_activationid", AppContext.Current.ActivationGuid));
+                Assert.Equal("NORTH", device.Str("sim_c_site_id"));
+            }
         }
 
         #endregion
@@ -280,6 +345,12 @@ namespace ZenleLin.Tests
             }
 
             Assert.Equal(new[] { "MAIN", "NORTH" }, sites.FilteredSites.Select(s => s.SiteId));
+            // the search keeps the sites whose name or id holds the text
+            sites.SearchBarTextChanged("warehouse");
+            Assert.Equal(new[] { "NORTH" }, sites.FilteredSites.Select(s => s.SiteId));
+            sites.SearchBarTextChanged("main");
+            Assert.Equal(new[] { "MAIN" }, sites.FilteredSites.Select(s => s.SiteId));
+            sites.SearchBarTextChanged(string.Empty);
             sites.SiteSelectedCommand.Execute(sites.FilteredSites[1]);
             await Shown("ShowViewModel");
             Assert.Equal(typeof(SyncViewModel), LastRequest.ViewModelType);
@@ -310,6 +381,143 @@ namespace ZenleLin.Tests
             Assert.Equal(LanguageResources.Sites_NoSites, LastPopup);
             Assert.Equal("NetworkError", _errors.Call("AddDataErrorAsync")[0]);
             Assert.DoesNotContain(_dispatcher.Calls, c => c.Key == "ShowViewModel");
+        }
+
+        #endregion
+
+        #region Pickers
+
+        [Fact]
+        public async Task PickersFindLocationsAndAssetsInTheDatabaseAndHandThePickBack()
+        {
+            await OpenDatabase();
+            var roof = new LocationMaster { lom_u_row_id = Guid.NewGuid(), lom_c_description = "Building A - Roof", lom_c_id = "BA-R" };
+            var boiler = new LocationMaster { lom_u_row_id = Guid.NewGuid(), lom_c_description = "Boiler Room", lom_c_id = "BR" };
+            var pump = new AssetMaster { asm_u_row_id = Guid.NewGuid(), asm_c_asset_id = "PMP-03", asm_c_description = "Pump 3" };
+            var fan = new AssetMaster { asm_u_row_id = Guid.NewGuid(), asm_c_asset_id = "AHU-01", asm_c_description = "Air Handling Unit 1" };
+            await RepositoryTests.Insert(roof, boiler, pump, fan);
+
+            // locations: by name, searched by name or code; the pick goes to the screen that asked and the picker closes
+            LocationMaster pickedLocation = null;
+            LocationSelectionViewModel.LocationSelectedAction.Enqueue(location => pickedLocation = location);
+            var locations = Load<LocationSelectionViewModel>();
+            locations.DidAppear();
+            await Until(() => locations.FilteredLocations != null);
+            Assert.Equal(new[] { "Boiler Room", "Building A - Roof" }, locations.FilteredLocations.Select(l => l.lom_c_description));
+            locations.SearchBarTextChanged("ba-r");
+            locations.LocationSelectedCommand.Execute(Assert.Single(locations.FilteredLocations));
+            Assert.Equal(roof.lom_u_row_id, pickedLocation.lom_u_row_id);
+            Assert.Equal("ChangePresentation", _dispatcher.Calls.Last().Key);
+
+            // assets: searched, or scanned ("site|asset id"); a code of no asset says so
+            AssetMaster pickedAsset = null;
+            AssetPickerViewModel.AssetSelectedAction.Enqueue(asset => pickedAsset = asset);
+            var assets = Load<AssetPickerViewModel>();
+            assets.DidAppear();
+            await Until(() => assets.FilteredAssets != null);
+            assets.SearchBarTextChanged("pump");
+            Assert.Equal(new[] { "PMP-03" }, assets.FilteredAssets.Select(a => a.asm_c_asset_id));
+            _popups.Answers["ShowScanner"] = (m, a) => new BarcodeResult { Text = "XYZ-9" };
+            assets.ScanCommand.Execute();
+            await Shown("ShowPopupAsync");
+            Assert.Equal(LanguageResources.Common_Asset + " - XYZ-9 " + LanguageResources.BarCodeNoMatch, _popups.Call("ShowPopupAsync")[0]);
+            _popups.Answers["ShowScanner"] = (m, a) => new BarcodeResult { Text = "MAIN|ahu-01" };
+            assets.ScanCommand.Execute();
+            await Until(() => pickedAsset != null);
+            Assert.Equal(fan.asm_u_row_id, pickedAsset.asm_u_row_id);
+        }
+
+        #endregion
+
+        #region About and language
+
+        [Fact]
+        public async Task AboutShowsTheDeviceFactsAndResetDeactivatesItOnTheServer()
+        {
+            await LogIn("jsmith", "welcome1");
+            AppContext.Current.SiteId = "MAIN";
+            await OpenDatabase();
+            await RepositoryTests.Insert(new Outbox { out_c_description = "WorkOrderMaster", out_u_transaction_id = Guid.NewGuid() });
+            _popups.Answers["Confirm"] = (m, a) => true;
+            _dispatcher.Calls.Clear();
+            var about = Load<AboutViewModel>();
+
+            Assert.Equal("3.0.09", about.VersionDisplay);
+            Assert.Equal("jsmith - John Smith", about.FullName);
+            Assert.Equal(_server.Url + "/evtedex/", about.CurrentWebAddress);
+            Assert.Equal("MAIN", about.SiteId);
+            Assert.Equal(AppContext.Current.DeviceId.ToString(), about.DeviceId);
+            var activationGuid = AppContext.Current.ActivationGuid;
+
+            about.DeactivateCommand.Execute();
+            await Shown("ShowViewModel");
+
+            Assert.Equal(typeof(ActivationViewModel), LastRequest.ViewModelType);
+            Assert.Equal(AppContext.AppStates.AcceptedEULA, AppContext.Current.State);
+            Assert.Equal(Guid.Empty, AppContext.Current.ActivationGuid);
+            lock (_server.Store.SyncRoot)
+            {
+                var device = _server.Store.Table("HandHeldMaster").Single(d => d.Is("hhm_u_activationid", activationGuid));
+                Assert.Equal("D", device.Str("hhm_c_activation_status"));
+            }
+            await Until(() => Db.Connection.ExecuteScalarAsync<int>("select count(*) from Outbox").Result == 0);
+        }
+
+        [Fact]
+        public async Task ALanguagePickedIsDownloadedKeptAndUsedOnTheScreens()
+        {
+            await Activate("EVTEDEX", "MAIN", "1234");
+            await OpenDatabase();
+            _device.Answers["GetDefaultLanguageCode"] = (m, a) => "en";
+            var language = Load<LanguageViewModel>();
+            await Until(() => language.SelectedLanguage != null);
+            Assert.Equal(new[] { "English", "Espa\u00f1ol", "Fran\u00e7ais" }, language.LanguageOptions.Select(o => o.Display));
+            Assert.Equal("English", language.SelectedLanguage.Display);
+
+            language.SelectedLanguage = language.LanguageOptions[1];
+            language.RefreshCommand.Execute();
+            await Until(() => AppContext.Current.LanguageCode == "ES");
+
+            Assert.Equal("Acerca de", LanguageResources.About_Form_Title);
+            // the next start reads them back from the database
+            LanguageManager.Instance.MobileTranslationValues.Clear();
+            await LanguageManager.Instance.PopulateFromDatabaseAsync();
+            Assert.Equal("Acerca de", LanguageResources.About_Form_Title);
+            Assert.Equal("Sitio", LanguageResources.About_SiteId);
+        }
+
+        #endregion
+
+        #region Print queue
+
+        [Fact]
+        public async Task PrintQueueListsTheUsersDocumentsAndARemovedOneGoesToTheHistory()
+        {
+            await LogIn("jsmith", "welcome1");
+            _popups.Answers["Confirm"] = (m, a) => true;
+            var queue = Load<PrintQueueViewModel>();
+            queue.DidAppear();
+            await Until(() => queue.PrintQueueItems != null);
+            Assert.Equal(new[] { "Work order 1003 job sheet", "Lockout procedure CNV-01" }, queue.PrintQueueItems.Select(p => p.prq_c_description));
+
+            _dispatcher.Calls.Clear();
+            queue.ShowPrintQueueItemCommand.Execute(queue.PrintQueueItems[1]);
+            var item = Load<PrintItemViewModel>(LastRequest);
+            Assert.Equal(_server.Url + "/evtedex/documents/loto-cnv-01.txt", item.QueueItem.prq_c_document_url);
+            // no print service on this device: the screen says so
+            item.PrintItemCommand.Execute();
+            Assert.Equal(LanguageResources.Print_NotAvailable, LastPopup);
+            item.RemoveCommand.Execute();
+            await Shown("ChangePresentation");
+
+            queue = Load<PrintQueueViewModel>();
+            queue.DidAppear();
+            await Until(() => queue.PrintQueueItems != null);
+            Assert.Equal(new[] { "Work order 1003 job sheet" }, queue.PrintQueueItems.Select(p => p.prq_c_description));
+            var history = Load<PrintQueueHistoryViewModel>();
+            history.DidAppear();
+            await Until(() => history.PrintQueueItems != null);
+            Assert.Equal(new[] { "Lockout procedure CNV-01", "Work order 1005 job sheet" }, history.PrintQueueItems.Select(p => p.prq_c_description));
         }
 
         #endregion
