@@ -460,5 +460,48 @@ namespace ZenleLin.Tests
         }
 
         #endregion
+
+        #region Menu
+
+        /// <summary>
+        /// The left menu's logout counts the outbox through the outbox service, hence here with the sync's set-up.
+        /// </summary>
+        [Fact]
+        public async Task MenuSwitchesSitesAndLogsOutOnlyWithAnEmptyOutbox()
+        {
+            var store = await SignIn();
+            Fake network;
+            Mvx.RegisterSingleton<INetworking>(Fake.Of<INetworking>(out network));
+            network.Values["IsConnected"] = true;
+            var popups = (Fake)(object)Mvx.Resolve<IPopupDialog>();
+            var menu = new EvteDex.WorkRequest.ViewModels.MaintenanceViewModel();
+
+            // Switch sites: the site list, with a way back
+            menu.ChangeSitesCommand.Execute();
+            var sites = (ZenleLin.Core.ViewModels.SiteSelectionViewModel)new MvxViewModelLoader().LoadViewModel((MvxViewModelRequest)_dispatcher.Call("ShowViewModel")[0]);
+            Assert.True(sites.IsBackButtonVisible);
+            Assert.True(sites.GetBoolNavParam(ZenleLin.Core.ViewModels.SiteSelectionViewModel.SITE_SWITCHER).Value);
+
+            // work waiting for upload: the user is asked to sync first and stays
+            await Db.Connection.InsertAsync(new Outbox { out_c_description = "WorkOrderMaster", out_u_transaction_id = Guid.NewGuid() });
+            menu.LogoutCommand.Execute();
+            await Until(() => popups.Calls.Any(c => c.Key == "ShowPopupAsync"));
+            Assert.Equal(EvteDex.WorkRequest.Resources.LanguageResources.LeftMenuLogoutMessageItemsInOutbox, popups.Call("ShowPopupAsync")[0]);
+            Assert.Equal(AppContext.AppStates.SiteSelected, AppContext.Current.State);
+
+            // nothing waiting: confirmed, the server forgets the user on this device and the login shows
+            await Db.Connection.ExecuteAsync("delete from Outbox");
+            menu.LogoutCommand.Execute();
+            await Until(() => ((MvxViewModelRequest)_dispatcher.Call("ShowViewModel")[0]).ViewModelType == typeof(ZenleLin.Core.ViewModels.LoginViewModel));
+            Assert.Equal(typeof(ZenleLin.Core.ViewModels.LoginViewModel), ((MvxViewModelRequest)_dispatcher.Call("ShowViewModel")[0]).ViewModelType);
+            Assert.Equal(AppContext.AppStates.Activated, AppContext.Current.State);
+            Assert.Equal(string.Empty, AppContext.Current.User.UserName);
+            lock (store.SyncRoot)
+            {
+                Assert.Null(store.Table("HandHeldMaster").Single(d => d.Is("hhm_u_activationid", AppContext.Current.ActivationGuid)).Str("usm_u_row_id"));
+            }
+        }
+
+        #endregion
     }
 }
