@@ -27,8 +27,7 @@ namespace ZenleLin.Sync.Services
                 return false;
             }
 
-            using (var client = Rest.Instance.GetClient(string.Format("http://{0}", server.cse_c_name), "DownloadDataService"))
-            using (var response = await client.GetAsync("database/" + AppContext.Current.sim_u_row_id.ToDBFormat()))
+            using (var response = await Rest.Instance.GetData(string.Format("http://{0}", server.cse_c_name), "DownloadDataService", "database/" + AppContext.Current.sim_u_row_id.ToDBFormat()))
             {
                 if (!response.IsSuccessStatusCode)
                 {

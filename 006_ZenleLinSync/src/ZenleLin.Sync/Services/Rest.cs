@@ -58,11 +58,29 @@ namespace ZenleLin.Sync.Services
             return Post(host, srvc, uri, content);
         }
 
-        private async Task<HttpResponseMessage> Post(string host, string srvc, string uri, HttpContent content)
+        public Task<HttpResponseMessage> GetData(string host, string srvc, string uri)
+        {
+            return Send(host, srvc, client => client.GetAsync(uri));
+        }
+
+        private Task<HttpResponseMessage> Post(string host, string srvc, string uri, HttpContent content)
+        {
+            return Send(host, srvc, client => client.PostAsync(uri, content));
+        }
+
+        private async Task<HttpResponseMessage> Send(string host, string srvc, Func<HttpClient, Task<HttpResponseMessage>> send)
         {
             using (var client = GetClient(host, srvc))
             {
-                return await client.PostAsync(uri, content);
+                try
+                {
+                    return await send(client);
+                }
+                catch (HttpRequestException ex)
+                {
+                    // the server cannot be reached: the callers read it from the status, as any other refusal
+                    return new HttpResponseMessage(System.Net.HttpStatusCode.ServiceUnavailable) { ReasonPhrase = ex.Message };
+                }
             }
         }
 
