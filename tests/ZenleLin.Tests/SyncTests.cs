@@ -18,6 +18,7 @@ using ZenleLin.Core.AppServices;
 using ZenleLin.Core.Database;
 using ZenleLin.Core.DeviceServices;
 using ZenleLin.Core.Models;
+using ZenleLin.Core.Resources;
 using ZenleLin.Core.Services;
 using ZenleLin.Models.Assets;
 using ZenleLin.Models.Common;
@@ -55,6 +56,7 @@ namespace ZenleLin.Tests
         private Fake _storage;
         private Fake _dispatcher;
         private Fake _errors;
+        private Fake _popups;
         private object _repoOutbox;
         private MvxSubscriptionToken _statusToken;
         private WebApplication _server;
@@ -62,7 +64,7 @@ namespace ZenleLin.Tests
 
         public async Task InitializeAsync()
         {
-            Fake appInfo, device, timers, popups, imaging;
+            Fake appInfo, device, timers, imaging;
             Mvx.RegisterSingleton<IStorage>(Fake.Of<IStorage>(out _storage));
             _storage.Answers["SerializeAsync"] = (m, a) => _stored[(string)a[0]] = JsonConvert.SerializeObject(a[1]);
             _storage.Answers["DeserializeAsync"] = (m, a) => _stored.ContainsKey((string)a[0])
@@ -81,8 +83,8 @@ namespace ZenleLin.Tests
             device.Answers["GetDefaultLanguageCode"] = (m, a) => "en-US";
             Mvx.RegisterSingleton<ITimerManager>(Fake.Of<ITimerManager>(out timers));
             timers.Answers["CreateTimer"] = (m, a) => _debounceTimer;
-            Mvx.RegisterSingleton<IPopupDialog>(Fake.Of<IPopupDialog>(out popups));
-            popups.Answers["Confirm"] = (m, a) => true;
+            Mvx.RegisterSingleton<IPopupDialog>(Fake.Of<IPopupDialog>(out _popups));
+            _popups.Answers["Confirm"] = (m, a) => true;
             Mvx.RegisterSingleton<IImaging>(Fake.Of<IImaging>(out imaging));
             Mvx.RegisterSingleton<IMvxViewDispatcher>(Fake.Of<IMvxViewDispatcher>(out _dispatcher));
             Mvx.RegisterSingleton<ISystemDataServices>(Fake.Of<ISystemDataServices>(out _errors));
@@ -327,6 +329,39 @@ namespace ZenleLin.Tests
             Assert.Equal(new[] { "Opened 08:00", "Timer started 08:10", "Stopped 08:30" }, details.AuditDetailTrailList.Select(d => d.atd_c_notes));
         }
 
+        [Fact]
+        public async Task OutboxScreensShowWhatWaitsAndClearOneOrAll()
+        {
+            var note = new WorkOrderActivity { woa_u_row_id = Guid.NewGuid(), woa_c_activity_type = "WN" };
+            await Repo.Outbox.AddForInsert(0, note, false);
+            await Repo.Outbox.AddForUpdate(0, new WorkOrderMaster { wom_u_row_id = Guid.NewGuid() }, false);
+            await Repo.Outbox.AddForInsert(0, new SystemActivityLog { sal_u_row_id = Guid.NewGuid() }, false);
+
+            var list = (OutboxViewModel)new MvxViewModelLoader().LoadViewModel(new MvxViewModelRequest { ViewModelType = typeof(OutboxViewModel) });
+            list.WillAppear();
+            await Until(() => list.OutboxList != null);
+            Assert.Equal(new[] { "WorkOrderActivity", "WorkOrderMaster" }, list.OutboxList.Select(o => o.out_c_description).OrderBy(d => d));
+
+            // one item: its details, then cleared after the user confirms
+            list.ShowOutboxItemCommand.Execute(list.OutboxList.Single(o => o.out_c_description == "WorkOrderActivity"));
+            var request = (MvxViewModelRequest)_dispatcher.Call("ShowViewModel")[0];
+            var detail = (OutboxDetailViewModel)new MvxViewModelLoader().LoadViewModel(request);
+            detail.WillAppear();
+            await Until(() => detail.OutboxItem != null);
+            Assert.Equal(new object[] { "WorkOrderActivity", "New", 0 }, new object[] { detail.OutboxItem.out_c_description, detail.OutboxItem.out_c_status, detail.OutboxItem.out_i_retry_count });
+            detail.ClearOutboxItemCommand.Execute(null);
+            await Until(() => Repo.Outbox.GetOutboxCount().Result == 1);
+            Assert.Equal(LanguageResources.Sync_Outbox_Clear_ConfimOne, _popups.Call("Confirm")[0]);
+
+            // all of them, the activity log too
+            list.WillAppear();
+            await Until(() => list.OutboxList.Count == 1);
+            list.ClearOutboxCommand.Execute(null);
+            await Until(() => list.OutboxList.Count == 0);
+            Assert.Equal(LanguageResources.Sync_Outbox_Clear_ConfimAll, _popups.Call("Confirm")[0]);
+            Assert.Empty(await Repo.Outbox.GetOutboxForSyncAsync());
+        }
+
         #endregion
 
         #region Sync with the server
@@ -436,6 +471,54 @@ namespace ZenleLin.Tests
             Assert.Equal(version, AppContext.Current.LocalDataVersion);
             Assert.Equal(new[] { "Success", "Success" }, (await Repo.System.GetSyncHistoryAsync()).Select(s => s.snc_c_status));
             Assert.Equal(new[] { SyncStatusMessage.StatusTypes.Complete, SyncStatusMessage.StatusTypes.Complete }, _statuses.Select(s => s.Status));
+        }
+
+        [Fact]
+        public async Task ClearAndResyncDropsTheOutboxAndDownloadsTheSiteAgain()
+        {
+            var store = await SignIn();
+            Assert.True(await Sync20.Instance.SyncNowAsync(true));
+            var note = new WorkOrderActivity { woa_u_row_id = Guid.NewGuid(), woa_u_wom_u_row_id = _wo1003, woa_c_activity_type = "WN", woa_c_activity_details = "Never sent" };
+            await Repo.Outbox.AddForInsert(0, note, false);
+            await Db.Connection.ExecuteAsync("update AssetMaster set asm_c_description = 'Edited here' where asm_c_asset_id = 'AHU-01'");
+            await Db.Connection.InsertAsync(new LocationMaster { lom_u_row_id = Guid.NewGuid(), lom_c_id = "JUNK", lom_u_sim_u_row_id = _main });
+
+            var dashboard = (SyncDashboardViewModel)new MvxViewModelLoader().LoadViewModel(new MvxViewModelRequest { ViewModelType = typeof(SyncDashboardViewModel) });
+            dashboard.ClearStorageCommand.Execute(null);
+            await Until(() => _statuses.Count == 2);
+
+            // the user was warned of the outbox; what waited there is gone, not sent
+            Assert.Equal(LanguageResources.Sync_AreYouSureOutboxNotEmpty, _popups.Call("Confirm")[0]);
+            Assert.Empty(await Repo.Outbox.GetOutboxForSyncAsync());
+            lock (store.SyncRoot)
+            {
+                Assert.DoesNotContain(store.Table("WorkOrderActivity"), a => a.Is("woa_u_row_id", note.woa_u_row_id));
+            }
+
+            // the site's data came down whole again: local edits and rows replaced
+            Assert.Equal("Air Handling Unit 1", (await Local<AssetMaster>("select * from AssetMaster where asm_c_asset_id = 'AHU-01'")).Single().asm_c_description);
+            Assert.Equal(4, (await Local<LocationMaster>("select * from LocationMaster")).Count);
+            Assert.Equal(new[] { "Success", "Success" }, (await Repo.System.GetSyncHistoryAsync()).Select(s => s.snc_c_status));
+        }
+
+        [Fact]
+        public async Task ASyncWithTheServerDownFailsAndKeepsTheOutbox()
+        {
+            await SignIn();
+            Assert.True(await Sync20.Instance.SyncNowAsync(true));
+            await Repo.Outbox.AddForInsert(0, new WorkOrderActivity { woa_u_row_id = Guid.NewGuid(), woa_c_activity_type = "WN" }, false);
+            await _server.StopAsync();
+
+            // Sync now: a failed sync, the outbox waits for the next one
+            Assert.True(await Sync20.Instance.SyncNowAsync());
+            Assert.Equal("Failed", (await Repo.System.GetSyncHistoryAsync()).First().snc_c_status);
+            Assert.Equal(SyncStatusMessage.StatusTypes.Error, _statuses.Last().Status);
+            Assert.Equal("New", Assert.Single(await Repo.Outbox.GetOutboxForSyncAsync()).out_c_status);
+
+            // a full sync cannot download the site's data: it fails too, the local data stays
+            Assert.True(await Sync20.Instance.SyncNowAsync(true));
+            Assert.Equal(new[] { "Failed", "Failed", "Success" }, (await Repo.System.GetSyncHistoryAsync()).Select(s => s.snc_c_status));
+            Assert.Equal(5, (await Local<AssetMaster>("select * from AssetMaster")).Count);
         }
 
         [Fact]
