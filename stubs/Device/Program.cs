@@ -85,7 +85,7 @@ namespace Device
 
             var data = PrepareStorage(settings["data"]);
 
-            AppDomain.CurrentDomain.UnhandledException += (sender, e) => Crash(e.ExceptionObject as Exception);
+            AppDomain.CurrentDomain.UnhandledException += OnUnhandledException;
             Assembly app;
             Type application;
             Type launcher;
@@ -117,6 +117,9 @@ namespace Device
                 }
                 Screen.StartActivity(new Intent(Application.Context, launcher) { Action = "android.intent.action.MAIN" }.AddFlags(ActivityFlags.NewTask));
             });
+            // the app's own handlers (set up by now) run before the device stops
+            AppDomain.CurrentDomain.UnhandledException -= OnUnhandledException;
+            AppDomain.CurrentDomain.UnhandledException += OnUnhandledException;
             Settle();
             return Loop();
         }
@@ -237,7 +240,7 @@ namespace Device
             }
             catch (Exception e)
             {
-                Crash(e);
+                RaiseUnhandled(e);
             }
             finally
             {
@@ -343,6 +346,21 @@ namespace Device
                 Console.WriteLine(text);
                 Console.Out.Flush();
             }
+        }
+
+        static void OnUnhandledException(object sender, UnhandledExceptionEventArgs e)
+        {
+            Crash(e.ExceptionObject as Exception);
+        }
+
+        /// <summary>
+        /// What the main thread did not catch goes, as on Android, to every AppDomain.UnhandledException handler (the app's
+        /// first, then the device's, which stops): it is thrown again on a thread of its own while the main thread waits.
+        /// </summary>
+        static void RaiseUnhandled(Exception e)
+        {
+            new Thread(() => System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e).Throw()) { Name = "main" }.Start();
+            Thread.Sleep(Timeout.Infinite);
         }
 
         /// <summary>An exception the app did not catch: printed as Android prints a crash; the app (the device) stops.</summary>

@@ -57,7 +57,6 @@ namespace EvteDex.WorkRequest.Android
                 (System.Net.Security.RemoteCertificateValidationCallback)
                 ((srvr, cert, chain, errors) => errors == SslPolicyErrors.None);
 
-            var app = new ZenleLin.Core.AppServices.App();
             MvvmCross.Platform.Mvx.RegisterSingleton<ZenleLin.Core.Elements.IElementFactory>(new ElementFactory());
             MvvmCross.Platform.Mvx.RegisterSingleton<ZenleLin.Core.AppServices.IAppInfo>(new EvteDex.WorkRequest.AppServices.AppInfo());
             MvvmCross.Platform.Mvx.RegisterSingleton((Context)Application.Context);
@@ -91,6 +90,7 @@ namespace EvteDex.WorkRequest.Android
 
             AppDomain.CurrentDomain.UnhandledException += CurrentDomain_UnhandledException;
             MvvmCross.Platform.Mvx.RegisterSingleton<IUsage>(new Raygun());
+            var app = new ZenleLin.Core.AppServices.App();
 
             Sync20.Instance.Init();
             return app;

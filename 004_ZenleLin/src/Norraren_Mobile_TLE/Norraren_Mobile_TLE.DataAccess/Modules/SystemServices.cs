@@ -433,8 +433,9 @@ namespace ZenleLin.Repository.Modules
             {
                 // Only insert into SAL if app state is normal or appnav
                 // Don't send up splash screen hits
-                if (viewModelName.EndsWith("SplashViewModel") ||
+                if (viewModelName.Contains("SplashViewModel") ||
                     (AppContext.Current.State != AppContext.AppStates.Normal &&
+                     AppContext.Current.State != AppContext.AppStates.SiteSelected &&
                      AppContext.Current.State != AppContext.AppStates.AppNav))
                 {
                     // do nothing
@@ -442,7 +443,6 @@ namespace ZenleLin.Repository.Modules
                 else
                 {
                     var sal = await AddActivityLogEntry(SystemServices.SALTypes.PageView, viewModelName);
-                    await Repo.Outbox.AddForInsert(0, sal, false);
                 }
             }
             catch (Exception)
