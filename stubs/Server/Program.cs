@@ -61,6 +61,7 @@ namespace ZenleLinServer
             CoreRoutes.Map(app, store);
             FileRoutes.Map(app, store);
             SyncRoutes.Map(app, store);
+            EisRoutes.Map(app, store);
             return app;
         }
 

@@ -12,6 +12,7 @@ using Newtonsoft.Json.Linq;
 using Xunit;
 using ZenleLin.Core.DeviceServices;
 using ZenleLin.Core.Models;
+using ZenleLin.Repository.Modules;
 using ZenleLin.Services.Images;
 using AppContext = ZenleLin.Core.Models.AppContext;
 using Fake = ZenleLin.Tests.CoreTests.Fake;
@@ -106,6 +107,39 @@ namespace ZenleLin.Tests
             await _server.StopAsync();
             Assert.False(await ImageServices.UploadImage(Picture(bytes), "woa", Guid.NewGuid()));
             Assert.StartsWith("UPLOAD IMAGE -> " + _url, (string)usage.Call("LogException")[0]);
+        }
+
+        [Fact]
+        public async Task InventoryTransactionsAreAnsweredByTheEisServiceFromItsData()
+        {
+            await SignIn("jsmith", "welcome1");
+            AppContext.Current.SiteId = "MAIN";
+            var inventory = new InventoryServices();
+
+            var held = Assert.Single(await inventory.GetOpenTransactionsOnHold());
+            Assert.Equal(new[] { "5001", "NORTH", "On Hold" }, new[] { held.TCH_c_TranNum, held.cSiteTo, held.cStatus });
+            Assert.Equal(2, held.nTotalSerials);
+            Assert.Equal(new[] { "VFD-1001", "PMP-3001" }, (await inventory.GetSerialNumberForTransactions("5001")).Select(s => s.tcd_c_serial));
+            var failed = Assert.Single(await inventory.GetOpenTransactionsHavingExceptions());
+            var exceptions = await inventory.GetExceptionDetails(failed.TCH_c_TranNum, failed.TCH_c_TranType);
+            Assert.Equal(new[] { "MTR-2002:WL", "MTR-9999:NF" }, exceptions.Select(e => e.serial + ":" + e.result));
+
+            // released once: it goes in for processing and is no longer on hold
+            Assert.True((await inventory.ReleaseTransaction("5001")).Success);
+            Assert.Empty(await inventory.GetOpenTransactionsOnHold());
+            Assert.Equal(new[] { "5001", "5003" }, (await inventory.GetOpenTransactionsInProcess()).Select(t => t.TCH_c_TranNum).OrderBy(n => n));
+            var again = await inventory.ReleaseTransaction("5001");
+            Assert.False(again.Success);
+            Assert.Equal("Transaction 5001 is already in process.", again.Message);
+
+            var serial = Assert.Single(await inventory.GetDetailsBySerial("vfd-1001"));
+            Assert.Equal(new[] { "VFD-1001", "VFD-5HP", "MAIN", "Available", "MAC Address", "00:1D:9C:10:01:01" },
+                new[] { serial.ism_c_Serial, serial.iim_c_Model, serial.cCurrentSiteID, serial.cStatus, serial.iim_c_Address1Caption, serial.cAddress1 });
+
+            // a device the server did not activate is refused
+            AppContext.Current.ActivationGuid = Guid.NewGuid();
+            var refused = await Assert.ThrowsAsync<Exception>(() => inventory.GetDetailsBySerial("VFD-1001"));
+            Assert.Equal("This device is not activated.", refused.Message);
         }
 
         #endregion
