@@ -314,7 +314,7 @@ namespace ZenleLinServer
                 new XElement("ism_c_serial", row?.Str("ism_c_Serial") ?? serial),
                 new XElement("cAlert", alert),
                 new XElement("cRowColor", color),
-                new XElement("bDisplayAlert", code == "OK" ? "0" : "1"),
+                new XElement("bDisplayAlert", code != "OK"),
                 new XElement("cResultCode", code),
                 new XElement("cResutlCurrentSiteID", currentSite));
         }
