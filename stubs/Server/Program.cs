@@ -62,6 +62,7 @@ namespace ZenleLinServer
             FileRoutes.Map(app, store);
             SyncRoutes.Map(app, store);
             EisRoutes.Map(app, store);
+            TestingRoutes.Map(app, store);
             return app;
         }
 

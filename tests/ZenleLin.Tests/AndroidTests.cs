@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net.Sockets;
+using System.Text;
 using Android.App;
 using Android.Content;
 using Android.StandIn;
@@ -28,6 +30,7 @@ using ZenleLin.Core.DeviceServices;
 using ZenleLin.Core.Elements;
 using ZenleLin.Core.Forms;
 using ZenleLin.Core.Resources;
+using IAutomationServer = ZenleLin.Core.TestAutomation.IAutomationServer;
 using ZenleLin.Core.ViewModels;
 using AppContext = ZenleLin.Core.Models.AppContext;
 using Fake = ZenleLin.Tests.CoreTests.Fake;
@@ -134,6 +137,29 @@ namespace ZenleLin.Tests
             }
         }
 
+        /// <summary>
+        /// A tester's script sent to the automation server, the UI loop run until its reply holds the expected text (at most 10 s).
+        /// </summary>
+        private static string Script(TcpClient tester, string script, string expected)
+        {
+            var stream = tester.GetStream();
+            var bytes = Encoding.UTF8.GetBytes(script);
+            stream.Write(bytes, 0, bytes.Length);
+            var reply = new StringBuilder();
+            var buffer = new byte[1024];
+            var clock = System.Diagnostics.Stopwatch.StartNew();
+            while (!reply.ToString().Contains(expected) && clock.Elapsed < TimeSpan.FromSeconds(10))
+            {
+                MainThread.RunPending();
+                while (stream.DataAvailable)
+                {
+                    reply.Append(Encoding.UTF8.GetString(buffer, 0, stream.Read(buffer, 0, buffer.Length)));
+                }
+                System.Threading.Thread.Sleep(5);
+            }
+            return reply.ToString();
+        }
+
         #endregion
 
         #region Tests
@@ -189,6 +215,33 @@ namespace ZenleLin.Tests
 
             Assert.Equal("Invalid Barcode NOT-A-SITE-CODE", _setup.Popups.Call("ShowPopup")[1]);
             Assert.Same(activation, Screen.CurrentActivity);
+        }
+
+        [Fact]
+        public void ATestScriptSentToTheAutomationServerSetsValuesAndRunsCommandsOnTheCurrentScreen()
+        {
+            var server = new AutomationServer();
+            Mvx.RegisterSingleton<IAutomationServer>(server);
+            server.StartListening();
+            Show<EULAViewModel>();
+            try
+            {
+                using (var tester = new TcpClient("127.0.0.1", int.Parse(server.IPAddress.Split(':').Last())))
+                {
+                    Assert.Contains("OK - execute AcceptCommand", Script(tester, "execute AcceptCommand;\r\n", "SUCCESS"));
+                    var activation = Assert.IsType<ActivationViewModel>(((QuaralinDialogViewController)Screen.CurrentActivity).ViewModel);
+
+                    Script(tester, "ActivationModel.CustomerId=EVTEDEX;\r\nrefresh;\r\n", "OK - Refreshed Screen");
+                    Assert.Equal("EVTEDEX", activation.ActivationModel.CustomerId);
+                    Assert.Contains("EVTEDEX", Views(Screen.CurrentActivity.Window.DecorView).OfType<EditText>().Select(e => e.Text));
+
+                    Assert.Contains("Invalid Command Property: NoSuchCommand", Script(tester, "execute NoSuchCommand;", "Invalid Command"));
+                }
+            }
+            finally
+            {
+                server.StopListening();
+            }
         }
 
         #endregion

@@ -11,6 +11,7 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Xunit;
 using ZenleLin.Core.DeviceServices;
+using ZenleLin.Core.Services;
 using ZenleLin.Core.Models;
 using ZenleLin.Repository.Modules;
 using ZenleLin.Services.Images;
@@ -140,6 +141,21 @@ namespace ZenleLin.Tests
             AppContext.Current.ActivationGuid = Guid.NewGuid();
             var refused = await Assert.ThrowsAsync<Exception>(() => inventory.GetDetailsBySerial("VFD-1001"));
             Assert.Equal("This device is not activated.", refused.Message);
+        }
+
+        [Fact]
+        public async Task TestScriptsComeFromTheServerAndTheirResultsAreStoredThere()
+        {
+            await SignIn("jsmith", "welcome1");
+
+            var tests = await Testing.GetTests();
+            Assert.Equal(new[] { "Log in as jsmith", "Wrong password is refused", "Back home and refresh" }, tests.Select(t => t.tsa_c_name));
+            Assert.StartsWith("AuthorizationModel.UserId=jsmith;", tests[0].tsa_c_script);
+
+            tests[1].tsa_c_status = "Pass";
+            tests[1].tsa_c_last_mod_user = "jsmith";
+            Assert.Equal("Pass", (string)JObject.Parse(await Testing.UpdateTest(tests[1]))["tsa_c_status"]);
+            Assert.Equal(new[] { "New", "Pass", "New" }, (await Testing.GetTests()).Select(t => t.tsa_c_status));
         }
 
         #endregion

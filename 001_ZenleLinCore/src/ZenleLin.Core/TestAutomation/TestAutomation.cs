@@ -174,7 +174,7 @@ namespace ZenleLin.Core.TestAutomation
                     _buffer.Clear();
 
 
-                    if (testScript.StartsWith("exec"))
+                    if (testScript.StartsWith("exec "))
                     {
                         var t = testScript.Split(' ');
 

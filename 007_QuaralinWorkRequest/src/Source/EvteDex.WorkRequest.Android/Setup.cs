@@ -73,6 +73,8 @@ namespace EvteDex.WorkRequest.Android
             MvvmCross.Platform.Mvx.RegisterSingleton<ZenleLin.Core.Database.IDBAsyncConnection>(new ZenleLin.Core.Android.Database.DBAsyncConnection());
             MvvmCross.Platform.Mvx.RegisterSingleton<MvvmCross.Plugins.Messenger.IMvxMessenger>(new MvvmCross.Plugins.Messenger.MvxMessengerHub());
             MvvmCross.Platform.Mvx.RegisterSingleton<ZenleLin.Core.DeviceServices.ITimerManager>(new TimerManager());
+            MvvmCross.Platform.Mvx.RegisterSingleton<ZenleLin.Core.TestAutomation.IAutomationServer>(new AutomationServer());
+            ZenleLin.Core.TestAutomation.AutomationServer.Instance.StartListening();
             MvvmCross.Platform.Mvx.RegisterSingleton<ILanguageManager>(LanguageManager.Instance);
             MvvmCross.Platform.Mvx.RegisterSingleton<IOutboxService>(OutboxService.Instance);
 
