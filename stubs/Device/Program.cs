@@ -117,10 +117,10 @@ namespace Device
                 }
                 Screen.StartActivity(new Intent(Application.Context, launcher) { Action = "android.intent.action.MAIN" }.AddFlags(ActivityFlags.NewTask));
             });
-            // the app's own handlers (set up by now) run before the device stops
+            Settle();
+            // the app's own handlers (its setup has run by now) come before the device's, which stops
             AppDomain.CurrentDomain.UnhandledException -= OnUnhandledException;
             AppDomain.CurrentDomain.UnhandledException += OnUnhandledException;
-            Settle();
             return Loop();
         }
 
