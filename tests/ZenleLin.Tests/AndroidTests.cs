@@ -1,8 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Net.Sockets;
+using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Text;
+using System.Threading.Tasks;
 using Android.App;
 using Android.Content;
 using Android.StandIn;
@@ -21,17 +25,20 @@ using Xunit;
 using ZenleLin.Core.Android.AppServices;
 using ZenleLin.Core.Android.Binders;
 using ZenleLin.Core.Android.Controls;
+using ZenleLin.Core.Android.Database;
 using ZenleLin.Core.Android.DeviceServices;
 using ZenleLin.Core.Android.Elements;
 using ZenleLin.Core.Android.Views;
 using ZenleLin.Core.AppServices;
 using ZenleLin.Core.Controls;
+using ZenleLin.Core.Database;
 using ZenleLin.Core.DeviceServices;
 using ZenleLin.Core.Elements;
 using ZenleLin.Core.Forms;
 using ZenleLin.Core.Resources;
 using IAutomationServer = ZenleLin.Core.TestAutomation.IAutomationServer;
 using ZenleLin.Core.ViewModels;
+using ZenleLin.Models.Common;
 using AppContext = ZenleLin.Core.Models.AppContext;
 using Fake = ZenleLin.Tests.CoreTests.Fake;
 
@@ -241,6 +248,45 @@ namespace ZenleLin.Tests
             finally
             {
                 server.StopListening();
+            }
+        }
+
+        [Fact]
+        public async Task AnExceptionTheAppDoesNotCatchIsWrittenToTheAuditTrailAndShown()
+        {
+            // the phone's storage: the app's database is in its personal folder
+            var home = Path.Combine(Path.GetTempPath(), "zenlelin-crash-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(home, "Documents"));
+            var savedHome = Environment.GetEnvironmentVariable("HOME");
+            Environment.SetEnvironmentVariable("HOME", home);
+            try
+            {
+                Mvx.RegisterSingleton<IDBAsyncConnection>(new DBAsyncConnection());
+                await Db.Connection.CreateTablesAsync(typeof(AuditTrail));
+                Exception crash;
+                try
+                {
+                    throw new InvalidOperationException("The pump is on fire");
+                }
+                catch (Exception e)
+                {
+                    crash = e;
+                }
+
+                // the handler Setup puts on AppDomain.UnhandledException
+                typeof(EvteDex.WorkRequest.Android.Setup).GetMethod("CurrentDomain_UnhandledException", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(RuntimeHelpers.GetUninitializedObject(typeof(EvteDex.WorkRequest.Android.Setup)), new object[] { AppDomain.CurrentDomain, new UnhandledExceptionEventArgs(crash, true) });
+
+                // what the audit trail screen lists
+                var row = Assert.Single(await Db.Connection.QueryAsync<AuditTrail>("select * from AuditTrail order by aud_d_create_date desc"));
+                Assert.Equal(new[] { "Unhandled Exception", "The pump is on fire", crash.StackTrace }, new[] { row.aud_c_description, row.aud_c_type, row.aud_c_notes });
+                Assert.Equal("The pump is on fire " + crash.StackTrace, _setup.Popups.Call("ShowPopup")[0]);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("HOME", savedHome);
+                SQLite.SQLiteAsyncConnection.ResetPool();
+                Directory.Delete(home, true);
             }
         }
 
