@@ -61,6 +61,8 @@ namespace ZenleLinServer
             CoreRoutes.Map(app, store);
             FileRoutes.Map(app, store);
             SyncRoutes.Map(app, store);
+            EisRoutes.Map(app, store);
+            TestingRoutes.Map(app, store);
             return app;
         }
 

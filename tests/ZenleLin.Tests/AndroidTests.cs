@@ -1,6 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Text;
+using System.Threading.Tasks;
 using Android.App;
 using Android.Content;
 using Android.StandIn;
@@ -19,16 +25,20 @@ using Xunit;
 using ZenleLin.Core.Android.AppServices;
 using ZenleLin.Core.Android.Binders;
 using ZenleLin.Core.Android.Controls;
+using ZenleLin.Core.Android.Database;
 using ZenleLin.Core.Android.DeviceServices;
 using ZenleLin.Core.Android.Elements;
 using ZenleLin.Core.Android.Views;
 using ZenleLin.Core.AppServices;
 using ZenleLin.Core.Controls;
+using ZenleLin.Core.Database;
 using ZenleLin.Core.DeviceServices;
 using ZenleLin.Core.Elements;
 using ZenleLin.Core.Forms;
 using ZenleLin.Core.Resources;
+using IAutomationServer = ZenleLin.Core.TestAutomation.IAutomationServer;
 using ZenleLin.Core.ViewModels;
+using ZenleLin.Models.Common;
 using AppContext = ZenleLin.Core.Models.AppContext;
 using Fake = ZenleLin.Tests.CoreTests.Fake;
 
@@ -134,6 +144,29 @@ namespace ZenleLin.Tests
             }
         }
 
+        /// <summary>
+        /// A tester's script sent to the automation server, the UI loop run until its reply holds the expected text (at most 10 s).
+        /// </summary>
+        private static string Script(TcpClient tester, string script, string expected)
+        {
+            var stream = tester.GetStream();
+            var bytes = Encoding.UTF8.GetBytes(script);
+            stream.Write(bytes, 0, bytes.Length);
+            var reply = new StringBuilder();
+            var buffer = new byte[1024];
+            var clock = System.Diagnostics.Stopwatch.StartNew();
+            while (!reply.ToString().Contains(expected) && clock.Elapsed < TimeSpan.FromSeconds(10))
+            {
+                MainThread.RunPending();
+                while (stream.DataAvailable)
+                {
+                    reply.Append(Encoding.UTF8.GetString(buffer, 0, stream.Read(buffer, 0, buffer.Length)));
+                }
+                System.Threading.Thread.Sleep(5);
+            }
+            return reply.ToString();
+        }
+
         #endregion
 
         #region Tests
@@ -189,6 +222,72 @@ namespace ZenleLin.Tests
 
             Assert.Equal("Invalid Barcode NOT-A-SITE-CODE", _setup.Popups.Call("ShowPopup")[1]);
             Assert.Same(activation, Screen.CurrentActivity);
+        }
+
+        [Fact]
+        public void ATestScriptSentToTheAutomationServerSetsValuesAndRunsCommandsOnTheCurrentScreen()
+        {
+            var server = new AutomationServer();
+            Mvx.RegisterSingleton<IAutomationServer>(server);
+            server.StartListening();
+            Show<EULAViewModel>();
+            try
+            {
+                using (var tester = new TcpClient("127.0.0.1", int.Parse(server.IPAddress.Split(':').Last())))
+                {
+                    Assert.Contains("OK - execute AcceptCommand", Script(tester, "execute AcceptCommand;\r\n", "SUCCESS"));
+                    var activation = Assert.IsType<ActivationViewModel>(((QuaralinDialogViewController)Screen.CurrentActivity).ViewModel);
+
+                    Script(tester, "ActivationModel.CustomerId=EVTEDEX;\r\nrefresh;\r\n", "OK - Refreshed Screen");
+                    Assert.Equal("EVTEDEX", activation.ActivationModel.CustomerId);
+                    Assert.Contains("EVTEDEX", Views(Screen.CurrentActivity.Window.DecorView).OfType<EditText>().Select(e => e.Text));
+
+                    Assert.Contains("Invalid Command Property: NoSuchCommand", Script(tester, "execute NoSuchCommand;", "Invalid Command"));
+                }
+            }
+            finally
+            {
+                server.StopListening();
+            }
+        }
+
+        [Fact]
+        public async Task AnExceptionTheAppDoesNotCatchIsWrittenToTheAuditTrailAndShown()
+        {
+            // the phone's storage: the app's database is in its personal folder
+            var home = Path.Combine(Path.GetTempPath(), "zenlelin-crash-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(home, "Documents"));
+            var savedHome = Environment.GetEnvironmentVariable("HOME");
+            Environment.SetEnvironmentVariable("HOME", home);
+            try
+            {
+                Mvx.RegisterSingleton<IDBAsyncConnection>(new DBAsyncConnection());
+                await Db.Connection.CreateTablesAsync(typeof(AuditTrail));
+                Exception crash;
+                try
+                {
+                    throw new InvalidOperationException("The pump is on fire");
+                }
+                catch (Exception e)
+                {
+                    crash = e;
+                }
+
+                // the handler Setup puts on AppDomain.UnhandledException
+                typeof(EvteDex.WorkRequest.Android.Setup).GetMethod("CurrentDomain_UnhandledException", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(RuntimeHelpers.GetUninitializedObject(typeof(EvteDex.WorkRequest.Android.Setup)), new object[] { AppDomain.CurrentDomain, new UnhandledExceptionEventArgs(crash, true) });
+
+                // what the audit trail screen lists
+                var row = Assert.Single(await Db.Connection.QueryAsync<AuditTrail>("select * from AuditTrail order by aud_d_create_date desc"));
+                Assert.Equal(new[] { "Unhandled Exception", "The pump is on fire", crash.StackTrace }, new[] { row.aud_c_description, row.aud_c_type, row.aud_c_notes });
+                Assert.Equal("The pump is on fire " + crash.StackTrace, _setup.Popups.Call("ShowPopup")[0]);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("HOME", savedHome);
+                SQLite.SQLiteAsyncConnection.ResetPool();
+                Directory.Delete(home, true);
+            }
         }
 
         #endregion

@@ -57,7 +57,6 @@ namespace EvteDex.WorkRequest.Android
                 (System.Net.Security.RemoteCertificateValidationCallback)
                 ((srvr, cert, chain, errors) => errors == SslPolicyErrors.None);
 
-            var app = new ZenleLin.Core.AppServices.App();
             MvvmCross.Platform.Mvx.RegisterSingleton<ZenleLin.Core.Elements.IElementFactory>(new ElementFactory());
             MvvmCross.Platform.Mvx.RegisterSingleton<ZenleLin.Core.AppServices.IAppInfo>(new EvteDex.WorkRequest.AppServices.AppInfo());
             MvvmCross.Platform.Mvx.RegisterSingleton((Context)Application.Context);
@@ -74,6 +73,8 @@ namespace EvteDex.WorkRequest.Android
             MvvmCross.Platform.Mvx.RegisterSingleton<ZenleLin.Core.Database.IDBAsyncConnection>(new ZenleLin.Core.Android.Database.DBAsyncConnection());
             MvvmCross.Platform.Mvx.RegisterSingleton<MvvmCross.Plugins.Messenger.IMvxMessenger>(new MvvmCross.Plugins.Messenger.MvxMessengerHub());
             MvvmCross.Platform.Mvx.RegisterSingleton<ZenleLin.Core.DeviceServices.ITimerManager>(new TimerManager());
+            MvvmCross.Platform.Mvx.RegisterSingleton<ZenleLin.Core.TestAutomation.IAutomationServer>(new AutomationServer());
+            ZenleLin.Core.TestAutomation.AutomationServer.Instance.StartListening();
             MvvmCross.Platform.Mvx.RegisterSingleton<ILanguageManager>(LanguageManager.Instance);
             MvvmCross.Platform.Mvx.RegisterSingleton<IOutboxService>(OutboxService.Instance);
 
@@ -91,6 +92,7 @@ namespace EvteDex.WorkRequest.Android
 
             AppDomain.CurrentDomain.UnhandledException += CurrentDomain_UnhandledException;
             MvvmCross.Platform.Mvx.RegisterSingleton<IUsage>(new Raygun());
+            var app = new ZenleLin.Core.AppServices.App();
 
             Sync20.Instance.Init();
             return app;
