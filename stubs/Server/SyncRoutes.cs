@@ -306,6 +306,11 @@ namespace ZenleLinServer
                 var table = store.Table(spec.Name);
                 var row = table.FirstOrDefault(r => r.Is(spec.Key, key));
                 var action = (_action ?? string.Empty).Split('_')[0].ToLowerInvariant();
+                if (spec.Name == "WorkOrderMaster" && entity.Int("wom_i_workordernum") == 0)
+                {
+                    // the server numbers work orders: a new one gets the next number, a known one keeps its own
+                    entity["wom_i_workordernum"] = row != null ? row.Int("wom_i_workordernum") : table.Max(w => w.Int("wom_i_workordernum")) + 1;
+                }
                 switch (action)
                 {
                     case "insert":
