@@ -218,7 +218,7 @@ namespace ZenleLin.Tests
             Assert.Equal(AppContext.AppStates.Authorized, AppContext.Current.State);
             Assert.Equal(_jsmith, AppContext.Current.User.usm_u_row_id);
             Assert.Equal("John Smith", AppContext.Current.User.FullName);
-            Assert.Equal("john.smith@evtedex.example", AppContext.Current.User.Email);
+            Assert.Equal("john.smith@evtedex.test", AppContext.Current.User.Email);
         }
 
         [Fact]
@@ -257,7 +257,7 @@ namespace ZenleLin.Tests
             {
                 var reset = _server.Store.Table("PasswordReset").Last();
                 Assert.Equal("mjones", reset.Str("prr_c_user_name"));
-                Assert.Equal("mary.jones@evtedex.example", reset.Str("prr_c_email"));
+                Assert.Equal("mary.jones@evtedex.test", reset.Str("prr_c_email"));
             }
         }
 
