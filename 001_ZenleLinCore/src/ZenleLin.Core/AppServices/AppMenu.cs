@@ -79,7 +79,7 @@ namespace ZenleLin.Core.AppServices
                     
                 }
 
-                return master[0];
+                return _master = master[0];
             }
             catch (Exception ex)
             {

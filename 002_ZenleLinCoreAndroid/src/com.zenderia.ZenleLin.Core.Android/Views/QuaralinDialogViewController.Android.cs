@@ -51,6 +51,7 @@ namespace ZenleLin.Core.Android.Views
         private LinearLayout _navFilter;
         private LinearLayout _searchBar;
         private LinearLayout _menuContainer;
+        private QuaralinLauncherPanel _launcherPanel;
         private FrameLayout _topLevelGrid;
         private int _filterCount = 0;
         private ImageButton _clearSearchText;
@@ -91,7 +92,7 @@ namespace ZenleLin.Core.Android.Views
         #region Launcher Screen
         private View BuildLauncherScreen()
         {
-            var launcherPanel = new QuaralinLauncherPanel(Application.Context);
+            var launcherPanel = _launcherPanel = new QuaralinLauncherPanel(Application.Context);
             launcherPanel.Create(CurrentForm.LauncherItems);
             launcherPanel.LauncherItemSelected += launcherPanel_LauncherItemSelected;
 
@@ -470,6 +471,10 @@ namespace ZenleLin.Core.Android.Views
 
         void vm_RequestRedraw(object sender, EventArgs e)
         {
+            if (CurrentForm.IsLauncherScreen)
+            {
+                _launcherPanel.Create(CurrentForm.LauncherItems);
+            }
         }
 
         void vm_OnNotBusy(object sender, EventArgs e)

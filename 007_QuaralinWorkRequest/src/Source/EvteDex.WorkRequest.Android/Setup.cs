@@ -174,6 +174,7 @@ namespace EvteDex.WorkRequest.Android
             container.Add<NotesListViewModel, ZenleLin.Core.Android.Views.QuaralinDialogViewController>(typeof(NotesListForm));
 
             container.Add<ServerWorkListViewModel, ZenleLin.Core.Android.Views.QuaralinDialogViewController>(typeof(ServerWorkListForm));
+            container.Add<EvteDex.WorkRequest.ViewModels.HomeViewModel, ZenleLin.Core.Android.Views.QuaralinDialogViewController>(typeof(EvteDex.WorkRequest.Forms.HomeForm));
             container.Add<AssetWorkListViewModel, ZenleLin.Core.Android.Views.QuaralinDialogViewController>(typeof(AssetWorkListForm));
             container.Add<WorkListFilterViewModel, ZenleLin.Core.Android.Views.QuaralinDialogViewController>(typeof(WorkListFilterForm));
             container.Add<TranslationExceptionReportViewModel, ZenleLin.Core.Android.Views.QuaralinDialogViewController>(typeof(TranslationExceptionReportForm));

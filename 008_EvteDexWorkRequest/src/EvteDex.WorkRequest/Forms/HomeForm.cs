@@ -12,11 +12,10 @@ namespace EvteDex.WorkRequest.Forms
 {
     public class HomeForm : QuaralinForm
     {
-        private readonly HomeViewModel _vm;
+        private HomeViewModel _vm => (HomeViewModel)BindingContext.DataContext;
 
         public HomeForm()
         {
-            _vm = new HomeViewModel();
         }
 
         public override IQuaralinMenu GetMenu()

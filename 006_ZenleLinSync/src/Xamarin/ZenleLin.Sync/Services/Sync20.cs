@@ -561,6 +561,7 @@ namespace ZenleLin.Sync.Services
 
 			await Repo.ImageRepo.PreLoadImages(currentSitePictures);
             await Repo.System.FinalizeSyncHistoryDetail(thisSync.snc_i_row_id, result.Rows, "Complete", "Success");
+            await AppServices.AppMenu.Instance.LoadMenu();
             
 			return new SyncResults { Rows = result.Rows };
         }

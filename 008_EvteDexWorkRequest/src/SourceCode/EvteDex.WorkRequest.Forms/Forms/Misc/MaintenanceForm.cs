@@ -93,6 +93,7 @@ namespace EvteDex.WorkRequest.Forms
             _myWorkMenu = workSection.CreateMenuItem(LanguageResources.LeftMenuMyWork);
             _addUnscheduleWorkMenu = workSection.CreateMenuItem(LanguageResources.LeftMenuAddUnscheduledWork);
             _unassignedWorkList = workSection.CreateMenuItem(LanguageResources.LeftMenuUnassignedWorkOrder);
+            workSection.CreateMenuItem(LanguageResources.LeftMenuHome).TapCommand = new MvvmCross.Core.ViewModels.MvxCommand(() => _vm.ShowViewModel(typeof(HomeViewModel)));
 
             var utilitySection = menu.CreateMenuSection(LanguageResources.LeftMenuUtilities);
             _syncMenu = utilitySection.CreateMenuItem(LanguageResources.LeftMenuSyncDashboard);

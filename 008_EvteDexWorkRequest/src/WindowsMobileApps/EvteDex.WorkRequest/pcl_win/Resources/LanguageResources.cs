@@ -260,6 +260,7 @@ namespace EvteDex.WorkRequest.Resources
         /// </summary>
         public static string LeftMenuAddWorkRequest { get { return LanguageManager.Instance.Resolve("LeftMenuAddWorkRequest", "Add Work Request"); } }
         public static string LeftMenuUnassignedWorkOrder { get { return LanguageManager.Instance.Resolve("LeftMenuUnassignedWorkOrder", "Unassigned Work List"); } }
+        public static string LeftMenuHome { get { return LanguageManager.Instance.Resolve("LeftMenuHome", "Home"); } }
         /// <summary>
         /// Logout Menu
         /// </summary>
