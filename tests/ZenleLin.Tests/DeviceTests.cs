@@ -1,7 +1,10 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
 using Xunit;
+using ZenleLinServer;
 
 namespace ZenleLin.Tests
 {
@@ -58,6 +61,43 @@ namespace ZenleLin.Tests
             }
 
             Directory.Delete(data, true);
+        }
+
+        [Fact]
+        public async Task AfterTheFirstSyncTheLeftMenuOpensHomeWhoseTilesAndMenuComeFromTheSyncedAppMenu()
+        {
+            var data = Path.Combine(Path.GetTempPath(), "zenlelin-tests", Guid.NewGuid().ToString("N"));
+            var state = Path.Combine(Path.GetTempPath(), "zenlelin-tests", Guid.NewGuid().ToString("N"));
+            var server = await Program.StartAsync(0, state);
+            string output;
+            try
+            {
+                // EULA, activation, login, site MAIN and its first sync; Home (left menu), then its Open Inspections tile
+                output = RunDevice(data, "tap 2\ntype 1 " + server.Urls.First() + "\ntype 2 EVTEDEX\ntype 3 MAIN\ntype 4 1234\ntap 6\n"
+                    + "type 1 jsmith\ntype 2 welcome1\ntap 4\ntap 4\ntap 7\ntap 16\nquit\n");
+            }
+            finally
+            {
+                await server.StopAsync();
+                await server.DisposeAsync();
+            }
+
+            var home = output.LastIndexOf("> tap 7", StringComparison.Ordinal);
+            var tile = output.LastIndexOf("> tap 16", StringComparison.Ordinal);
+            Assert.True(home > 0 && tile > home, output);
+            var shown = output.LastIndexOf("\n==", tile, StringComparison.Ordinal);
+            Assert.True(shown > home, output);
+            var homeScreen = output.Substring(shown, tile - shown);
+            foreach (var module in new[] { "Server Work", "My Work", "Unassigned Work", "New Work", "Scan Asset", "Open Inspections", "Pending Rounds", "Sync" })
+            {
+                // each module once in the menu drawer and once as a tile
+                Assert.Equal(2, homeScreen.Split('\n').Count(l => l.EndsWith("] " + module, StringComparison.Ordinal)));
+            }
+            Assert.Contains("[16] Open Inspections", homeScreen);
+            Assert.Contains("\n  Open Inspections\n  [14] image drawable/Plus", output.Substring(tile));
+
+            Directory.Delete(data, true);
+            Directory.Delete(state, true);
         }
     }
 }

@@ -38,7 +38,7 @@ namespace ZenleLin.Tests
     /// the audit trail screens, and whole syncs through Sync20 against the server stand-in started in-process.
     /// </summary>
     [Collection("Mvx")]
-    public class SyncTests : IAsyncLifetime
+    public partial class SyncTests : IAsyncLifetime
     {
         #region Setup
 
