@@ -31,17 +31,13 @@ namespace ZenleLin.Tests
     {
         #region Setup
 
-        private Fake _popups;
-
-        /// <summary>Signed in and synced, with the network up and popups that answer yes.</summary>
+        /// <summary>Signed in and synced, with the network up and popups that answer yes (the class's own).</summary>
         private async Task<DataStore> SignedInAndSynced()
         {
             var store = await SignIn();
             Fake networking;
             Mvx.RegisterSingleton<INetworking>(Fake.Of<INetworking>(out networking));
             networking.Values["IsConnected"] = true;
-            Mvx.RegisterSingleton<IPopupDialog>(Fake.Of<IPopupDialog>(out _popups));
-            _popups.Answers["Confirm"] = (m, a) => true;
             Assert.True(await Sync20.Instance.SyncNowAsync(true));
             return store;
         }
