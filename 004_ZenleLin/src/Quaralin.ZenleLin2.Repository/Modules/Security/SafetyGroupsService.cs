@@ -16,7 +16,7 @@ namespace ZenleLin.Repository.Modules
         public async Task<string> GetSafetyGroups(Guid sfm_u_row_id)
         {
             return await Db.Connection.ExecuteScalarAsync<string>(@"SELECT
-				                            ('[' || sfm_c_description || ']                                                     ' || sfm_c_details) as expr1
+				                            group_concat('[' || sfm_c_description || ']                                                     ' || sfm_c_details, char(10)) as expr1
 				                            FROM safetygroupmaster
 				                            inner join safetygroupjoin on sfm_u_row_id = sgj_u_sfm_u_row_id
 				                            where sgj_u_source_row_id = ?", sfm_u_row_id);
