@@ -343,12 +343,11 @@ namespace ZenleLinServer
                 return this;
             }
 
-            /// <summary>The work order's time worked is the sum of its activities'.</summary>
+            /// <summary>The work order's calculated time worked is the sum of its activities'; the minutes the user gave stay.</summary>
             static void RefreshActivitySeconds(DataStore store, JObject workOrder)
             {
                 var activities = store.Table("WorkOrderActivity").Where(a => a.Is("woa_u_wom_u_row_id", workOrder.Id("wom_u_row_id"))).ToList();
                 workOrder["wom_i_activity_seconds_calculated"] = activities.Sum(a => a.Int("woa_i_activity_seconds_calculated"));
-                workOrder["wom_i_activity_minutes"] = activities.Sum(a => a.Int("woa_i_activity_minutes"));
             }
 
             void Done(string action, string notes)

@@ -14,7 +14,7 @@ namespace ZenleLin.Core.Android.Controls
     /// <summary>
     /// The view of one list row: holds the row's controls at their positions (the controls carry
     /// RelativeLayout.LayoutParams), draws its rectangles, and reports a tap on one of its images, buttons or
-    /// toggles with that control as the sender.
+    /// toggles with that control as the sender, its item data being the row's item (the container's Tag).
     /// </summary>
     public class QuaralinContentContainer : RelativeLayout, IQuaralinContentContainer
     {
@@ -90,17 +90,17 @@ namespace ZenleLin.Core.Android.Controls
             var image = control as QuaralinImage;
             if (image != null)
             {
-                image.Tapped += (sender, e) => ImageClicked?.Invoke(image, e);
+                image.Tapped += (sender, e) => { image.ItemData = Tag; ImageClicked?.Invoke(image, e); };
             }
             var button = control as QuaralinButton;
             if (button != null)
             {
-                button.Click += (sender, e) => ButtonClicked?.Invoke(button, e);
+                button.Click += (sender, e) => { button.ItemData = Tag; ButtonClicked?.Invoke(button, e); };
             }
             var toggle = control as QuaralinToggle;
             if (toggle != null)
             {
-                toggle.CheckStateChanged += (sender, value) => ToggleChanged?.Invoke(toggle, value);
+                toggle.CheckStateChanged += (sender, value) => { toggle.ItemData = Tag; ToggleChanged?.Invoke(toggle, value); };
             }
 
             var view = control as View;

@@ -87,6 +87,7 @@ namespace EvteDex.WorkRequest.Forms.Work.ListRows
             AddChild(_notesBy);
             AddChild(_notesIcon);
             AddChild(_notesLabel);
+            AddChild(_deleteButton);
         }
     }
 }

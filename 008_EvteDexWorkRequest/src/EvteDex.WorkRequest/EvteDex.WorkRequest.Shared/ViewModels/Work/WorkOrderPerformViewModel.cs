@@ -83,7 +83,7 @@ namespace EvteDex.WorkRequest.ViewModels.Work
 
         public async void Populate()
         {
-            _workOrderMaster = await ZenleLin.Repo.Work.GetWorkOrderMaster(GetGuidNavParam(WorkOrderSummaryViewModel.WOM_U_ROW_ID).Value);
+            _workOrderMaster = _workOrderMaster ?? await ZenleLin.Repo.Work.GetWorkOrderMaster(GetGuidNavParam(WorkOrderSummaryViewModel.WOM_U_ROW_ID).Value);
 
             int nQuestions = await ZenleLin.Repo.Inspections.GetInspectionGeneratedWorkOrderCount(_workOrderMaster.wom_u_row_id);
 
