@@ -145,7 +145,16 @@ namespace MvvmCross.Binding.Bindings
                 return null;
             }
             var property = MvxMembers.FindProperty(source.GetType(), name);
-            return property == null ? null : property.GetValue(source);
+            try
+            {
+                return property == null ? null : property.GetValue(source);
+            }
+            catch (System.Reflection.TargetInvocationException ex)
+            {
+                // as MvvmCross: a getter that throws is a problem seen during binding, not a crash; the value is unset
+                MvxTrace.Trace(MvxTraceLevel.Warning, "Binding " + name + ": " + ex.InnerException?.Message);
+                return null;
+            }
         }
 
         private void UpdateTarget()

@@ -51,6 +51,10 @@ namespace MvvmCross.Binding.Bindings
             {
                 return null;
             }
+            if (underlying == typeof(bool) && !(value is IConvertible))
+            {
+                return true; // as MvvmCross: any other object is true for a bool target
+            }
             if (underlying.IsEnum)
             {
                 return text != null ? Enum.Parse(underlying, text, true) : Enum.ToObject(underlying, value);

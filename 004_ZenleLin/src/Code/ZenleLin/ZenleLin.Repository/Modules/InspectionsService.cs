@@ -300,6 +300,7 @@ select  ihm.ihm_u_row_id, inm.inm_c_description, ihm.ihm_c_inspection_status Sta
 
             if (cn == null) cn = Db.Connection;
             await cn.InsertAsync(ihm);
+            await Repo.Outbox.AddForInsert(0, ihm);
             return ihm;
         }
         #endregion
