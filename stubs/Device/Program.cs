@@ -10,7 +10,8 @@
 //                   device holding the activity marked [Activity(MainLauncher = true)].
 //   --wait SECONDS  (or DEVICE_WAIT) how long an action may keep the app busy before the next one is taken. Default: 5.
 //
-// Commands, one a line: tap N, type N TEXT, swipe N (pull to refresh), back, scan CODE, quit. End of input quits.
+// Commands, one a line: tap N, type N TEXT, swipe N (pull to refresh), back, scan CODE, photo (answers the camera or
+// gallery with a blank picture), quit. End of input quits.
 // An exception the app does not catch is printed as Android prints a crash, and the device stops (exit code 1).
 using System;
 using System.Collections.Concurrent;
@@ -35,7 +36,7 @@ namespace Device
         const int NotRespondingSeconds = 30;
 
         const string Usage = "usage: Device [--data DIR] [--app NAME|PATH] [--wait SECONDS]";
-        const string Help = "commands: tap N | type N TEXT | swipe N | back | scan CODE | quit";
+        const string Help = "commands: tap N | type N TEXT | swipe N | back | scan CODE | photo | quit";
 
         static readonly BlockingCollection<string> _input = new BlockingCollection<string>();
         static readonly object _printLock = new object();
@@ -270,6 +271,13 @@ namespace Device
                     if (Camera.ScanHandler == null || !Camera.ScanHandler(argument))
                     {
                         Print("! no scanner is waiting for a code");
+                        return false;
+                    }
+                    return true;
+                case "photo":
+                    if (!Camera.AnswerPhotoRequest())
+                    {
+                        Print("! no camera or gallery is waiting for a picture");
                         return false;
                     }
                     return true;

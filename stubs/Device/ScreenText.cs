@@ -1,8 +1,8 @@
 // Stand-in for the phone's display: what the screen shows, as lines of text. The title of the current activity, then its
 // visible views in order (depth first; Gone and Invisible views and empty containers are left out), then the dialogs over
 // it; what can be tapped or typed into is numbered [N], from 1 in every print, in the top window only (a dialog keeps
-// touches from what is under it). An intent sent outside the app (camera, scanner, browser...) covers the app while it
-// waits for an answer.
+// touches from what is under it; a view that is no container takes taps when it is clickable or listens to touches). An
+// intent sent outside the app (camera, scanner, browser...) covers the app while it waits for an answer.
 //
 //   == Activation ==                   the activity's title
 //     Customer id                      a text
@@ -118,7 +118,7 @@ namespace Device
             }
             else if (text != null)
             {
-                if (view.Clickable)
+                if (Screen.Touchable(view))
                 {
                     var label = text.Text.Length > 0 ? Clean(text.Text) : view.ContentDescription ?? "(tap)";
                     Target(indent, view, view is Button ? "<" + label + ">" : label);
@@ -131,7 +131,7 @@ namespace Device
             else if (image != null)
             {
                 var name = "image " + (image.Drawable != null ? image.Drawable.ToString() : image.ContentDescription ?? "(none)");
-                if (view.Clickable)
+                if (Screen.Touchable(view))
                 {
                     Target(indent, view, view is ImageButton ? "<" + name + ">" : name);
                 }
@@ -175,7 +175,7 @@ namespace Device
                     Visit(group.GetChildAt(i), indent);
                 }
             }
-            else if (view.Clickable)
+            else if (Screen.Touchable(view))
             {
                 Target(indent, view, view.ContentDescription ?? "(tap)");
             }

@@ -96,6 +96,12 @@ namespace Android.StandIn
             MainThread.RunOrPost(Back);
         }
 
+        /// <summary>Whether a tap on the view does something of its own: it is clickable or listens to touches.</summary>
+        public static bool Touchable(View view)
+        {
+            return view.Clickable || view.ListensToTouches;
+        }
+
         /// <summary>A finger tap on the view: touch down and up, offered to the view and then to its parents, as Android does.</summary>
         public static bool Tap(View view)
         {

@@ -59,6 +59,12 @@ namespace Android.Views
 
         public event EventHandler<TouchEventArgs> Touch;
 
+        /// <summary>A touch listener or Touch handler is set: the view takes touches even when not clickable.</summary>
+        internal bool ListensToTouches
+        {
+            get { return _touchListener != null || Touch != null; }
+        }
+
         #endregion
 
         #region State
