@@ -115,9 +115,9 @@ namespace ZenleLin.Core.Android.DeviceServices
             // unsubscribe to prevent the other two sources from being repeatedly invoked
             QuaralinDialogViewController.Current.ActivityResultEvent -= LibraryCurrent_ActivityResultEvent;
 
-            if ( e.RequestCode == QuaralinDialogViewController.PICKIMAGE_RESULT || e.RequestCode == QuaralinDialogViewController.TAKEPICTURE_RESULT 
+            if ( e.ResultCode == Result.Ok && (e.RequestCode == QuaralinDialogViewController.PICKIMAGE_RESULT || e.RequestCode == QuaralinDialogViewController.TAKEPICTURE_RESULT 
                 || e.RequestCode == QuaralinDialogViewController.PICKIMAGE_RESULT || e.RequestCode == QuaralinDialogViewController.TAKEPICTURE_RESULT 
-                || e.RequestCode == QuaralinDialogViewController.PICKDOC_RESULT || e.RequestCode ==  QuaralinDialogViewController.TAKEPICTURE_RESULT)
+                || e.RequestCode == QuaralinDialogViewController.PICKDOC_RESULT || e.RequestCode ==  QuaralinDialogViewController.TAKEPICTURE_RESULT))
             {
                 string filename = "";
 

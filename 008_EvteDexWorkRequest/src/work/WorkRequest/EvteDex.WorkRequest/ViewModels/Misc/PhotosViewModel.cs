@@ -7,6 +7,7 @@ using MvvmCross.Core.ViewModels;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Threading.Tasks;
 
 namespace EvteDex.WorkRequest.ViewModels.Misc
 {
@@ -55,6 +56,12 @@ namespace EvteDex.WorkRequest.ViewModels.Misc
         {
             base.DidAppear();
 
+            await SaveAddedPicture();
+        }
+
+        /// <summary>Stores the picture just taken or picked (on Android it comes back after the screen reappeared).</summary>
+        async Task SaveAddedPicture()
+        {
             if (_addedPicture != null)
             {
                 var notes = await Popups.GetNotesAsync(string.Format("{0} ({1})", EvteDex.WorkRequest.Resources.LanguageResources.CommonNotes, EvteDex.WorkRequest.Resources.LanguageResources.CommonOptional), string.Empty, string.Empty);
@@ -102,6 +109,7 @@ namespace EvteDex.WorkRequest.ViewModels.Misc
                         _addedPicture = await Services.Imaging.GetPicture(ImagesPickerSource.Camera, string.Empty);
                         break;
                 }
+                await SaveAddedPicture();
             }
         }
 
