@@ -126,7 +126,7 @@ namespace EvteDex.WorkRequest.Models.Inspections
 		/// <returns>The on demand.</returns>
 		/// <param name="inm_u_row_id">Inm u row identifier.</param>
 		async public static Task<Inspection> CreateOnDemand(Guid inm_u_row_id) {
-			return await Inspection.Create (InspectionHistoryMaster.InspectionTypes.WorkOrder, inm_u_row_id, Guid.Empty, Guid.Empty, Db.Connection);
+			return await Inspection.Create (InspectionHistoryMaster.InspectionTypes.WorkOrder, inm_u_row_id, null, null, Db.Connection);
 		}
 		
 		

@@ -5,6 +5,7 @@ using static ZenleLin.Repo;
 using ZenleLin.Models.Inspections.ReadOnlyViews;
 using ZenleLin.Core;
 using System.Collections.ObjectModel;
+using EvteDex.WorkRequest.Models.Inspections;
 
 namespace EvteDex.WorkRequest.ViewModels.Inspections
 {
@@ -38,7 +39,15 @@ namespace EvteDex.WorkRequest.ViewModels.Inspections
 
         private void ShowInspectionPicker()
         {
+            InspectionPickerViewModel.InspectionSelectedAction.Enqueue(StartOnDemandInspection);
             this.ShowViewModel<InspectionPickerViewModel>();
+        }
+
+        /// <summary>Begins the picked inspection on demand (on no work order) and opens it.</summary>
+        private async void StartOnDemandInspection(InspectionSummary picked)
+        {
+            var inspection = await Inspection.CreateOnDemand(picked.inm_u_row_id);
+            this.ShowViewModel<InspectionViewModel>(GuidLaunchArg.Create("ihm_u_row_id", inspection.ihm.ihm_u_row_id));
         }
         
         private void OpenInspection(InspectionSummary inspection)
