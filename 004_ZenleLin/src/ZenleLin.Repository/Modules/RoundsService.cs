@@ -180,7 +180,7 @@ namespace ZenleLin.Repository.Modules
 								FROM RoundHistoryMaster 
 								LEFT JOIN RoundMaster rm  
 							   	ON rm.rom_u_row_id = rhm_u_rom_u_row_id
-								where rhm_u_wom_u_row_id is null or trim(rhm_u_wom_u_row_id) = ''
+								where ifnull(rhm_c_round_status, '') <> 'C' and rhm_u_wom_u_row_id in (select wom_u_row_id from WorkOrderMaster where wom_c_status <> 'X')
 								ORDER BY rhm_d_last_mod_date DESC");
 
             return l;

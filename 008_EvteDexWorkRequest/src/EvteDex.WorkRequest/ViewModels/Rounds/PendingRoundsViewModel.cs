@@ -25,12 +25,14 @@ namespace EvteDex.WorkRequest.ViewModels.Rounds
 
         private void ShowRound(RoundHistoryMasterSummary roundMasterSummary)
         {
-            ShowViewModel<RoundDetailViewModel>(GuidLaunchArg.Create(RoundDetailViewModel.RHM_U_ROW_ID, roundMasterSummary.rhm_u_row_id));
+            ShowViewModel<RoundDetailViewModel>(GuidLaunchArg.Create(RoundDetailViewModel.RHM_U_ROW_ID, roundMasterSummary.rhm_u_row_id),
+                GuidLaunchArg.Create(RoundDetailViewModel.WOM_U_ROW_ID, Guid.Parse(roundMasterSummary.rhm_u_wom_u_row_id)));
         }
 
         private void ShowAddNewRound()
         {
-            ShowViewModel<RoundPickerViewModel>();
+            ShowViewModel<RoundPickerViewModel>(DateLaunchArg.Create("START_WORK", DateTime.Now), BoolLaunchArg.Create("WIZARD", true),
+                StrLaunchArg.Create("NEW_WORK_TYPE", "NEW_WORK_ROUND"));
         }
 
 

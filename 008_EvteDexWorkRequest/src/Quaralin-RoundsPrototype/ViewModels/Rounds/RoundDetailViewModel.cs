@@ -208,6 +208,8 @@ namespace EvteDex.WorkRequest.ViewModels.Rounds
                 _rhm_u_row_id = GetGuidNavParam(RoundDetailViewModel.RHM_U_ROW_ID).Value;
                 _wom_u_row_id = GetGuidNavParam(RoundDetailViewModel.WOM_U_ROW_ID).Value;
                 CanDelete = GetBoolNavParam(RoundDetailViewModel.CREATED_NEW, false).Value;
+                if (WorkOrderSummaryViewModel.StartViewTimeStamp == null)
+                    WorkOrderSummaryViewModel.StartViewTimeStamp = DateTime.Now; // opened from the pending rounds, not the work order
 
                 if (_workOrderMaster == null)
                     _workOrderMaster = await Repo.Work.GetWorkOrderMaster(_wom_u_row_id);
