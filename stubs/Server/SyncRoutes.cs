@@ -325,10 +325,13 @@ namespace ZenleLinServer
                         {
                             return Fail("MissingRecord", string.Format("No {0} {1} to update.", _description, _key));
                         }
-                        row.Merge(entity);
                         if (action == "refreshactivityseconds")
                         {
-                            RefreshActivitySeconds(store, row);
+                            RefreshActivitySeconds(store, row); // the record only names the work order whose time is refreshed
+                        }
+                        else
+                        {
+                            row.Merge(entity);
                         }
                         Done("Update", "Updated");
                         break;

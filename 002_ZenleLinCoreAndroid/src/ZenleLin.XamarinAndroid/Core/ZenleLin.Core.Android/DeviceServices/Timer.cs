@@ -31,7 +31,7 @@ namespace ZenleLin.Core.Android.DeviceServices
 					_timer.Dispose ();
 					_timer = null;
 				}
-				_timer = new Timer_ (TimerTick, ++_timerId, TimeSpan.Zero, Interval);
+				_timer = new Timer_ (TimerTick, ++_timerId, Interval, Interval);
 			}
 		}
 		
