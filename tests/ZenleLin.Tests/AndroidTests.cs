@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.Linq;
 using Android.App;
 using Android.Content;
@@ -29,6 +30,8 @@ using ZenleLin.Core.Elements;
 using ZenleLin.Core.Forms;
 using ZenleLin.Core.Resources;
 using ZenleLin.Core.ViewModels;
+using ZenleLin.Models.Work;
+using EvteDex.WorkRequest.Forms.Work.ListRows;
 using AppContext = ZenleLin.Core.Models.AppContext;
 using Fake = ZenleLin.Tests.CoreTests.Fake;
 
@@ -189,6 +192,68 @@ namespace ZenleLin.Tests
 
             Assert.Equal("Invalid Barcode NOT-A-SITE-CODE", _setup.Popups.Call("ShowPopup")[1]);
             Assert.Same(activation, Screen.CurrentActivity);
+        }
+
+        [Fact]
+        public void ANoteRowsDeleteButtonHandsItsNoteToTheList()
+        {
+            Mvx.RegisterType<ZenleLin.Core.Rows.IQuaralinContentContainer, QuaralinContentContainer>();
+            Mvx.RegisterSingleton<IQuaralinControlFactory>(new QuaralinControlFactory());
+            var kept = new WorkOrderActivity { woa_u_row_id = Guid.NewGuid(), woa_c_activity_details = "Belt tracked", woa_c_create_user = "jsmith" };
+            var gone = new WorkOrderActivity { woa_u_row_id = Guid.NewGuid(), woa_c_activity_details = "Belt greased", woa_c_create_user = "jsmith" };
+            var notes = new ElementFactory().CreateList<WorkOrderActivity, NotesListRow>();
+            WorkOrderActivity deleted = null;
+            notes.ButtonClickedCommand = new MvxCommand<ClickInfo<WorkOrderActivity>>(click => deleted = click.SelectedItem);
+            notes.DataSource = new ObservableCollection<WorkOrderActivity> { kept, gone };
+            MainThread.RunPending();
+
+            Views((View)notes).OfType<QuaralinButton>().ElementAt(1).PerformClick();
+
+            Assert.Same(gone, deleted);
+        }
+
+        [Fact]
+        public void ThePicturePickedInTheGalleryComesBackAndACancelledGalleryGivesNone()
+        {
+            Show<LoginViewModel>();
+            var imaging = new Imaging();
+            var file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "zenlelin-picked-" + Guid.NewGuid() + ".png");
+            System.IO.File.WriteAllBytes(file, new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G' });
+
+            var picked = imaging.GetPicture(ImagesPickerSource.Library);
+            MainThread.RunPending();
+            Screen.ExternalRequests.Single(r => r.Intent.Action == Intent.ActionGetContent).Answer(Result.Ok, new Intent { Data = global::Android.Net.Uri.Parse("file://" + file) });
+            for (var i = 0; i < 200 && !picked.IsCompleted; i++)
+            {
+                MainThread.RunPending();
+                System.Threading.Thread.Sleep(10);
+            }
+            System.IO.File.Delete(file);
+            Assert.Equal(new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G' }, picked.Result.GetBytes());
+
+            var cancelled = imaging.GetPicture(ImagesPickerSource.Library);
+            MainThread.RunPending();
+            Screen.PressBack();
+            MainThread.RunPending();
+            Assert.Null(cancelled.Result);
+        }
+
+        [Fact]
+        public void ATimerStartedTicksAfterItsIntervalNotAtOnce()
+        {
+            var ticks = 0;
+            var timer = new ZenleLin.Core.Android.DeviceServices.Timer { Interval = TimeSpan.FromMilliseconds(300) };
+            timer.Elapsed += (sender, e) => System.Threading.Interlocked.Increment(ref ticks);
+
+            timer.Start();
+            System.Threading.Thread.Sleep(100);
+            Assert.Equal(0, ticks);
+            for (var i = 0; i < 300 && ticks == 0; i++)
+            {
+                System.Threading.Thread.Sleep(10);
+            }
+            timer.Dispose();
+            Assert.NotEqual(0, ticks);
         }
 
         #endregion
