@@ -330,10 +330,13 @@ namespace ZenleLinServer
                         {
                             return Fail("MissingRecord", string.Format("No {0} {1} to update.", _description, _key));
                         }
-                        row.Merge(entity);
                         if (action == "refreshactivityseconds")
                         {
-                            RefreshActivitySeconds(store, row);
+                            RefreshActivitySeconds(store, row); // the record only names the work order whose time is refreshed
+                        }
+                        else
+                        {
+                            row.Merge(entity);
                         }
                         Done("Update", "Updated");
                         break;
@@ -348,12 +351,11 @@ namespace ZenleLinServer
                 return this;
             }
 
-            /// <summary>The work order's time worked is the sum of its activities'.</summary>
+            /// <summary>The work order's calculated time worked is the sum of its activities'; the minutes the user gave stay.</summary>
             static void RefreshActivitySeconds(DataStore store, JObject workOrder)
             {
                 var activities = store.Table("WorkOrderActivity").Where(a => a.Is("woa_u_wom_u_row_id", workOrder.Id("wom_u_row_id"))).ToList();
                 workOrder["wom_i_activity_seconds_calculated"] = activities.Sum(a => a.Int("woa_i_activity_seconds_calculated"));
-                workOrder["wom_i_activity_minutes"] = activities.Sum(a => a.Int("woa_i_activity_minutes"));
             }
 
             void Done(string action, string notes)

@@ -74,7 +74,7 @@ namespace ZenleLin.Tests
             {
                 // EULA, activation, login, site MAIN and its first sync; Home (left menu), then its Open Inspections tile
                 output = RunDevice(data, "tap 2\ntype 1 " + server.Urls.First() + "\ntype 2 EVTEDEX\ntype 3 MAIN\ntype 4 1234\ntap 6\n"
-                    + "type 1 jsmith\ntype 2 welcome1\ntap 4\ntap 4\ntap 7\ntap 16\nquit\n");
+                    + "type 1 jsmith\ntype 2 welcome1\ntap 4\ntap 4\ntap 7\ntap 17\nquit\n");
             }
             finally
             {
@@ -83,17 +83,17 @@ namespace ZenleLin.Tests
             }
 
             var home = output.LastIndexOf("> tap 7", StringComparison.Ordinal);
-            var tile = output.LastIndexOf("> tap 16", StringComparison.Ordinal);
+            var tile = output.LastIndexOf("> tap 17", StringComparison.Ordinal);
             Assert.True(home > 0 && tile > home, output);
             var shown = output.LastIndexOf("\n==", tile, StringComparison.Ordinal);
             Assert.True(shown > home, output);
             var homeScreen = output.Substring(shown, tile - shown);
-            foreach (var module in new[] { "Server Work", "My Work", "Unassigned Work", "New Work", "Scan Asset", "Open Inspections", "Pending Rounds", "Sync" })
+            foreach (var module in new[] { "Server Work", "My Work", "Unassigned Work", "New Work", "Scan Asset", "Open Inspections", "Pending Rounds", "Sync", "Print Queue" })
             {
                 // each module once in the menu drawer and once as a tile
                 Assert.Equal(2, homeScreen.Split('\n').Count(l => l.EndsWith("] " + module, StringComparison.Ordinal)));
             }
-            Assert.Contains("[16] Open Inspections", homeScreen);
+            Assert.Contains("[17] Open Inspections", homeScreen);
             Assert.Contains("\n  Open Inspections\n  [14] image drawable/Plus", output.Substring(tile));
 
             Directory.Delete(data, true);
