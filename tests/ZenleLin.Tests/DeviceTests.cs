@@ -72,9 +72,10 @@ namespace ZenleLin.Tests
             string output;
             try
             {
-                // EULA, activation, login, site MAIN and its first sync; Home (left menu), then its Open Inspections tile
+                // EULA, activation, login, site MAIN and its first sync; Home (left menu), then its Open Inspections tile,
+                // + and the Daily Equipment Check, its first question answered
                 output = RunDevice(data, "tap 2\ntype 1 " + server.Urls.First() + "\ntype 2 EVTEDEX\ntype 3 MAIN\ntype 4 1234\ntap 6\n"
-                    + "type 1 jsmith\ntype 2 welcome1\ntap 4\ntap 4\ntap 7\ntap 17\nquit\n");
+                    + "type 1 jsmith\ntype 2 welcome1\ntap 4\ntap 4\ntap 7\ntap 17\ntap 14\ntap 6\ntap 3\nquit\n");
             }
             finally
             {
@@ -95,6 +96,9 @@ namespace ZenleLin.Tests
             }
             Assert.Contains("[17] Open Inspections", homeScreen);
             Assert.Contains("\n  Open Inspections\n  [14] image drawable/Plus", output.Substring(tile));
+
+            // the inspection's second question: its back arrow is drawn
+            Assert.Contains("[1] image drawable/BackArrowNew\n  Daily Equipment Check", output.Substring(output.LastIndexOf("> tap 3", StringComparison.Ordinal)));
 
             Directory.Delete(data, true);
             Directory.Delete(state, true);

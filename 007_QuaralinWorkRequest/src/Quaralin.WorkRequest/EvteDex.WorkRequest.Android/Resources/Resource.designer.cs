@@ -484,6 +484,9 @@ namespace EvteDex.WorkRequest.Android {
 			// aapt resource value: 0x7f020054
 			public const int RoundEmpty = 2130837588;
 			
+			// aapt resource value: 0x7f020055
+			public const int BackArrowNew = 2130837589;
+			
 			static Drawable() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
