@@ -115,7 +115,7 @@ namespace ZenleLinServer
             Plain("SafetyGroupMaster", "sfm_u_row_id", (s, r) => r.Is("sfm_u_sim_u_row_id", s.Site)),
             Plain("SafetyGroupJoin", null, (s, r) => r.Is("sgj_u_sim_u_row_id", s.Site)),
             Plain("SecurityPermissions", null, (s, r) => r.Is("sim_u_row_id", s.Site)),
-            Plain("WorkOrderMaster", "wom_u_row_id", (s, r) => r.Is("wom_u_sim_u_row_id", s.Site)),
+            Plain("WorkOrderMaster", "wom_u_row_id", (s, r) => r.Is("wom_u_sim_u_row_id", s.Site) && WorkOrderRoutes.IsOpen(r)),
             Plain("WorkOrderActivity", "woa_u_row_id", (s, r) => s.Has("WorkOrderMaster", "wom_u_row_id", r.Id("woa_u_wom_u_row_id")), "woa_m_Photo"),
             Plain("WorkOrderDetail", "wod_u_row_id", (s, r) => s.Has("WorkOrderMaster", "wom_u_row_id", r.Id("wod_u_wom_u_row_id"))),
             Computed("AssetWorkOrderHistory", "wom_u_row_id", AssetWorkOrderHistory),
@@ -164,10 +164,10 @@ namespace ZenleLinServer
 
         #region Views
 
-        /// <summary>The site's work orders on an asset, as the asset's work history.</summary>
+        /// <summary>The site's work orders on an asset (open or closed), as the asset's work history.</summary>
         static IEnumerable<JObject> AssetWorkOrderHistory(SyncScope scope)
         {
-            return scope.Of("WorkOrderMaster").Where(w => w.Id("wom_u_asm_u_row_id").HasValue).Select(w =>
+            return scope.Store.Table("WorkOrderMaster").Where(w => w.Is("wom_u_sim_u_row_id", scope.Site) && w.Id("wom_u_asm_u_row_id").HasValue).Select(w =>
             {
                 var assignee = scope.Store.Table("UserMaster").FirstOrDefault(u => u.Is("usm_u_row_id", w.Id("wom_u_usm_u_row_id")));
                 return Stamped(new JObject
@@ -303,7 +303,7 @@ namespace ZenleLinServer
             return DateTime.TryParse(text, CultureInfo.InvariantCulture, DateTimeStyles.None, out stamp) ? stamp : (DateTime?)null;
         }
 
-        /// <summary>The keys of the caller's rows removed since then.</summary>
+        /// <summary>The keys of the caller's rows removed since then, and of the site's work orders closed since then (a handheld holds open work only).</summary>
         static List<string[]> Removed(SyncScope scope, DateTime since)
         {
             return scope.Store.Table(DataStore.RemovedTable)
@@ -311,6 +311,8 @@ namespace ZenleLinServer
                 .Select(r => new { Spec = Find(r.Str("table")), Row = r["row"] as JObject })
                 .Where(r => r.Spec != null && r.Spec.Key != null && r.Spec.View == null && r.Row != null && r.Spec.Belongs(scope, r.Row))
                 .Select(r => new[] { r.Spec.Name, r.Spec.Key, r.Row.Str(r.Spec.Key) })
+                .Concat(scope.Store.Table("WorkOrderMaster").Where(w => Changed(w) >= since && w.Is("wom_u_sim_u_row_id", scope.Site) && !WorkOrderRoutes.IsOpen(w))
+                    .Select(w => new[] { "WorkOrderMaster", "wom_u_row_id", w.Str("wom_u_row_id") }))
                 .ToList();
         }
 

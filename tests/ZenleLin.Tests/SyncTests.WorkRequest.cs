@@ -192,10 +192,10 @@ namespace ZenleLin.Tests
 
             var dueDates = myWork.SegmentedFilteredWorkOrderList.Select(s => DateTime.Parse(s.Caption.Substring(s.Caption.IndexOf(": ") + 2))).ToList();
             Assert.Equal(dueDates.OrderBy(d => d), dueDates);
-            Assert.Equal(9, myWork.SegmentedFilteredWorkOrderList.Sum(s => s.Items.Count));
+            Assert.Equal(7, myWork.SegmentedFilteredWorkOrderList.Sum(s => s.Items.Count)); // the site's open work
 
             myWork.FilterSelected.Execute(myWork.FilterOptions.Single(o => o.StrValue == "PD"));
-            await Until(() => myWork.SegmentedFilteredWorkOrderList.Sum(s => s.Items.Count) < 9);
+            await Until(() => myWork.SegmentedFilteredWorkOrderList.Sum(s => s.Items.Count) < 7);
             var late = myWork.SegmentedFilteredWorkOrderList.SelectMany(s => s.Items).ToList();
             Assert.All(late, w => Assert.True(DateTime.Parse(w.wom_d_date_due) < DateTime.Today));
             Assert.Contains(late, w => w.wom_c_description == "Hand wash sink clogged on line 1");

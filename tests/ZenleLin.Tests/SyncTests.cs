@@ -386,11 +386,11 @@ namespace ZenleLin.Tests
             Assert.DoesNotContain(_errors.Calls, c => c.Key == "AddDataErrorAsync" || c.Key == "AddExceptionAsync");
             Assert.Equal(SyncStatusMessage.StatusTypes.Complete, Assert.Single(_statuses).Status);
 
-            // the site's plant: its assets, locations and work orders, the inspections with every question and
+            // the site's plant: its assets, locations and open work orders (not the completed 1005 nor the closed 1006), the inspections with every question and
             // answer, the round, the menu; users without their passwords
             Assert.Equal(new[] { "AHU-01", "BLR-01", "CMP-01", "CNV-01", "LGT-01" }, (await Local<AssetMaster>("select * from AssetMaster order by asm_c_asset_id")).Select(a => a.asm_c_asset_id));
             Assert.Equal(4, (await Local<LocationMaster>("select * from LocationMaster")).Count);
-            Assert.Equal(Enumerable.Range(1001, 9), (await Local<WorkOrderMaster>("select * from WorkOrderMaster order by wom_i_workordernum")).Select(w => w.wom_i_workordernum));
+            Assert.Equal(new[] { 1001, 1002, 1003, 1004, 1007, 1008, 1009 }, (await Local<WorkOrderMaster>("select * from WorkOrderMaster order by wom_i_workordernum")).Select(w => w.wom_i_workordernum));
             Assert.Equal(new[] { "D", "F", "FI", "M", "N", "O", "PH", "R", "S", "SI", "T", "Y" },
                 (await Local<InspectionQuestionMaster>("select * from InspectionQuestionMaster")).Select(q => q.iqt_c_type).Distinct().OrderBy(t => t, StringComparer.Ordinal));
             Assert.Equal(new[] { "Boiler Safety Inspection", "Daily Equipment Check" }, (await Repo.Inspections.GetInspectionMasterListAsync(_main)).Select(i => i.inm_c_description));
@@ -471,6 +471,34 @@ namespace ZenleLin.Tests
             Assert.Equal(version, AppContext.Current.LocalDataVersion);
             Assert.Equal(new[] { "Success", "Success" }, (await Repo.System.GetSyncHistoryAsync()).Select(s => s.snc_c_status));
             Assert.Equal(new[] { SyncStatusMessage.StatusTypes.Complete, SyncStatusMessage.StatusTypes.Complete }, _statuses.Select(s => s.Status));
+        }
+
+        [Fact]
+        public async Task WorkCompletedOnThePhoneOrClosedOnTheServerLeavesThePhoneAndItsRoundCanStartAgain()
+        {
+            var store = await SignIn();
+            Assert.True(await Sync20.Instance.SyncNowAsync(true));
+            var round = (await Repo.Rounds.GetRoundMastersAsync(_main)).Single();
+            var roundWork = await Repo.Rounds.GetExistingWOMForRound(round.rom_u_row_id);
+            Assert.NotNull(roundWork);
+
+            // the round's work order completed on the phone (as the round's Stop does it); 1003 closed on the server
+            await Repo.Work.SetWorkOrderMasterStatus(roundWork.Value, "Completed", "C");
+            await Repo.Work.DeleteWOMAsync(roundWork.Value);
+            lock (store.SyncRoot)
+            {
+                store.Table("WorkOrderMaster").Single(w => w.Int("wom_i_workordernum") == 1003)["wom_c_wo_status"] = "Closed";
+                store.Save("WorkOrderMaster");
+            }
+
+            Assert.True(await Sync20.Instance.SyncNowAsync());
+
+            lock (store.SyncRoot)
+            {
+                Assert.Equal("C", store.Table("WorkOrderMaster").Single(w => w.Is("wom_u_row_id", roundWork)).Str("wom_c_hh_wo_status"));
+            }
+            Assert.Equal(new[] { 1001, 1002, 1004, 1007, 1008 }, (await Local<WorkOrderMaster>("select * from WorkOrderMaster order by wom_i_workordernum")).Select(w => w.wom_i_workordernum));
+            Assert.Null(await Repo.Rounds.GetExistingWOMForRound(round.rom_u_row_id));
         }
 
         [Fact]
