@@ -502,6 +502,22 @@ namespace ZenleLin.Tests
         }
 
         [Fact]
+        public async Task TwoSyncsAskedForAtOnceRunOneAfterTheOtherNeverTogether()
+        {
+            await SignIn();
+
+            // the second sync is asked for while the first runs: it starts none and says it is complete
+            var first = Sync20.Instance.SyncNowAsync(true);
+            Assert.True(await Sync20.Instance.SyncNowAsync(true));
+            Assert.True(await first);
+            Assert.Equal(new[] { "Success" }, (await Repo.System.GetSyncHistoryAsync()).Select(s => s.snc_c_status));
+
+            // once it ended, the next one runs
+            Assert.True(await Sync20.Instance.SyncNowAsync());
+            Assert.Equal(new[] { "Success", "Success" }, (await Repo.System.GetSyncHistoryAsync()).Select(s => s.snc_c_status));
+        }
+
+        [Fact]
         public async Task ClearAndResyncDropsTheOutboxAndDownloadsTheSiteAgain()
         {
             var store = await SignIn();

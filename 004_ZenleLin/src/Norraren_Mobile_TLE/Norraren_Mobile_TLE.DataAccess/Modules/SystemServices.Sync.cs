@@ -22,16 +22,23 @@ namespace ZenleLin.Repository.Modules
 
         private static int _postSyncCounter;
 
+        /// <summary>1 while a sync runs (from its start until it is counted as ended).</summary>
+        private static int _syncRunning;
+
         #endregion
 
         #region Sync history
 
         /// <summary>
         /// Starts a sync: adds its SyncHistory row (Failed, with a client error stamp, until it ends well)
-        /// and selects it with the last successful sync before it.
+        /// and selects it with the last successful sync before it; no row (no Item) while another sync runs.
         /// </summary>
         public async Task<SelectFirstByQueryResult<SyncHistory>> AddInitialSyncHistory()
         {
+            if (Interlocked.Exchange(ref _syncRunning, 1) == 1)
+            {
+                return new SelectFirstByQueryResult<SyncHistory>();
+            }
             var now = DateTime.Now;
             var prior = await GetLastSuccessfulSyncAsync();
             var sync = new SyncHistory
@@ -91,6 +98,7 @@ namespace ZenleLin.Repository.Modules
         public int IncrementPostSyncCounter(SyncHistory sync)
         {
             var count = Interlocked.Increment(ref _postSyncCounter);
+            Interlocked.Exchange(ref _syncRunning, 0);
             Logger.Instance.LogDiagnostics("Sync {0} ended; {1} since the app started", sync.snc_i_row_id, count);
             return count;
         }
