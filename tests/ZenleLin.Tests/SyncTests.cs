@@ -4,12 +4,15 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.Extensions.DependencyInjection;
 using MvvmCross.Core.ViewModels;
 using MvvmCross.Core.Views;
+using MvvmCross.Droid.Platform;
 using MvvmCross.Platform;
+using MvvmCross.Platform.Plugins;
 using MvvmCross.Plugins.Messenger;
 using Newtonsoft.Json;
 using Xunit;
@@ -419,11 +422,14 @@ namespace ZenleLin.Tests
             // on the device: a photo, a note to upload, an update the server cannot take, a local edit of a server row
             var photo = new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G', 1, 2, 3 };
             var photoId = Guid.NewGuid();
-            var photoFile = new MemoryStream();
-            _storage.Answers["CreateLocalFile"] = (m, a) => photoFile;
-            Fake images;
-            Mvx.RegisterSingleton<IMvxImageHelper<string>>(Fake.Of<IMvxImageHelper<string>>(out images));
-            images.Answers["GetImageStreamAsync"] = (m, a) => new MemoryStream(photoFile.ToArray());
+            // the photo is kept in the phone's personal folder, read back by the image helper the app's setup loads
+            var home = Path.Combine(Path.GetTempPath(), "zenlelin-phone-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(home, "Documents"));
+            var savedHome = Environment.GetEnvironmentVariable("HOME");
+            Environment.SetEnvironmentVariable("HOME", home);
+            _storage.Answers["CreateLocalFile"] = (m, a) => File.Create(string.Format(Repo.ImageRepo.LocalImagePathFormatter, a[0]));
+            Mvx.RegisterSingleton<IMvxPluginManager>(new MvxPluginManager());
+            ((MvxAndroidSetup)RuntimeHelpers.GetUninitializedObject(typeof(EvteDex.WorkRequest.Android.Setup))).LoadPlugins(Mvx.Resolve<IMvxPluginManager>());
             await Repo.Outbox.AddImageUplaod(0, "woa", photoId, photo);
             var note = new WorkOrderActivity { woa_u_row_id = Guid.NewGuid(), woa_u_wom_u_row_id = _wo1003, woa_c_activity_type = "WN", woa_c_activity_details = "Belt tracking adjusted", woa_d_create_date = "2026-03-02T10:00:00.0000" };
             await Db.Connection.InsertAsync(note);
@@ -440,7 +446,15 @@ namespace ZenleLin.Tests
                 store.Save("AssetMaster");
             }
 
-            Assert.True(await Sync20.Instance.SyncNowAsync());
+            try
+            {
+                Assert.True(await Sync20.Instance.SyncNowAsync());
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("HOME", savedHome);
+                Directory.Delete(home, true);
+            }
 
             // the server holds the note; the refused update stays queued with the server's reason
             lock (store.SyncRoot)
@@ -452,7 +466,6 @@ namespace ZenleLin.Tests
             Assert.Contains("No WorkOrderMaster", left.out_c_notes);
 
             // the photo went up from the file the outbox kept
-            Assert.EndsWith("woa." + photoId, (string)images.Call("GetImageStreamAsync")[0]);
             Assert.Equal(photo, File.ReadAllBytes(Path.Combine(_stateFolder, "images", "woa", photoId.ToString())));
 
             // the server logged both syncs for the user (the app's server log)

@@ -1,5 +1,5 @@
 // Stand-in for the image helper the sync code resolves from Mvx (an MvvmCross plugin service):
-// reads an image given its address. Nothing in the project registers one.
+// reads an image given its address. The DownloadCache plugin's loader registers one (Plugins/DownloadCache).
 using System.IO;
 using System.Threading.Tasks;
 
