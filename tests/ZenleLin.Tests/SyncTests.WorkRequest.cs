@@ -193,6 +193,7 @@ namespace ZenleLin.Tests
             var dueDates = myWork.SegmentedFilteredWorkOrderList.Select(s => DateTime.Parse(s.Caption.Substring(s.Caption.IndexOf(": ") + 2))).ToList();
             Assert.Equal(dueDates.OrderBy(d => d), dueDates);
             Assert.Equal(7, myWork.SegmentedFilteredWorkOrderList.Sum(s => s.Items.Count)); // the site's open work
+            var valve = myWork.SegmentedFilteredWorkOrderList.SelectMany(s => s.Items).Single(w => w.wom_c_description == "Boiler pressure relief valve weeping");
 
             myWork.FilterSelected.Execute(myWork.FilterOptions.Single(o => o.StrValue == "PD"));
             await Until(() => myWork.SegmentedFilteredWorkOrderList.Sum(s => s.Items.Count) < 7);
@@ -202,6 +203,13 @@ namespace ZenleLin.Tests
 
             myWork.WorkOrderSelectedCommand.Execute(late.First());
             Assert.Equal(late.First().wom_u_row_id.ToString(), Opened<WorkOrderSummaryViewModel>().GetGuidNavParam(WorkOrderSummaryViewModel.WOM_U_ROW_ID).ToString());
+
+            // one with notes: its screen appears while it still loads its work order, then counts them
+            myWork.WorkOrderSelectedCommand.Execute(valve);
+            var summary = Opened<WorkOrderSummaryViewModel>();
+            summary.DidAppear();
+            await Until(() => summary.NotesCount != "(0)");
+            Assert.Equal("(2)", summary.NotesCount);
         }
 
         [Fact]

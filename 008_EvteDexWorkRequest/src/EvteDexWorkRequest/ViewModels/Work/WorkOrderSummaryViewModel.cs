@@ -33,6 +33,7 @@ namespace EvteDex.WorkRequest.ViewModels.Work
         private int _notesCount = 0;
 
         private bool _isLocal;
+        private readonly TaskCompletionSource<bool> _loaded = new TaskCompletionSource<bool>();
 
         static DateTime? _startViewTimeStamp = null;
 
@@ -80,6 +81,7 @@ namespace EvteDex.WorkRequest.ViewModels.Work
                 }
             }
 
+            _loaded.TrySetResult(true);
             if (_workOrderMaster == null)
                 return;
 
@@ -119,6 +121,7 @@ namespace EvteDex.WorkRequest.ViewModels.Work
                 StartViewTimeStamp = DateTime.Now;
             }
 
+            await _loaded.Task; // the screen may appear before Start has loaded its work order
             if (_workOrderMaster == null)
                 return;
 
