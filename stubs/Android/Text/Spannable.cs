@@ -37,29 +37,10 @@ namespace Android.Text
         }
     }
 
-    public class SpannableStringBuilder : Java.Lang.Object, ICharSequence
+    public class SpannableStringBuilder : SpannableString
     {
-        readonly string _text;
-        readonly SpanList _spans = new SpanList();
-
-        public SpannableStringBuilder(string text)
+        public SpannableStringBuilder(string text) : base(text)
         {
-            _text = text ?? string.Empty;
-        }
-
-        public int Length()
-        {
-            return _text.Length;
-        }
-
-        public void SetSpan(Java.Lang.Object what, int start, int end, SpanTypes flags)
-        {
-            _spans.Set(_text, what, start, end, flags);
-        }
-
-        public override string ToString()
-        {
-            return _text;
         }
     }
 
