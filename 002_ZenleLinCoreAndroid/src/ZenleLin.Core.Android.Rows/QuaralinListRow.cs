@@ -34,6 +34,7 @@ namespace ZenleLin.Core.Android.Rows
 		public T DataContext
 		{
 			get { return _dataContext; }
+			set { _dataContext = value; }
 		}
 
 		public IQuaralinListRowBinder<T> Binder { get; set; }
