@@ -15,6 +15,8 @@
 //   -- dialog: Error --                a dialog and its title
 //     The PIN is wrong.
 //     [6] <OK>
+//   -- printer --                      the jobs the print service took (its notification)
+//     printing: Job sheet (77 bytes)
 using System.Collections.Generic;
 using System.Text;
 using Android.Content;
@@ -89,6 +91,15 @@ namespace Device
                 {
                     screen.Visit(decor.GetChildAt(i), 1);
                 }
+            }
+            var jobs = Screen.PrintJobs;
+            if (jobs.Count > 0)
+            {
+                screen.Line(0, "-- printer --");
+            }
+            foreach (var job in jobs)
+            {
+                screen.Line(1, "printing: " + Clean(job.Name) + " (" + job.DocumentSize + " bytes)");
             }
             return screen;
         }

@@ -4,15 +4,18 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
+using Android.StandIn;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.Extensions.DependencyInjection;
 using MvvmCross.Core.ViewModels;
 using MvvmCross.Core.Views;
 using MvvmCross.Platform;
+using MvvmCross.Platform.Droid.Platform;
 using MvvmCross.Plugins.Messenger;
 using Newtonsoft.Json;
 using Xunit;
 using ZenleLin.Core.Android.Database;
+using ZenleLin.Core.Android.DeviceServices;
 using ZenleLin.Core.AppServices;
 using ZenleLin.Core.Database;
 using ZenleLin.Core.DeviceServices;
@@ -491,7 +494,7 @@ namespace ZenleLin.Tests
         #region Print queue
 
         [Fact]
-        public async Task PrintQueueListsTheUsersDocumentsAndARemovedOneGoesToTheHistory()
+        public async Task PrintQueueListsTheUsersDocumentsAndAPrintedOrRemovedOneGoesToTheHistory()
         {
             await LogIn("jsmith", "welcome1");
             _popups.Answers["Confirm"] = (m, a) => true;
@@ -510,14 +513,45 @@ namespace ZenleLin.Tests
             item.RemoveCommand.Execute();
             await Shown("ChangePresentation");
 
+            // the device's print service: the document goes to the printer as a job named as the item
+            Fake top;
+            Mvx.RegisterSingleton<IMvxAndroidCurrentTopActivity>(Fake.Of<IMvxAndroidCurrentTopActivity>(out top));
+            top.Answers["get_Activity"] = (m, a) => new Android.App.Activity();
+            Mvx.RegisterSingleton<IPrintServices>(new PrintServices());
+            Screen.Reset();
+            try
+            {
+                queue = Load<PrintQueueViewModel>();
+                queue.DidAppear();
+                await Until(() => queue.PrintQueueItems != null);
+                Assert.Equal(new[] { "Work order 1003 job sheet" }, queue.PrintQueueItems.Select(p => p.prq_c_description));
+                _dispatcher.Calls.Clear();
+                queue.ShowPrintQueueItemCommand.Execute(queue.PrintQueueItems[0]);
+                item = Load<PrintItemViewModel>(LastRequest);
+                // a document the server does not serve gives no job
+                Assert.False(await Mvx.Resolve<IPrintServices>().PrintRemoteDocument("Missing", item.QueueItem.prq_c_document_url + ".missing"));
+                Assert.Empty(Screen.PrintJobs);
+
+                item.PrintItemCommand.Execute();
+                await Shown("ChangePresentation");
+                var job = Assert.Single(Screen.PrintJobs);
+                Assert.Equal("Work order 1003 job sheet", job.Name);
+                Assert.Equal(new FileInfo(_server.Store.FilePath("documents", "wo-1003-job-sheet.txt")).Length, job.DocumentSize);
+            }
+            finally
+            {
+                Mvx.RegisterSingleton((IPrintServices)null);
+                Screen.Reset();
+            }
+
             queue = Load<PrintQueueViewModel>();
             queue.DidAppear();
             await Until(() => queue.PrintQueueItems != null);
-            Assert.Equal(new[] { "Work order 1003 job sheet" }, queue.PrintQueueItems.Select(p => p.prq_c_description));
+            Assert.Empty(queue.PrintQueueItems);
             var history = Load<PrintQueueHistoryViewModel>();
             history.DidAppear();
             await Until(() => history.PrintQueueItems != null);
-            Assert.Equal(new[] { "Lockout procedure CNV-01", "Work order 1005 job sheet" }, history.PrintQueueItems.Select(p => p.prq_c_description));
+            Assert.Equal(new[] { "Work order 1003 job sheet", "Lockout procedure CNV-01", "Work order 1005 job sheet" }, history.PrintQueueItems.Select(p => p.prq_c_description));
         }
 
         #endregion

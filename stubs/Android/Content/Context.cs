@@ -1,5 +1,5 @@
 // Stand-in for Android.Content.Context and Android.Content.FileCreationMode (Mono.Android): resources, system services
-// (layout inflater, input method manager, connectivity), shared preferences and starting activities.
+// (layout inflater, input method manager, connectivity, print), shared preferences and starting activities.
 using Android.App;
 using Android.Content.Res;
 using Android.Net;
@@ -16,6 +16,7 @@ namespace Android.Content
         public const string ConnectivityService = "connectivity";
         public const string InputMethodService = "input_method";
         public const string LayoutInflaterService = "layout_inflater";
+        public const string PrintService = "print";
 
         #endregion
 
@@ -51,6 +52,8 @@ namespace Android.Content
                     return InputMethodManager.Instance;
                 case ConnectivityService:
                     return ConnectivityManager.Instance;
+                case PrintService:
+                    return Android.Print.PrintManager.Instance;
                 default:
                     return null;
             }

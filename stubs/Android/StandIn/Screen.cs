@@ -1,15 +1,18 @@
 // Stand-in for the Android activity manager, window manager and touch screen: the back stack of activities, the dialogs
-// showing, the requests sent outside the app (camera, gallery, browser, scanner app), the back key and the finger.
+// showing, the requests sent outside the app (camera, gallery, browser, scanner app), the jobs the print service took,
+// the back key and the finger.
 //
 // A device program reads Screen.CurrentActivity (its Title and Window.DecorView, the content view tree), Screen.Dialogs
-// (each dialog's Window.DecorView: title, message, content, list items, buttons) and Screen.ExternalRequests; it acts with
-// Screen.Tap(view), by setting an EditText's Text, with Screen.PressBack(), Screen.SwipeDown(view) and
-// ExternalRequest.Answer(result, data). Starting and finishing activities is posted to the MainThread queue, as on
-// Android: run the loop afterwards. Tap, PressBack and Answer are meant to be called on the main thread.
+// (each dialog's Window.DecorView: title, message, content, list items, buttons), Screen.ExternalRequests and
+// Screen.PrintJobs; it acts with Screen.Tap(view), by setting an EditText's Text, with Screen.PressBack(),
+// Screen.SwipeDown(view) and ExternalRequest.Answer(result, data). Starting and finishing activities is posted to the
+// MainThread queue, as on Android: run the loop afterwards. Tap, PressBack and Answer are meant to be called on the main
+// thread.
 using System;
 using System.Collections.Generic;
 using Android.App;
 using Android.Content;
+using Android.Print;
 using Android.Support.V4.Widget;
 using Android.Views;
 
@@ -23,6 +26,7 @@ namespace Android.StandIn
         static readonly List<Activity> _activities = new List<Activity>();
         static readonly List<Dialog> _dialogs = new List<Dialog>();
         static readonly List<ExternalRequest> _external = new List<ExternalRequest>();
+        static readonly List<PrintJob> _printJobs = new List<PrintJob>();
 
         #endregion
 
@@ -76,6 +80,18 @@ namespace Android.StandIn
                 lock (_lock)
                 {
                     return _external.ToArray();
+                }
+            }
+        }
+
+        /// <summary>The jobs the print service took, the latest last.</summary>
+        public static IReadOnlyList<PrintJob> PrintJobs
+        {
+            get
+            {
+                lock (_lock)
+                {
+                    return _printJobs.ToArray();
                 }
             }
         }
@@ -166,6 +182,7 @@ namespace Android.StandIn
                 _activities.Clear();
                 _dialogs.Clear();
                 _external.Clear();
+                _printJobs.Clear();
             }
             MainThread.Drop();
             View.ClearFocusOfAll();
@@ -206,6 +223,14 @@ namespace Android.StandIn
                 }
                 ResumeTop();
             });
+        }
+
+        internal static void AddPrintJob(PrintJob job)
+        {
+            lock (_lock)
+            {
+                _printJobs.Add(job);
+            }
         }
 
         internal static void AddDialog(Dialog dialog)

@@ -67,6 +67,7 @@ namespace EvteDex.WorkRequest.Android
             MvvmCross.Platform.Mvx.RegisterSingleton<ZenleLin.Core.DeviceServices.IImaging>(new Imaging());
             MvvmCross.Platform.Mvx.RegisterSingleton<ZenleLin.Core.DeviceServices.INetworking>(new Networking());
             MvvmCross.Platform.Mvx.RegisterSingleton<ZenleLin.Core.DeviceServices.IPopupDialog>(new PopupDialog());
+            MvvmCross.Platform.Mvx.RegisterSingleton<ZenleLin.Core.DeviceServices.IPrintServices>(new PrintServices());
             MvvmCross.Platform.Mvx.RegisterSingleton<ZenleLin.Core.DeviceServices.IStorage>(new Storage());
             MvvmCross.Platform.Mvx.RegisterSingleton<ZenleLin.Core.DeviceServices.ITimer>(new Timer());
             MvvmCross.Platform.Mvx.RegisterSingleton<ZenleLin.Core.Android.AppServices.IResourceLookup>(new EvteDex.WorkRequest.Android.AppServices.ResourceLookup());
