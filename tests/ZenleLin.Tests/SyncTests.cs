@@ -252,6 +252,7 @@ namespace ZenleLin.Tests
             Assert.Empty(await Local<WorkOrderMaster>("select * from WorkOrderMaster"));
             var audit = Assert.Single(await Repo.System.GetAuditTrailAsync());
             Assert.Equal(new[] { "Delete WorkOrderMaster From Server", "Completed", removed.wom_u_row_id.ToString() }, new[] { audit.aud_c_type, audit.aud_c_type_state, audit.aud_u_obj_row_id });
+            Assert.Matches(@"^\d{4}-\d\d-\d\dT\d\d:\d\d:\d\d\.\d{4}$", audit.aud_d_create_date); // dated as the rows it is listed among
             Assert.Equal(new[] { "WR" }, (await Local<CodeTableMaster>("select * from CodeTableMaster")).Select(c => c.ctm_c_id));
         }
 

@@ -154,6 +154,30 @@ namespace ZenleLin.Tests
         }
 
         [Fact]
+        public async Task WorkStartedAndLeftInProgressIsASessionOfTheAuditTrail()
+        {
+            var workOrder = new WorkOrderMaster { wom_u_row_id = Guid.NewGuid(), wom_u_sim_u_row_id = _database.Site, wom_c_description = "Tighten belts", wom_c_wo_status = "Reviewed" };
+            await RepositoryTests.Insert(workOrder);
+            WorkOrderSummaryViewModel.StartViewTimeStamp = DateTime.Now;
+            var summary = Load<WorkOrderSummaryViewModel>(Opening<WorkOrderSummaryViewModel>(QuaralinViewModel.GuidLaunchArg.Create("WOM_U_ROW_ID", workOrder.wom_u_row_id)));
+            await Until(() => summary.WorkOrderMaster != null);
+
+            // Start, then Stop In Progress on perform work
+            summary.StartWorkCommand.Execute();
+            await Until(() => LastRequest.ViewModelType == typeof(WorkOrderPerformViewModel));
+            var perform = Load<WorkOrderPerformViewModel>(LastRequest);
+            perform.WillAppear();
+            await Until(() => perform.Inspections != null);
+            _popups.Answers["ShowMenu"] = (m, a) => ((List<MenuItem>)a[1]).Single(i => i.Key == "IP");
+            perform.DoneCommand.Execute();
+            await Until(() => _dispatcher.Calls.Any(c => c.Key == "ChangePresentation"));
+
+            var trail = Assert.Single(await Repo.System.GetAuditTrailAsync());
+            Assert.Equal(new[] { "WorkOrder", "Tighten belts", "Left in Process" }, new[] { trail.aud_c_type, trail.aud_c_description, trail.aud_c_type_state });
+            Assert.Contains("End Session In Process", (await Repo.System.GetAuditTrailDetailAsync(trail.aud_i_row_id)).Select(d => d.atd_c_notes));
+        }
+
+        [Fact]
         public async Task NotesOfAWorkOrderAreAddedEditedAndDeleted()
         {
             var workOrder = await WorkOrderWithInspection();

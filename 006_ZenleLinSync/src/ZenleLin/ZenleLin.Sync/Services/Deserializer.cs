@@ -39,8 +39,8 @@ namespace ZenleLin.Sync.Services
                 aud.aud_c_type = string.Format("Delete {0} From Server", tableName);
                 aud.aud_c_notes = "N/A";
                 aud.aud_u_obj_row_id = rowId;
-                aud.aud_d_create_date = DateTime.Now.ToString();
-                aud.aud_d_updated_date = DateTime.Now.ToString();
+                aud.aud_d_create_date = ZenleLin.Core.Utils.DateManager.NowDBFormat();
+                aud.aud_d_updated_date = ZenleLin.Core.Utils.DateManager.NowDBFormat();
                 aud.aud_c_description = string.Format("{0} {1} = {2}", tableName, keyFieldName, rowId);
                 aud.aud_c_type_state = "Completed";
                 cn.Insert(aud);

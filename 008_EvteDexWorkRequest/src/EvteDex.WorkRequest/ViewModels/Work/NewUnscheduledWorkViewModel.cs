@@ -89,6 +89,7 @@ namespace EvteDex.WorkRequest.ViewModels.Work
             }
             else
             {
+                await Repo.AuditTrail.BeginAsync(ZenleLin.Repository.Modules.AuditTrailService.EntityTypes.WorkOrder, NewWorkOrder.wom_u_row_id, NewWorkOrder.wom_c_description, "New Unscheduled Work.");
                 await Repo.AuditTrail.AddNote(NewWorkOrder.wom_u_row_id, "Saved to Local Database and Submitted to the Server.");
                 NewWorkOrder.wom_d_start_date = DateTime.Now.ToDBFormat();
                 await Repo.Work.InsertWorkOrder(NewWorkOrder);

@@ -126,6 +126,7 @@ namespace EvteDex.WorkRequest.ViewModels.Inspections
                     Guid? ihm_u_row_id = GetGuidNavParam(IHM_U_ROW_ID);
                     _startInspection = DateTime.Now;
                     CurrentInspection = await Inspection.LoadIHMAsync(ihm_u_row_id);
+                    await Repo.AuditTrail.BeginAsync(ZenleLin.Repository.Modules.AuditTrailService.EntityTypes.Inspection, CurrentInspection.ihm.ihm_u_row_id, CurrentInspection.Name, "Started Inspection.");
                     CurrentInspection.FromRounds = GetBoolNavParam(FROM_ROUNDS, false).Value;
                     CurrentInspection.InspectionStartTimeStamp = DateTime.Now;
                     CurrentInspection.WOM_U_ROW_ID = GetGuidNavParam("WOM_U_ROW_ID");

@@ -376,6 +376,7 @@ namespace EvteDex.WorkRequest.ViewModels.Work
                     await AddViewWorkWOA(startTimePlus50ms);
 
                     await ZenleLin.Repo.Work.AddWOAAsync(this._workOrderMaster.wom_u_row_id, "WS", "Work Started", (DateTime)_startViewTimeStamp, startTimePlus25ms);
+                    await Repo.AuditTrail.BeginAsync(ZenleLin.Repository.Modules.AuditTrailService.EntityTypes.WorkOrder, _workOrderMaster.wom_u_row_id, _workOrderMaster.wom_c_description, "Started Work.");
 
                     this.DropThisFromBackStack = true;
 
@@ -399,6 +400,7 @@ namespace EvteDex.WorkRequest.ViewModels.Work
                     await AddViewWorkWOA();
 
                     await ZenleLin.Repo.Work.AddWOAAsync(this._workOrderMaster.wom_u_row_id, "WS", "Work Started", (DateTime)_startViewTimeStamp, DateTime.Now);
+                    await Repo.AuditTrail.BeginAsync(ZenleLin.Repository.Modules.AuditTrailService.EntityTypes.WorkOrder, _workOrderMaster.wom_u_row_id, _workOrderMaster.wom_c_description, "Started Work.");
 
                     this.DropThisFromBackStack = true;
 
