@@ -202,6 +202,20 @@ namespace ZenleLin.Tests
         }
 
         [Fact]
+        public async Task WorkDetailsCountTheAnswersOfTheWorkOrderInspection()
+        {
+            var workOrder = await WorkOrderWithInspection();
+            var inspection = Assert.Single(await IhmService.GetInspectionListForWorkOrder(workOrder.wom_u_row_id));
+            inspection.ListAnswerSelected(inspection.AvailableAnswers[0]);
+            await Until(() => inspection.CurrentQuestion.QuestionText == "Pressure (bar)");
+
+            var perform = Load<WorkOrderPerformViewModel>(Opening<WorkOrderPerformViewModel>(QuaralinViewModel.GuidLaunchArg.Create("WOM_U_ROW_ID", workOrder.wom_u_row_id)));
+            perform.WillAppear();
+            await Until(() => perform.Inspections != null);
+            Assert.Equal("1/3 - (33%)", Assert.Single(perform.Inspections).QuestionsAnsweredStatus);
+        }
+
+        [Fact]
         public async Task TheWorkListFilterIsSavedAndLoadedBackUntilCleared()
         {
             // no filter saved yet: open work requests of the site

@@ -58,6 +58,7 @@ namespace EvteDex.WorkRequest.ViewModels.Work
                 summary.inm_c_description = inspection.Name;
                 summary.inm_c_inspectionid = string.Empty;
                 summary.nQuestionCount = inspection.TotalQuestions;
+                summary.AnsweredCount = inspection.AnsweredQuestionCount;
                 summaries.Add(summary);
             }
 
