@@ -237,6 +237,17 @@ namespace ZenleLin.Tests
         }
 
         [Fact]
+        public async Task ARoundPointWithNoInspectionIsNoInspectionLeftToDo()
+        {
+            // an off-round point is added with an empty inspection id
+            var rhm = Guid.NewGuid();
+            await Insert(new RoundHistoryDetail { rhd_u_row_id = Guid.NewGuid(), rhd_u_rhm_u_row_id = rhm, rhd_u_inm_u_row_id = Guid.NewGuid() },
+                new RoundHistoryDetail { rhd_u_row_id = Guid.NewGuid(), rhd_u_rhm_u_row_id = rhm, rhd_c_offround = "O" });
+
+            Assert.Equal(1, await Repo.Inspections.GetNonAnsweredInspectionCountForRound(rhm));
+        }
+
+        [Fact]
         public async Task WorkOrderNotesFromTheServerReplaceThoseOfTheirType()
         {
             var workOrder = Guid.NewGuid();

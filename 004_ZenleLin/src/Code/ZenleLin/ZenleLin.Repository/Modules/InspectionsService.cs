@@ -117,7 +117,7 @@ select  *
         public async Task<int> GetNonAnsweredInspectionCountForRound(Guid rhm_u_row_id)
         {
             var nExpectedInspections = await Db.Connection.ExecuteScalarAsync<int>(@"SELECT 
-										ifnull(sum(case when ifnull(rhd_u_inm_u_row_id,'') <> '' then 1 else 0 end),0) as nExpectedInspectionCount
+										ifnull(sum(case when ifnull(rhd_u_inm_u_row_id,'') not in ('', '00000000-0000-0000-0000-000000000000') then 1 else 0 end),0) as nExpectedInspectionCount
 										FROM RoundHistoryDetail
 										LEFT JOIN InspectionHistoryMaster ON ihm_u_rhd_u_row_id = rhd_u_row_id
 										where rhd_u_rhm_u_row_id = ? collate nocase", rhm_u_row_id);
