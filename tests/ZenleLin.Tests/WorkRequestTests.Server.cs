@@ -124,6 +124,30 @@ namespace ZenleLin.Tests
             });
         }
 
+        [Fact]
+        public async Task TheTranslationReportInEnglishReadsEnglishToEnglishWithNothingNotTranslated()
+        {
+            await OnServer(async store =>
+            {
+                // the language code as the Language screen keeps it for the server's English
+                var english = (await LanguageManager.Instance.GetLanguagesAsync()).Single(l => l.lam_c_description == "English");
+                AppContext.Current.LanguageCode = english.lam_c_lang_id.ToUpper();
+                try
+                {
+                    var report = Load<TranslationExceptionReportViewModel>();
+                    report.DidAppear();
+                    await Until(() => report.FromToText != null);
+
+                    Assert.Equal("English to English", report.FromToText);
+                    Assert.Empty(report.SegmentedTranslationList[0].Items);
+                }
+                finally
+                {
+                    AppContext.Current.LanguageCode = "ENG";
+                }
+            });
+        }
+
         #endregion
     }
 }
