@@ -9,6 +9,8 @@
 //   --app NAME|PATH (or DEVICE_APP) the app's assembly (name, or path of its .dll). Default: the assembly beside the
 //                   device holding the activity marked [Activity(MainLauncher = true)].
 //   --wait SECONDS  (or DEVICE_WAIT) how long an action may keep the app busy before the next one is taken. Default: 5.
+//                   The app is idle when nothing is queued on its main thread and no async work is pending, or the
+//                   screen waits for the user (a dialog that is no progress dialog, or a screen outside the app).
 //
 // Commands, one a line: tap N, type N TEXT, swipe N (pull to refresh), back, scan CODE, photo (answers the camera or
 // gallery with a blank picture), quit. End of input quits.
@@ -199,7 +201,7 @@ namespace Device
                 Run(() => ran = MainThread.RunPending());
                 PrintIfChanged();
                 var now = DateTime.UtcNow;
-                if (ran > 0 || MainThread.PendingOperations > 0)
+                if (ran > 0 || (MainThread.PendingOperations > 0 && !WaitsForUser()))
                 {
                     quietSince = DateTime.MaxValue;
                 }
@@ -225,10 +227,17 @@ namespace Device
             var screen = ScreenText.Read();
             if (screen.Text != _shown.Text)
             {
-                _shown = screen;
                 _printed = true;
                 Print(screen.Text);
             }
+            _shown = screen;
+        }
+
+        /// <summary>Whether the screen waits for the user: a dialog that is no progress dialog, or a screen outside the app, is on top.</summary>
+        static bool WaitsForUser()
+        {
+            var dialogs = Screen.Dialogs;
+            return Screen.ExternalRequests.Count > 0 || (dialogs.Count > 0 && !(dialogs[dialogs.Count - 1] is ProgressDialog));
         }
 
         /// <summary>Runs app code on the main thread; what the app throws out of it crashes the app.</summary>

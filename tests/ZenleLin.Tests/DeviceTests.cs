@@ -14,7 +14,7 @@ namespace ZenleLin.Tests
     /// </summary>
     public class DeviceTests
     {
-        static string RunDevice(string dataFolder, string input)
+        static string RunDevice(string dataFolder, string input, string options = "")
         {
             var testFolder = new DirectoryInfo(AppContext.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar));
             var configuration = testFolder.Parent.Name;
@@ -25,7 +25,7 @@ namespace ZenleLin.Tests
             }
             var device = Path.Combine(root.FullName, "stubs", "Device", "bin", configuration, testFolder.Name, "Device.dll");
 
-            var start = new ProcessStartInfo("dotnet", "\"" + device + "\" --data \"" + dataFolder + "\"")
+            var start = new ProcessStartInfo("dotnet", "\"" + device + "\" --data \"" + dataFolder + "\" " + options)
             {
                 RedirectStandardInput = true,
                 RedirectStandardOutput = true,
@@ -102,6 +102,48 @@ namespace ZenleLin.Tests
 
             Directory.Delete(data, true);
             Directory.Delete(state, true);
+        }
+
+        [Fact]
+        public async Task ATapOnAnOutboxRowRebuiltOnComingBackOpensThatItem()
+        {
+            var data = Path.Combine(Path.GetTempPath(), "zenlelin-tests", Guid.NewGuid().ToString("N"));
+            var state = Path.Combine(Path.GetTempPath(), "zenlelin-tests", Guid.NewGuid().ToString("N"));
+            var server = await Program.StartAsync(0, state);
+            string output;
+            try
+            {
+                // signed in at MAIN, a note on work order 1004 queued; the Sync Dashboard's outbox, its first row, back to
+                // the list (its rows built anew) and the first row again
+                output = RunDevice(data, "tap 2\ntype 1 " + server.Urls.First() + "\ntype 2 EVTEDEX\ntype 3 MAIN\ntype 4 1234\ntap 6\n"
+                    + "type 1 jsmith\ntype 2 welcome1\ntap 4\ntap 4\ntap 22\ntap 5\ntap 2\ntype 4 Lamp replaced\ntap 2\nback\nback\n"
+                    + "tap 8\ntap 6\ntap 4\nback\ntap 4\nquit\n");
+            }
+            finally
+            {
+                await server.StopAsync();
+                await server.DisposeAsync();
+            }
+
+            Assert.Contains("Outbox Detail", output.Substring(output.LastIndexOf("> tap 4", StringComparison.Ordinal)));
+
+            Directory.Delete(data, true);
+            Directory.Delete(state, true);
+        }
+
+        [Fact]
+        public void WhileTheScannerWaitsForACodeTheDeviceTakesTheNextCommandWithoutWaitingOut()
+        {
+            var data = Path.Combine(Path.GetTempPath(), "zenlelin-tests", Guid.NewGuid().ToString("N"));
+            var watch = Stopwatch.StartNew();
+
+            // the activation screen's Scan QR Code opens the scanner, which waits for the user
+            var output = RunDevice(data, "tap 2\ntap 7\nscan XYZ\nquit\n", "--wait 60");
+
+            Assert.True(watch.Elapsed < TimeSpan.FromSeconds(45), output);
+            Assert.Contains("Invalid Barcode XYZ", output);
+
+            Directory.Delete(data, true);
         }
     }
 }
