@@ -91,6 +91,10 @@ namespace ZenleLin.Tests
 
             private static object Wrap(Type type, object value)
             {
+                if (typeof(Task).IsAssignableFrom(type) && type.IsInstanceOfType(value))
+                {
+                    return value;
+                }
                 if (type == typeof(Task))
                 {
                     return Task.CompletedTask;

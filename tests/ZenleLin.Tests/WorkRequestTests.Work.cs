@@ -223,6 +223,30 @@ namespace ZenleLin.Tests
             Assert.Equal(new object[] { "woa", stored.woa_u_row_id }, new object[] { viewer.GetStringNavParam(PhotoViewerViewModel.OBJECT_TYPE), viewer.GetGuidNavParam(PhotoViewerViewModel.OBJECT_ID) });
         }
 
+        [Fact]
+        public async Task APhotoThatComesBackBeforeThePhotosScreenReappearsAsksOnceForItsCaptionAndIsStoredOnce()
+        {
+            var workOrder = await WorkOrderWithInspection();
+            var camera = new Camera();
+            Mvx.RegisterSingleton<IImaging>(camera);
+            var caption = new TaskCompletionSource<string>();
+            _popups.Answers["ShowMenu"] = (m, a) => ((List<MenuItem>)a[1]).Single(i => i.Key == "CAMERA");
+            _popups.Answers["GetNotesAsync"] = (m, a) => caption.Task;
+            var photos = Load<PhotosViewModel>(Opening<PhotosViewModel>(QuaralinViewModel.GuidLaunchArg.Create("WOM_U_ROW_ID", workOrder.wom_u_row_id)));
+            await Until(() => photos.NoPhotosVisible);
+            photos.AddPhotoCommand.Execute();
+            await Until(() => camera.Source == ImagesPickerSource.Camera);
+
+            // the picture comes back and its caption is asked; the screen reappears before it is answered
+            camera.Taken.SetResult(Fake.Of<IQuaralinPicture>(out _));
+            await Until(() => _popups.Calls.Any(c => c.Key == "GetNotesAsync"));
+            photos.DidAppear();
+            Assert.Single(_popups.Calls, c => c.Key == "GetNotesAsync");
+            caption.SetResult("Fan housing");
+            await Until(() => photos.PhotoListVisible);
+            Assert.Equal("Fan housing", Assert.Single(photos.Photos).woa_c_activity_details);
+        }
+
         #endregion
     }
 }

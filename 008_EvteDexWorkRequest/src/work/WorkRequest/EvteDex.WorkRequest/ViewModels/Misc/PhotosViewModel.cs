@@ -64,6 +64,8 @@ namespace EvteDex.WorkRequest.ViewModels.Misc
         {
             if (_addedPicture != null)
             {
+                var picture = _addedPicture;
+                _addedPicture = null;
                 var notes = await Popups.GetNotesAsync(string.Format("{0} ({1})", EvteDex.WorkRequest.Resources.LanguageResources.CommonNotes, EvteDex.WorkRequest.Resources.LanguageResources.CommonOptional), string.Empty, string.Empty);
 
                 if (string.IsNullOrEmpty(notes))
@@ -71,10 +73,9 @@ namespace EvteDex.WorkRequest.ViewModels.Misc
                     notes = DateTime.Now.ToString();
                 }
 
-                _addedPicture.Resize(640, 640);//Limit file size for attachments, as big files tend to fail to upload
+                picture.Resize(640, 640);//Limit file size for attachments, as big files tend to fail to upload
                 var woa = await ZenleLin.Repo.Work.AddWOAAsync(_wom_u_row_id, "PH", notes, 0);
-                await ZenleLin.Repo.Outbox.AddImageUplaod(0, "woa", woa.woa_u_row_id, _addedPicture.GetBytes());
-                _addedPicture = null;
+                await ZenleLin.Repo.Outbox.AddImageUplaod(0, "woa", woa.woa_u_row_id, picture.GetBytes());
 
                 var photos = await ZenleLin.Repo.Work.GetPhotosForWorkOrderAsync(_wom_u_row_id);
 
