@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
+using Android.StandIn;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.Extensions.DependencyInjection;
 using MvvmCross.Core.ViewModels;
@@ -461,6 +462,35 @@ namespace ZenleLin.Tests
                 Assert.Equal("D", device.Str("hhm_c_activation_status"));
             }
             await Until(() => Db.Connection.ExecuteScalarAsync<int>("select count(*) from Outbox").Result == 0);
+        }
+
+        [Fact]
+        public async Task ResetStaysResetWhenItsLaterSaveLandsFirst()
+        {
+            await LogIn("jsmith", "welcome1");
+            // the storage lands the writes pending on it the latest first, once the UI loop has nothing left to run
+            var writes = new Stack<Action>();
+            ((Fake)(object)Mvx.Resolve<IStorage>()).Answers["SerializeAsync"] = (m, a) =>
+            {
+                var json = JsonConvert.SerializeObject(a[1]);
+                var landed = new TaskCompletionSource<bool>();
+                writes.Push(() => { _stored[(string)a[0]] = json; landed.SetResult(true); });
+                return landed.Task;
+            };
+            Task reset = null;
+            MainThread.Post(() => reset = AppContext.Current.Clear());
+            var clock = Stopwatch.StartNew();
+            while ((reset == null || !reset.IsCompleted || writes.Count > 0) && clock.Elapsed < TimeSpan.FromSeconds(10))
+            {
+                if (MainThread.RunPending() == 0 && writes.Count > 0)
+                {
+                    writes.Pop()();
+                }
+            }
+
+            // the next start opens on Activation
+            await AppContext.InitAsync();
+            Assert.Equal(AppContext.AppStates.AcceptedEULA, AppContext.Current.State);
         }
 
         [Fact]

@@ -203,7 +203,7 @@ namespace ZenleLin.Core.Models
 
             State = AppStates.Activated;
 
-            this.Save();
+            await this.SaveAsync();
             
         }
 
@@ -242,7 +242,7 @@ namespace ZenleLin.Core.Models
 
             sim_u_row_id = Guid.Empty;
 
-            Save();
+            await SaveAsync();
 
         }
 
