@@ -36,6 +36,7 @@ using ZenleLin.Core.Database;
 using ZenleLin.Core.DeviceServices;
 using ZenleLin.Core.Elements;
 using ZenleLin.Core.Forms;
+using ZenleLin.Core.Models;
 using ZenleLin.Core.Resources;
 using IAutomationServer = ZenleLin.Core.TestAutomation.IAutomationServer;
 using ZenleLin.Core.ViewModels;
@@ -309,6 +310,20 @@ namespace ZenleLin.Tests
             Views((View)notes).OfType<QuaralinButton>().ElementAt(1).PerformClick();
 
             Assert.Same(gone, deleted);
+        }
+
+        [Fact]
+        public void APickOfTheFirstEntryOfAPickerWithNothingChosenIsTaken()
+        {
+            var options = new List<SelectableOption> { new SelectableOption { Display = "High" }, new SelectableOption { Display = "Low" } };
+            var priority = new QuaralinSelectableOptionsElement { DataSource = options };
+            MainThread.RunPending();
+            Assert.Null(priority.Value);
+
+            // what the drop-down does when its first entry is tapped
+            priority._listItems.SetSelection(0);
+            MainThread.RunPending();
+            Assert.Same(options[0], priority.Value);
         }
 
         [Fact]

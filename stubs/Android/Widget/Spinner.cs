@@ -49,6 +49,11 @@ namespace Android.Widget
 
         internal SpinnerMode Mode { get; }
 
+        public int SelectedItemPosition
+        {
+            get { return _selected; }
+        }
+
         public override void SetSelection(int position)
         {
             _selected = position;

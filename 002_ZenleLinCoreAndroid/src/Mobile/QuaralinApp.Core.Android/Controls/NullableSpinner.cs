@@ -56,8 +56,11 @@ namespace ZenleLin.Core.Android.Controls
         {
             if (position >= 0)
             {
+                var unchanged = nullState && position == SelectedItemPosition;
                 nullState = false;
                 base.SetSelection(position);
+                if (unchanged)
+                    Spinner_ItemSelected(this, new AdapterView.ItemSelectedEventArgs(this, null, position, position));
             }
         }
 
