@@ -467,6 +467,35 @@ namespace ZenleLin.Tests
         }
 
         [Fact]
+        public async Task ResetStaysResetWhenItsLaterSaveLandsFirst()
+        {
+            await LogIn("jsmith", "welcome1");
+            // the storage lands the writes pending on it the latest first, once the UI loop has nothing left to run
+            var writes = new Stack<Action>();
+            ((Fake)(object)Mvx.Resolve<IStorage>()).Answers["SerializeAsync"] = (m, a) =>
+            {
+                var json = JsonConvert.SerializeObject(a[1]);
+                var landed = new TaskCompletionSource<bool>();
+                writes.Push(() => { _stored[(string)a[0]] = json; landed.SetResult(true); });
+                return landed.Task;
+            };
+            Task reset = null;
+            MainThread.Post(() => reset = AppContext.Current.Clear());
+            var clock = Stopwatch.StartNew();
+            while ((reset == null || !reset.IsCompleted || writes.Count > 0) && clock.Elapsed < TimeSpan.FromSeconds(10))
+            {
+                if (MainThread.RunPending() == 0 && writes.Count > 0)
+                {
+                    writes.Pop()();
+                }
+            }
+
+            // the next start opens on Activation
+            await AppContext.InitAsync();
+            Assert.Equal(AppContext.AppStates.AcceptedEULA, AppContext.Current.State);
+        }
+
+        [Fact]
         public async Task ALanguagePickedIsDownloadedKeptAndUsedOnTheScreens()
         {
             await Activate("EVTEDEX", "MAIN", "1234");
