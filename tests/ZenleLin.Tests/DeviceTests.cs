@@ -42,6 +42,27 @@ namespace ZenleLin.Tests
             }
         }
 
+        /// <summary>Runs the device on a clean data folder against a server on a clean state folder: EULA, activation,
+        /// login as jsmith, site MAIN and its first sync, then <paramref name="input"/>.</summary>
+        static async Task<string> RunSignedIn(string input)
+        {
+            var data = Path.Combine(Path.GetTempPath(), "zenlelin-tests", Guid.NewGuid().ToString("N"));
+            var state = Path.Combine(Path.GetTempPath(), "zenlelin-tests", Guid.NewGuid().ToString("N"));
+            var server = await Program.StartAsync(0, state);
+            try
+            {
+                return RunDevice(data, "tap 2\ntype 1 " + server.Urls.First() + "\ntype 2 EVTEDEX\ntype 3 MAIN\ntype 4 1234\ntap 6\n"
+                    + "type 1 jsmith\ntype 2 welcome1\ntap 4\ntap 4\n" + input);
+            }
+            finally
+            {
+                await server.StopAsync();
+                await server.DisposeAsync();
+                Directory.Delete(data, true);
+                Directory.Delete(state, true);
+            }
+        }
+
         [Fact]
         public void TheAppBootsOnTheDeviceToTheSplashAndTheEulaThenAcceptOpensActivation()
         {
@@ -66,22 +87,9 @@ namespace ZenleLin.Tests
         [Fact]
         public async Task AfterTheFirstSyncTheLeftMenuOpensHomeWhoseTilesAndMenuComeFromTheSyncedAppMenu()
         {
-            var data = Path.Combine(Path.GetTempPath(), "zenlelin-tests", Guid.NewGuid().ToString("N"));
-            var state = Path.Combine(Path.GetTempPath(), "zenlelin-tests", Guid.NewGuid().ToString("N"));
-            var server = await Program.StartAsync(0, state);
-            string output;
-            try
-            {
-                // EULA, activation, login, site MAIN and its first sync; Home (left menu), then its Open Inspections tile,
-                // + and the Daily Equipment Check, its first question answered
-                output = RunDevice(data, "tap 2\ntype 1 " + server.Urls.First() + "\ntype 2 EVTEDEX\ntype 3 MAIN\ntype 4 1234\ntap 6\n"
-                    + "type 1 jsmith\ntype 2 welcome1\ntap 4\ntap 4\ntap 7\ntap 17\ntap 14\ntap 6\ntap 3\nquit\n");
-            }
-            finally
-            {
-                await server.StopAsync();
-                await server.DisposeAsync();
-            }
+            // EULA, activation, login, site MAIN and its first sync; Home (left menu), then its Open Inspections tile,
+            // + and the Daily Equipment Check, its first question answered
+            var output = await RunSignedIn("tap 7\ntap 17\ntap 14\ntap 6\ntap 3\nquit\n");
 
             var home = output.LastIndexOf("> tap 7", StringComparison.Ordinal);
             var tile = output.LastIndexOf("> tap 17", StringComparison.Ordinal);
@@ -99,36 +107,16 @@ namespace ZenleLin.Tests
 
             // the inspection's second question: its back arrow is drawn
             Assert.Contains("[1] image drawable/BackArrowNew\n  Daily Equipment Check", output.Substring(output.LastIndexOf("> tap 3", StringComparison.Ordinal)));
-
-            Directory.Delete(data, true);
-            Directory.Delete(state, true);
         }
 
         [Fact]
         public async Task ATapOnAnOutboxRowRebuiltOnComingBackOpensThatItem()
         {
-            var data = Path.Combine(Path.GetTempPath(), "zenlelin-tests", Guid.NewGuid().ToString("N"));
-            var state = Path.Combine(Path.GetTempPath(), "zenlelin-tests", Guid.NewGuid().ToString("N"));
-            var server = await Program.StartAsync(0, state);
-            string output;
-            try
-            {
-                // signed in at MAIN, a note on work order 1004 queued; the Sync Dashboard's outbox, its first row, back to
-                // the list (its rows built anew) and the first row again
-                output = RunDevice(data, "tap 2\ntype 1 " + server.Urls.First() + "\ntype 2 EVTEDEX\ntype 3 MAIN\ntype 4 1234\ntap 6\n"
-                    + "type 1 jsmith\ntype 2 welcome1\ntap 4\ntap 4\ntap 22\ntap 5\ntap 2\ntype 4 Lamp replaced\ntap 2\nback\nback\n"
-                    + "tap 8\ntap 6\ntap 4\nback\ntap 4\nquit\n");
-            }
-            finally
-            {
-                await server.StopAsync();
-                await server.DisposeAsync();
-            }
+            // signed in at MAIN, a note on work order 1004 queued; the Sync Dashboard's outbox, its first row, back to
+            // the list (its rows built anew) and the first row again
+            var output = await RunSignedIn("tap 22\ntap 5\ntap 2\ntype 4 Lamp replaced\ntap 2\nback\nback\ntap 8\ntap 6\ntap 4\nback\ntap 4\nquit\n");
 
             Assert.Contains("Outbox Detail", output.Substring(output.LastIndexOf("> tap 4", StringComparison.Ordinal)));
-
-            Directory.Delete(data, true);
-            Directory.Delete(state, true);
         }
 
         [Fact]
