@@ -45,6 +45,7 @@ namespace ZenleLin.Tests
             Assert.Equal(new[] { LanguageResources.ValidationDescriptionRequired, LanguageResources.ValidationNameIsRequired, LanguageResources.ValidationEmailIsRequired, LanguageResources.ValidationPhoneIsRequired },
                 errors.Select(e => e.ErrorMessage));
             Assert.DoesNotContain(RepositoryTests.Outbox.Calls, c => c.Key == "AddForInsert");
+            Assert.Empty(await Repo.System.GetAuditTrailAsync());
 
             // filled in: queued for upload, the requester remembered, the lists told to refresh
             request.NewWorkOrder.wom_c_description = "Boiler leaking";
@@ -60,6 +61,10 @@ namespace ZenleLin.Tests
                 new object[] { queued.wom_u_row_id, queued.wom_c_description, queued.wom_u_asm_u_row_id, queued.wom_c_priority, queued.wom_u_sim_u_row_id, queued.wom_c_wo_status });
             Assert.Equal("jsmith@example.com", kvp["DEFAULT_WORK_EMAIL"]);
             Assert.True((await Mvx.Resolve<IStorage>().DeserializeAsync<WorkOrderFilter>(WorkListFilterViewModel.WORK_ORDER_FILTER)).refreshList);
+            var trail = Assert.Single(await Repo.System.GetAuditTrailAsync());
+            Assert.Equal(new[] { "WorkOrder", "Boiler leaking", "Completed" }, new[] { trail.aud_c_type, trail.aud_c_description, trail.aud_c_type_state });
+            Assert.Equal(new[] { "New Work Request.", "Submitted New Work order to Server.", "End Session Completed" },
+                (await Repo.System.GetAuditTrailDetailAsync(trail.aud_i_row_id)).Select(d => d.atd_c_notes));
         }
 
         [Fact]

@@ -84,6 +84,7 @@ namespace EvteDex.WorkRequest.ViewModels.Work
 
             // Uses an Outbox item to ensure assignment etc will be sent.
             await Outbox.AddForInsert(0, NewWorkOrder);
+            await AuditTrail.BeginAsync(ZenleLin.Repository.Modules.AuditTrailService.EntityTypes.WorkOrder, NewWorkOrder.wom_u_row_id, NewWorkOrder.wom_c_description, "New Work Request.");
             await AuditTrail.AddNote(NewWorkOrder.wom_u_row_id, "Submitted New Work order to Server.");
             await AuditTrail.FinishSessionAsync(NewWorkOrder.wom_u_row_id, true); ;
             if (!string.IsNullOrEmpty(NewWorkOrder.wom_c_requester_email))
