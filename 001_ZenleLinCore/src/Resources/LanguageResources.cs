@@ -740,7 +740,7 @@ namespace ZenleLin.Core.Resources
 
         public static string Sync_Outbox_Clear_ConfimAll
         {
-            get { return LanguageManager.Instance.Resolve("Sync_Outbox_Clear_All", "Are you sure you want to delete all these items that are scheduled to be sent to the server?"); }
+            get { return LanguageManager.Instance.Resolve("Sync_Outbox_Clear_ConfimAll", "Are you sure you want to delete all these items that are scheduled to be sent to the server?"); }
         }
 
         public static string Sync_Outbox_Clear_ConfimOne
