@@ -48,6 +48,9 @@ namespace ZenleLin.Core.ViewModels
         }
 
         private void FitlerLocation(string locationName) {
+            if (_locations == null) {
+                return;
+            }
             if (string.IsNullOrEmpty(locationName)) {
                 _filteredLocations = _locations;
             } else {
@@ -85,7 +88,7 @@ namespace ZenleLin.Core.ViewModels
             }
             else
             {
-                _filteredLocations = _locations;
+                FitlerLocation(_filterText);
                 RaisePropertyChanged(() => AllLocations);
                 RaisePropertyChanged(() => FilteredLocations);
                 Redraw();
