@@ -153,6 +153,11 @@ namespace ZenleLin.Core.TestAutomation
                 case "string":
                     valueProperty.SetValue(instance, value);
                     break;
+
+                default:
+                    var targetType = valueProperty.PropertyType;
+                    valueProperty.SetValue(instance, targetType.GetTypeInfo().IsEnum ? Enum.Parse(targetType, value.Trim()) : Convert.ChangeType(value.Trim(), targetType));
+                    break;
             }
 
             Log(LogType.Info, "OK - " + command);
@@ -224,8 +229,14 @@ namespace ZenleLin.Core.TestAutomation
 
         public async void ExecuteTest(Uri testUri)
         {
-
-            await ExecuteTestAsync(testUri);
+            try
+            {
+                await ExecuteTestAsync(testUri);
+            }
+            catch (Exception e)
+            {
+                Log(LogType.TestCompletedTestError, e.Message);
+            }
         }
 
 
@@ -247,7 +258,14 @@ namespace ZenleLin.Core.TestAutomation
 
         public async void ExecuteTestCommand(string testScript)
         {
-            await ExecuteTestCommandAsync(testScript);
+            try
+            {
+                await ExecuteTestCommandAsync(testScript);
+            }
+            catch (Exception e)
+            {
+                Log(LogType.TestCompletedTestError, e.Message);
+            }
         }
 
         public async Task<TestResult> ExecuteTestCommandAsync(string testScript)
