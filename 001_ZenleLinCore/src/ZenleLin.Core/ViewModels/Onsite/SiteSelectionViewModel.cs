@@ -124,7 +124,7 @@ limit 100", string.Format ("%{0}%", siteName), string.Format ("%{0}%", siteName)
 				}
 				else {
 					_filteredSites = _sites
-						.Where (site => site.Description.ToLower ().Contains (siteName.ToLower ()) ||
+						.Where (site => (site.Description != null && site.Description.ToLower ().Contains (siteName.ToLower ())) ||
 						(site.SiteId != null && site.SiteId.ToLower ().Contains (siteName.ToLower ())))
 						.ToObservableCollection ();
 				}
@@ -181,6 +181,10 @@ limit 100", string.Format ("%{0}%", siteName), string.Format ("%{0}%", siteName)
 				Close (this);
 			} else if( _sites.Count == 1){
 				await Storage.StoreKVPAsync ("SITECOUNT", _sites.Count);
+				if (SiteSelectedAction.Count > 0) {
+					SelectSite (_sites.First ());
+					return;
+				}
 				AppCtx.sim_u_row_id = _sites.First ().sim_u_row_id;
 				AppCtx.SiteId = _sites.First ().SiteId;
 				AppCtx.State = AppContext.AppStates.SiteSelected;
