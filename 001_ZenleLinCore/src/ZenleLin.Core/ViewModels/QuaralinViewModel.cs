@@ -124,7 +124,10 @@ namespace ZenleLin.Core.ViewModels
 
         public void RaiseRefreshHeader()
         {
-            RedrawHeader(this, null);
+            if(RedrawHeader != null)
+            {
+                RedrawHeader(this, null);
+            }
         }
         #endregion
 
@@ -745,7 +748,7 @@ namespace ZenleLin.Core.ViewModels
         #region Validations
         public bool ValidateEmail(string emailAddress)
         {
-            Regex rx = new Regex(@"^((?:(?:(?:[a-zA-Z0-9][\.\-\+_]?)*)[a-zA-Z0-9])+)\@((?:(?:(?:[a-zA-Z0-9][\.\-_]?){0,62})[a-zA-Z0-9])+)\.([a-zA-Z0-9]{2,6})$");
+            Regex rx = new Regex(@"^([a-zA-Z0-9](?:[\.\-\+_]?[a-zA-Z0-9])*)\@([a-zA-Z0-9](?:[\.\-_]?[a-zA-Z0-9])*)\.([a-zA-Z0-9]{2,6})$");
 
             Match match = rx.Match(emailAddress);
             return match.Success;
