@@ -54,7 +54,7 @@ namespace ZenleLin.Core.ViewModels
             else
             {
                 _filteredAssets =
-                   _allAssets.Where(asset => (asset.asm_c_description != null && asset.asm_c_description.ToLower().Contains(assetName.ToLower()))||(asset.asm_c_asset_id!=null && asset.asm_c_asset_id.ToLower().Contains(assetName.ToLower()))).ToObservableCollection();
+                   _allAssets?.Where(asset => (asset.asm_c_description != null && asset.asm_c_description.ToLower().Contains(assetName.ToLower()))||(asset.asm_c_asset_id!=null && asset.asm_c_asset_id.ToLower().Contains(assetName.ToLower()))).ToObservableCollection();
             }
             RaisePropertyChanged(() => FilteredAssets);
         }
@@ -81,7 +81,7 @@ namespace ZenleLin.Core.ViewModels
             }
             else
             {
-                _filteredAssets = _allAssets;
+                FitlerLocation(_filterText);
                 RaisePropertyChanged(() => AllAssets);
                 RaisePropertyChanged(() => FilteredAssets);
 
@@ -109,7 +109,7 @@ namespace ZenleLin.Core.ViewModels
                 string barcode = parts.Length > 1 ? parts[1] : parts[0];
                 if (!string.IsNullOrEmpty(barcode))
                 {
-                    var ast =  _allAssets.Where(car => car.asm_c_asset_id.ToLower() == barcode.ToLower()).FirstOrDefault();
+                    var ast =  _allAssets.Where(car => car.asm_c_asset_id != null && car.asm_c_asset_id.ToLower() == barcode.ToLower()).FirstOrDefault();
                     if (ast == null)
                     {
                         await Popups.ShowPopupAsync(string.Format("{0} - {1} {2}", LanguageResources.Common_Asset, barcode, LanguageResources.BarCodeNoMatch));

@@ -104,7 +104,7 @@ namespace EvteDex.WorkRequest.ViewModels.Assets
             {
                 var lowerName = assetName.ToLower();
                 this._filteredAssets =
-                    this._allAssets.Where(asset => (asset.asm_c_description != null && asset.asm_c_description.ToLower().Contains(lowerName))
+                    this._allAssets?.Where(asset => (asset.asm_c_description != null && asset.asm_c_description.ToLower().Contains(lowerName))
                         || (asset.asm_c_asset_id != null && asset.asm_c_asset_id.ToLower().Contains(lowerName))).ToObservableCollection();
             }
 
@@ -144,7 +144,7 @@ namespace EvteDex.WorkRequest.ViewModels.Assets
             }
             else
             {
-                _filteredAssets = _allAssets;
+                FitlerLocation(_filterText);
 
                 RaisePropertyChanged(() => AllAssets);
                 RaisePropertyChanged(() => FilteredAssets);
