@@ -17,7 +17,7 @@ namespace ZenleLin.Core.Utils
             return WaitAsync(0);
         }
 
-        private void SetTimeoutThread(int ms)
+        private void SetTimeoutThread(int ms, TaskCompletionSource<bool> waiter)
         {
             Task.Run(async () =>
                 {
@@ -26,9 +26,18 @@ namespace ZenleLin.Core.Utils
 
                     lock (_queueWaiters)
                     {
-                        if (_queueWaiters.Count > 0)
+                        if (_queueWaiters.Contains(waiter))
                         {
-                            toRelease = _queueWaiters.Dequeue();
+                            toRelease = waiter;
+                            var remaining = _queueWaiters.ToArray();
+                            _queueWaiters.Clear();
+                            foreach (var item in remaining)
+                            {
+                                if (item != waiter)
+                                {
+                                    _queueWaiters.Enqueue(item);
+                                }
+                            }
                         }
                     }
 
@@ -42,15 +51,14 @@ namespace ZenleLin.Core.Utils
 
         public Task WaitAsync(int ms)
         {
-            if (ms > 0)
-            {
-                this.SetTimeoutThread(ms);
-            }
-
             lock (_queueWaiters)
             {
                 var waiter = new TaskCompletionSource<bool>();
                 _queueWaiters.Enqueue(waiter);
+                if (ms > 0)
+                {
+                    this.SetTimeoutThread(ms, waiter);
+                }
                 return waiter.Task;
             }
         }
