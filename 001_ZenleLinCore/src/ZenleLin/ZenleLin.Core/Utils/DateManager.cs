@@ -24,13 +24,13 @@ namespace ZenleLin.Core.Utils
 				var enUS = new CultureInfo (cultureString);
 				var date = DateTime.Now;
 
-				if (winCulture == enUS)
+				if (winCulture.Equals (enUS))
 				{
 					if (DateTime.TryParse (dateString, out date))
 
                         return date.Date;
 				}
-				else if (DateTime.TryParse (dateString, enUS, DateTimeStyles.AdjustToUniversal, out date))
+				else if (DateTime.TryParse (dateString, enUS, DateTimeStyles.AdjustToUniversal | DateTimeStyles.AssumeLocal, out date))
 				{
 					return date.ToLocalTime ().Date;
 				}
