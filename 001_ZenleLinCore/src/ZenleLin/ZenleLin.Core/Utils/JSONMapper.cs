@@ -1,6 +1,7 @@
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using System;
+using System.Globalization;
 
 namespace ZenleLin.Core.Utils
 {
@@ -20,7 +21,7 @@ namespace ZenleLin.Core.Utils
 			public override object ReadJson (JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer)
 			{
 				var date = DateTime.Now;
-				if (DateTime.TryParse (reader.Value.ToString (), out date)) {
+				if (DateTime.TryParse (reader.Value.ToString (), new CultureInfo ("en-US"), DateTimeStyles.None, out date)) {
 					return date;
 				} else
 					return DateTime.Now;
@@ -30,7 +31,7 @@ namespace ZenleLin.Core.Utils
 			public override void WriteJson (JsonWriter writer, object value, JsonSerializer serializer)
 			{
 				var dt = (DateTime)value;
-				writer.WriteValue (dt.ToString ());
+				writer.WriteValue (dt.ToString (new CultureInfo ("en-US")));
 			}
 		}
 
