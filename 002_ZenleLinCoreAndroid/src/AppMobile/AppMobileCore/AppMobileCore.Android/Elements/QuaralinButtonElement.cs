@@ -81,7 +81,7 @@ namespace ZenleLin.Core.Android.Elements
         public bool Enabled
         {
             get { return Clickable; }
-            set { Clickable = value; }
+            set { Clickable = value; _buttonView.Clickable = value; _buttonView2.Clickable = value; }
         }
 
         public IMvxCommand TapCommand
