@@ -241,6 +241,9 @@ namespace ZenleLin.Core.Android.Elements
                 Activity ca = Mvx.Resolve<IMvxAndroidCurrentTopActivity>().Activity;
 
                 this._listAdapter = new QuaralinListAdapter<T, R>(ca);
+                this._listAdapter.ImageClicked += this._listAdapter_ImageClicked;
+                this._listAdapter.ButtonClicked += this._listAdapter_ButtonClicked;
+                this._listAdapter.ToggleChanged += this._listAdapter_ToggleChanged;
                 this._listAdapter.SectionedItemsSource = value;
                 this._list.Adapter = this._listAdapter;
                 this._listAdapter.NotifyDataSetChanged();
