@@ -298,7 +298,7 @@ namespace ZenleLin.Core.Android.Controls
 		        string text = string.Format("{0} {1}", _icon, _buttonText);
 		        SpannableStringBuilder builder = new SpannableStringBuilder(text);
 		        builder.SetSpan(new CustomTypefaceSpan(string.Empty, iconTypeface), 0, 1, SpanTypes.ExclusiveInclusive);
-		        builder.SetSpan(new CustomTypefaceSpan(string.Empty, normalTypeface), 1, text.Length - 1, SpanTypes.ExclusiveInclusive);
+		        builder.SetSpan(new CustomTypefaceSpan(string.Empty, normalTypeface), 1, text.Length, SpanTypes.ExclusiveInclusive);
 		        SetText(builder, TextView.BufferType.Spannable);
             }
         }
