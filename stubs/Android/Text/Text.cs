@@ -14,7 +14,8 @@ namespace Android.Text
         NumberFlagSigned = 0x1000,
         NumberFlagDecimal = 0x2000,
         TextFlagCapWords = 0x2000,
-        TextFlagAutoCorrect = 0x8000
+        TextFlagAutoCorrect = 0x8000,
+        MaskFlags = 0xfff000
     }
 
     public class TextChangedEventArgs : EventArgs

@@ -128,7 +128,7 @@ namespace ZenleLin.Core.Android.Elements
 		public double EditFieldHeight
 		{
 			get { return _editFieldHeight; }
-			set { _editFieldHeight = value; }
+			set { _editFieldHeight = value; SetEditTextLayout(); }
 		}
 
 		public bool CaptionVisible
@@ -156,9 +156,9 @@ namespace ZenleLin.Core.Android.Elements
 				_keyboardType = value;
 
 				if (value == KeyboardTypes.Default)
-					_editText.InputType = global::Android.Text.InputTypes.ClassText;
+					_editText.InputType = (_editText.InputType & global::Android.Text.InputTypes.MaskFlags) | global::Android.Text.InputTypes.ClassText;
 				else
-					_editText.InputType = global::Android.Text.InputTypes.ClassNumber;
+					_editText.InputType = (_editText.InputType & global::Android.Text.InputTypes.MaskFlags) | global::Android.Text.InputTypes.ClassNumber;
 			}
 		}
 
