@@ -53,8 +53,17 @@ namespace ZenleLin.Core.Android.Elements
 		{
 			Value = !Value;
 
+			if (Value && WasCheckedCommand != null && WasCheckedCommand.CanExecute())
+				WasCheckedCommand.Execute();
+
+			if (!Value && WasUncheckedCommand != null && WasUncheckedCommand.CanExecute())
+				WasUncheckedCommand.Execute();
+
 			if (ValueChanged != null)
 				ValueChanged(this, null);
+
+			if (IsCheckedChanged != null)
+				IsCheckedChanged(this, null);
 		}
 
     public event EventHandler<bool?> CheckStateChanged;
