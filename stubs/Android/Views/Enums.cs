@@ -8,6 +8,7 @@ namespace Android.Views
     {
         CenterHorizontal = 0x1,
         Left = 0x3,
+        HorizontalGravityMask = 0x7,
         Right = 0x5,
         CenterVertical = 0x10,
         Center = 0x11,

@@ -77,7 +77,7 @@ namespace ZenleLin.Core.Android.Elements
 					return AlignmentTypes.Right;
 				}
 
-				if(_value.Gravity.HasFlag(GravityFlags.Center))
+				if((_value.Gravity & GravityFlags.HorizontalGravityMask) == GravityFlags.CenterHorizontal)
 				{
 					return AlignmentTypes.Center;
 				}
