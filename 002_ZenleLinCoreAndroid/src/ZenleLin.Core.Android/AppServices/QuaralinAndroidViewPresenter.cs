@@ -44,6 +44,10 @@ namespace ZenleLin.Core.Android.AppServices
             }
 
             var current = CurrentActivity;
+            if (current == null)
+            {
+                intent.AddFlags(ActivityFlags.NewTask);
+            }
             (current ?? Application.Context).StartActivity(intent);
             if (action == DROPCURRENT && current != null)
             {
