@@ -144,8 +144,8 @@ namespace ZenleLin.Core.Android.Elements
 
         public string Caption
         {
-            get { return _navCaption.Text; }
-            set { _navCaption.Text = value; }
+            get { return _navCaption != null ? _navCaption.Text : null; }
+            set { if (_navCaption != null) _navCaption.Text = value; }
         }
 
         public string ImageName
@@ -155,7 +155,8 @@ namespace ZenleLin.Core.Android.Elements
 			{
 				_imageName = value;
 				var imageResId = Mvx.Resolve<IResourceLookup>().GetImageResourceId(_imageName);
-				_imageView.SetImageResource(imageResId);
+				if (_imageView != null)
+					_imageView.SetImageResource(imageResId);
 			}
         }
 
