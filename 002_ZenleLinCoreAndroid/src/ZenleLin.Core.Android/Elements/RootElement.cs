@@ -30,6 +30,11 @@ namespace ZenleLin.Core.Android.Elements
 
 		public RootElement (Context ctx, IAttributeSet attrs) : base (ctx, attrs)
 		{
+			_rootContainer = new LinearLayout (ctx);
+			_rootContainer.Orientation = global::Android.Widget.Orientation.Vertical;
+			_rootContainer.LayoutParameters = new LinearLayout.LayoutParams(LayoutParams.MatchParent, LayoutParams.WrapContent);
+
+			this.AddView (_rootContainer);
 		}
 
 		public void InsertView(View view, int idx)
