@@ -24,9 +24,16 @@ namespace ZenleLin.Core.Android.Models
 
             Task.Run(() =>
             {
-                _imageBytes = new byte[stream.Length];
-                stream.Read(_imageBytes, 0, (int) stream.Length);
-                tcs.SetResult(true);
+                try
+                {
+                    _imageBytes = new byte[stream.Length];
+                    stream.Read(_imageBytes, 0, (int) stream.Length);
+                    tcs.SetResult(true);
+                }
+                catch (Exception e)
+                {
+                    tcs.SetException(e);
+                }
             });
 
             return tcs.Task;
@@ -44,7 +51,7 @@ namespace ZenleLin.Core.Android.Models
                     float ratio = 1;
                     if(maxX > 0 || maxY > 0)
                     {
-                        ratio = Math.Min (maxX / width, maxY / height);
+                        ratio = Math.Min (ratio, Math.Min (maxX > 0 ? maxX / width : float.MaxValue, maxY > 0 ? maxY / height : float.MaxValue));
                     }
 
                     using (var resizedImage = Bitmap.CreateScaledBitmap (originalImage, (int)(ratio * width), (int)(ratio * height), true))
