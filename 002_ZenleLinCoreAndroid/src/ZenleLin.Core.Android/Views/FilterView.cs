@@ -15,9 +15,12 @@ namespace ZenleLin.Core.Android.Views
     {
         #region Constructor
 
+        private readonly Activity _activity;
+
         public FilterView(Activity activity)
             : base(activity)
         {
+            _activity = activity;
         }
 
         #endregion
@@ -40,7 +43,7 @@ namespace ZenleLin.Core.Android.Views
         {
             base.OnCreate(savedInstanceState);
             var options = FilterOptions ?? new List<SelectableOption>();
-            var list = new ListView(Context) { Adapter = new NullableSpinnerAdapter(Context as Activity, options) };
+            var list = new ListView(Context) { Adapter = new NullableSpinnerAdapter(_activity, options) };
             list.ItemClick += (sender, e) =>
             {
                 Dismiss();
