@@ -107,7 +107,11 @@ namespace ZenleLin.Core.Android.DeviceServices
         private string ConvertUrlToFilename(string url)
         {
             var uri = new System.Uri (url);
-            return System.IO.Path.Combine (_imagePath, System.IO.Path.GetFileName (uri.AbsolutePath));
+            using (var md5 = System.Security.Cryptography.MD5.Create ())
+            {
+                var hash = BitConverter.ToString (md5.ComputeHash (System.Text.Encoding.UTF8.GetBytes (url))).Replace ("-", "");
+                return System.IO.Path.Combine (_imagePath, hash + "_" + System.IO.Path.GetFileName (uri.AbsolutePath));
+            }
         }
 
         async void LibraryCurrent_ActivityResultEvent (object sender, QuaralinDialogViewController.ActivityResultEventArgs e)
@@ -163,6 +167,12 @@ namespace ZenleLin.Core.Android.DeviceServices
                             var folder = Environment.GetFolderPath (Environment.SpecialFolder.Personal);
                             filename = System.IO.Path.Combine (folder, filename);
                         }
+                    }
+
+                    if (string.IsNullOrEmpty(filename))
+                    {
+                        _tcs.TrySetResult(null);
+                        return;
                     }
 
                     FileStream fs = new FileStream(filename, FileMode.Open);
