@@ -83,7 +83,7 @@ namespace ZenleLin.Core.Android.DeviceServices
             }
 
 							);
-            builder.SetNegativeButton(LanguageResources.Common_Cancel, (a,e) => { });
+            builder.SetNegativeButton(LanguageResources.Common_Cancel, (a,e) => { tcs.TrySetResult(null); });
             builder.Create().Show();
 			
 
