@@ -77,7 +77,7 @@ namespace ZenleLin.Core.Android.DeviceServices
 			var tcs = new TaskCompletionSource<int?> ();
 			Task.Run (() => {			 
 				var prefs = Application.Context.GetSharedPreferences (STR_KVP_SETTINGS_FILE_NAME, FileCreationMode.Private);				
-			    tcs.SetResult(prefs.GetInt (name, defaultValue.Value));
+			    tcs.SetResult(prefs.Contains (name) ? (int?)prefs.GetInt (name, 0) : defaultValue);
 			});	
 			return tcs.Task;
 		}
@@ -102,7 +102,7 @@ namespace ZenleLin.Core.Android.DeviceServices
 			var tcs = new TaskCompletionSource<double?> ();
 			Task.Run (() => {			 
 				var prefs = Application.Context.GetSharedPreferences (STR_KVP_SETTINGS_FILE_NAME, FileCreationMode.Private);				
-			    tcs.SetResult((double)prefs.GetFloat (name, (float)defaultValue.Value));
+			    tcs.SetResult(prefs.Contains (name) ? (double?)prefs.GetFloat (name, 0f) : defaultValue);
 			});	
 			return tcs.Task;
 		}
@@ -127,7 +127,7 @@ namespace ZenleLin.Core.Android.DeviceServices
 			var tcs = new TaskCompletionSource<bool?> ();
 			Task.Run (() => {			 
 				var prefs = Application.Context.GetSharedPreferences (STR_KVP_SETTINGS_FILE_NAME, FileCreationMode.Private);				
-			    tcs.SetResult(prefs.GetBoolean (name, defaultValue.Value));
+			    tcs.SetResult(prefs.Contains (name) ? (bool?)prefs.GetBoolean (name, false) : defaultValue);
 			});	
 			return tcs.Task;
 		}
