@@ -60,7 +60,7 @@ namespace ZenleLin.Core.Android.Elements {
       set {
         _highlightAll = value;
         foreach(var tab in _tabs) {
-          tab.Selected = value;
+          tab.Selected = value || _tabs.IndexOf(tab) == _selectedTabIndex;
         }
       }
     }
