@@ -420,7 +420,7 @@ namespace ZenleLin.Core.Android.Controls
                 var linesHeight = lines.Height.ScaleBack();
 
                 //if the numberlines is 1, then we just use the single line height
-                if (this.MaxLines == 1)
+                if (this.NumberLines == 1)
                 {
                     this._height = (int) hgheight;
                     return hgheight;
