@@ -62,7 +62,7 @@ namespace ZenleLin.Core.Android.Controls
          
 
 
-                RectF rect = new RectF((float)((int)_left).Scaled(), (float)((int)_top).Scaled(), actualRight, actualBottom);
+                RectF rect = new RectF(_left, _top, actualRight, actualBottom);
 
                 if (CornerRadiusX > 0.0 || CornerRadiusY > 0.0) {
 					canvas.DrawRoundRect (rect, (float)CornerRadiusX, (float)CornerRadiusY, _paint);
