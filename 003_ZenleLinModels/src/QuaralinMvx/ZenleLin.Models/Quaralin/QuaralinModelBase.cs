@@ -108,12 +108,24 @@ namespace ZenleLin.Models
                 {
                     _errors.Remove (propertyName);
                 }
+                if (ErrorsChanged != null)
+                {
+                    ErrorsChanged (this, new DataErrorsChangedEventArgs(propertyName));
+                }
             }
         }
 
         public void ClearErrors()
         {
+            var keys = this._errors.Keys.ToList ();
             this._errors.Clear ();
+            if (ErrorsChanged != null)
+            {
+                foreach (var key in keys)
+                {
+                    ErrorsChanged (this, new DataErrorsChangedEventArgs(key));
+                }
+            }
         }
 
         public virtual void Validate()
