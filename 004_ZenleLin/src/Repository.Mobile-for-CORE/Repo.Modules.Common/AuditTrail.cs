@@ -188,7 +188,7 @@ namespace ZenleLin.Repository.Modules
                 cn.ExecuteAsync(s, pair.Value.aud_i_row_id, DateManager.NowDBFormat(), ex.Message + "\r\n" + ex.StackTrace);
 
                 //Update Audit Trail record
-                s = "update AuditTrail set aud_c_type = 'Termined', aud_d_updated_date = ?, " +
+                s = "update AuditTrail set aud_c_type_state = 'Termined', aud_d_updated_date = ?, " +
                         "aud_c_notes = 'Abnormal Termination' where aud_i_row_id = ?";
 
                 cn.ExecuteAsync(s, DateManager.NowDBFormat(), pair.Value.aud_i_row_id);
