@@ -356,7 +356,7 @@ namespace ZenleLin.Repository.Modules
 
         public async Task<TransactionTempHeader> GetTransactionFromLocalFileAsync(Guid tth_u_row_id, double protocolVersion)
         {
-            using (Stream stream = await ZenleLin.Core.DeviceServices.Services.Storage.CreateLocalFile(tth_u_row_id + ".trn"))
+            using (Stream stream = await ZenleLin.Core.DeviceServices.Services.Storage.OpenLocalFile(tth_u_row_id + ".trn"))
             {
                 using (BinaryReader reader = new BinaryReader(stream))
                 {
