@@ -131,7 +131,7 @@ namespace ZenleLin.Repository.Modules
 
         public async Task<List<WorkOrderMaster>> GetUnassignedWorkOrders(string siteId)
         {
-            var workOrderMasters = await Db.Connection.QueryAsync<WorkOrderMaster>("select * from WorkOrderMaster where wom_u_row_id = ?", siteId);
+            var workOrderMasters = await Db.Connection.QueryAsync<WorkOrderMaster>("select * from WorkOrderMaster where wom_u_sim_u_row_id = ? collate nocase and wom_u_usm_u_row_id is null", siteId);
             return workOrderMasters;
         }
         
