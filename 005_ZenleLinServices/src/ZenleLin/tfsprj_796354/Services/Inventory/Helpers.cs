@@ -9,7 +9,7 @@ namespace ZenleLin.Services.Inventory
 		{
 			try
 			{
-				return (T)Convert.ChangeType(obj, typeof(T));
+				return (T)Convert.ChangeType(obj, Nullable.GetUnderlyingType(typeof(T)) ?? typeof(T));
 			}
 			catch(Exception)
 			{
