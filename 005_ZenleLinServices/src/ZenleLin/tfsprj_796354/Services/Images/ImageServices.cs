@@ -60,8 +60,8 @@ namespace ZenleLin.Services.Images
 				up.DefaultRequestHeaders.Add("Customer_Id", AppContext.Current.CustomerId);
 				up.DefaultRequestHeaders.Add("Auth", JsonConvert.SerializeObject(AppContext.Current.AuthHeader));
 				var content = new System.Net.Http.ByteArrayContent(image.GetBytes());
-				await up.PostAsync(strURI, content);
-				return true;
+				var response = await up.PostAsync(strURI, content);
+				return response.IsSuccessStatusCode;
 			} catch(Exception ex){
 				ZenleLin.Core.DeviceServices.Services.Usage.LogException("UPLOAD IMAGE -> " + strURI, ex);
 				return false;
