@@ -28,7 +28,7 @@ namespace ZenleLin.Models.Sync
 
         Task Save(Outbox outboxItem);
 
-        void Clear();
+        Task Clear();
 
         Task ClearItem(long out_i_row_id);
 

@@ -180,7 +180,7 @@ namespace ZenleLin.Sync.ViewModels
 
             if (await Popups.Confirm(key))
             {
-                OutboxService.Instance.Clear(); // the full sync's download replaces the local data; what waited in the outbox goes with it
+                await OutboxService.Instance.Clear(); // the full sync's download replaces the local data; what waited in the outbox goes with it
                 SyncNow(true);
             }
         }

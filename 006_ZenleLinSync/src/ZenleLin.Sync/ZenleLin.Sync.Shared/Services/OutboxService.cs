@@ -291,7 +291,7 @@ namespace ZenleLin.Sync.Services
             }
         }
         
-        public async void Clear()
+        public async Task Clear()
         {
             try
             {
