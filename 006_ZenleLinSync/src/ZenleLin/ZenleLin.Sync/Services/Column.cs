@@ -13,6 +13,7 @@ namespace ZenleLin.Sync.Services
             _originalColumn = col;
 
             Name = col.Name;
+            DataType = col.DataType;
 
             switch (col.DataType)
             {
@@ -47,6 +48,9 @@ namespace ZenleLin.Sync.Services
 
             col.Id = id;
             col.Name = name;
+            col.AllowNull = notNull == 0;
+            col.IsPK = pk != 0;
+            col.DefaultValue = defaultValue;
 
             switch (type.ToLower())
             {
