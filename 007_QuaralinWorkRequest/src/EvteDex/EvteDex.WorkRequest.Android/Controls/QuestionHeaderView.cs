@@ -187,6 +187,13 @@ namespace EvteDex.WorkRequest.Android.Controls {
 			get { return _nextQuestionEnabled; }
 			set {
 				this._nextQuestionEnabled = value;
+				if ( value ) {
+					this._nextQuestion.Enabled = true;
+					this._nextQuestion.SetColorFilter ( StyleManager.Instance.ColorTint.ToAndroid () );
+				} else {
+					this._nextQuestion.Enabled = false;
+					this._nextQuestion.SetColorFilter ( global::Android.Graphics.Color.DarkGray );
+				}
 			}
 		}
 
