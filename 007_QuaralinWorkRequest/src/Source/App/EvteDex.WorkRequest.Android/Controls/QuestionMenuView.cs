@@ -98,6 +98,7 @@ namespace EvteDex.WorkRequest.Android.Controls
       get { return Visibility == ViewStates.Visible; }
       set
       {
+        Visibility = value ? ViewStates.Visible : ViewStates.Gone;
         if (value)
         {
           RefreshQuestionList();
