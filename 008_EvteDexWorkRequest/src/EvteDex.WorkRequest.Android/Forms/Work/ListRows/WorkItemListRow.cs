@@ -109,6 +109,8 @@ namespace EvteDex.WorkRequest.Forms.Work.ListRows
                 else
                 {
                     _rowHeight = 80;
+                    _timeSpent.Top = 56;
+                    _workOrderDetails.IsVisible = true;
                 }
 
                 _woType.ImageName = _item.WorkTypeIcon;
