@@ -80,8 +80,9 @@ namespace EvteDex.WorkRequest.Forms.Assets.ListRows
             {
                 var valueLabel = ControlFactory.CreateQuaralinLabelValue();
                 valueLabel.Text = model.Value.Trim();
+                valueLabel.MaxLines = 0;
                 valueLabel.Width = 275;
-                valueLabel.Font = StyleManager.AppFonts.LabelResultAlarm;
+                valueLabel.Font = StyleManager.AppFonts.LabelResultValue;
                 valueHeight = valueLabel.CalculateHeight(275);
             }
 
