@@ -193,7 +193,7 @@ namespace EvteDex.WorkRequest.ViewModels.Work
                 _timer = null;
                 _workOrderMaster.wom_c_hh_wo_status = status;
                 
-                var t = DateTime.Now - WorkOrderSummaryViewModel.StartViewTimeStamp.Value;
+                var t = WorkOrderSummaryViewModel.StartViewTimeStamp.HasValue ? DateTime.Now - WorkOrderSummaryViewModel.StartViewTimeStamp.Value : TimeSpan.Zero;
                 _workOrderMaster.wom_i_activity_seconds_calculated += Convert.ToInt32(t.TotalSeconds);
                 
                 switch (status)
@@ -318,7 +318,7 @@ namespace EvteDex.WorkRequest.ViewModels.Work
                 return;
             }
 
-            var t = DateTime.Now - WorkOrderSummaryViewModel.StartViewTimeStamp.Value;
+            var t = WorkOrderSummaryViewModel.StartViewTimeStamp.HasValue ? DateTime.Now - WorkOrderSummaryViewModel.StartViewTimeStamp.Value : TimeSpan.Zero;
 
 
             if(_workOrderMaster.wom_i_activity_minutes == 0)
