@@ -230,7 +230,7 @@ namespace EvteDex.WorkRequest.ViewModels
 
         public IMvxCommand FilterSelectedCommand
         {
-            get { return new MvxCommand<WorkOrderSummary>(wos => ShowWorkOrder(wos)); }
+            get { return new MvxCommand<string>(woStatus => FilterWorkOrderStatus(woStatus)); }
         }
 
         public IMvxCommand ShowHelpCommand

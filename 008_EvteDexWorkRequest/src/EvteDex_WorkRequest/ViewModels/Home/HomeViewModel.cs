@@ -314,10 +314,10 @@ namespace EvteDex.WorkRequest.ViewModels
         {
             get
             {
-                return (new MvvmCross.Core.ViewModels.MvxCommand<WorkOrderSummary>(
-                        (wos) =>
+                return (new MvvmCross.Core.ViewModels.MvxCommand<string>(
+                        (woStatus) =>
                         {
-                            ShowWorkOrder(wos);
+                            FilterWorkOrderStatus(woStatus);
                         }));
             }
         }
