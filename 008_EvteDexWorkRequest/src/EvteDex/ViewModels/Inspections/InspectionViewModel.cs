@@ -158,7 +158,7 @@ namespace EvteDex.WorkRequest.ViewModels.Inspections
                 {
                     IsBusy = false;
 
-                    HandleDataError("Loading Existing Inspection", "ihm_u_row_id: " + GetGuidNavParam(IHM_U_ROW_ID).Value, ex);
+                    HandleDataError("Loading Existing Inspection", "ihm_u_row_id: " + GetGuidNavParam(IHM_U_ROW_ID), ex);
                 }
             }
         }
@@ -470,15 +470,18 @@ namespace EvteDex.WorkRequest.ViewModels.Inspections
             }
             set 
             {
-                if (_signatureBytes != value)
+                if (value != null && _signatureBytes != value)
                 {
                     _signatureBytes = value;
                     var signatureImage = Mvx.Create<IQuaralinPicture>();
                     signatureImage.SetBytes(value);                                                     
                     AddSignatureImage(signatureImage);
                 }
-                else
+                else if (value == null)
+                {
+                    _signatureBytes = null;
                     RemoveSignatureImge();
+                }
             }
         }
         private async void AddSignatureImage(IQuaralinPicture image)
