@@ -114,17 +114,23 @@ namespace EvteDex.WorkRequest.ViewModels.Work
 
         public async void YesTapped()
         {
-            await ZenleLin.Repo.Work.AddWOAAsync(this._workOrderMaster.wom_u_row_id, "LO", "Lockout/Tag Out Confirmed", this._lotoStarted.Value, DateTime.Now);
-            await ZenleLin.Repo.AuditTrail.AddNote(this._workOrderMaster.wom_u_row_id, "Lock out/Tag out Procedure Completed", null);
+            var lotoStarted = this._lotoStarted;
+            if (lotoStarted == null)
+                return;
             this._lotoStarted = null;
+            await ZenleLin.Repo.Work.AddWOAAsync(this._workOrderMaster.wom_u_row_id, "LO", "Lockout/Tag Out Confirmed", lotoStarted.Value, DateTime.Now);
+            await ZenleLin.Repo.AuditTrail.AddNote(this._workOrderMaster.wom_u_row_id, "Lock out/Tag out Procedure Completed", null);
             ShowViewModel<WorkOrderPerformViewModel>(GuidLaunchArg.Create("WOM_U_ROW_ID", _workOrderMaster.wom_u_row_id), BoolLaunchArg.Create("CREATE_NEW", base.GetBoolNavParam("CREATE_NEW", false).Value));
         }
 
         public async void NoTapped()
         {
-            await ZenleLin.Repo.Work.AddWOAAsync(this.WorkOrderMaster.wom_u_row_id, "WT", WorkOrderSummaryViewModel.StartViewTimeStamp.Value, DateTime.Now);
-            await ZenleLin.Repo.Work.AddWOAAsync(this.WorkOrderMaster.wom_u_row_id, "LN", "Lock out/Tag out Not Confirmed", this._lotoStarted.Value, DateTime.Now);
+            var lotoStarted = this._lotoStarted;
+            if (lotoStarted == null)
+                return;
             this._lotoStarted = null;
+            await ZenleLin.Repo.Work.AddWOAAsync(this.WorkOrderMaster.wom_u_row_id, "WT", WorkOrderSummaryViewModel.StartViewTimeStamp.Value, DateTime.Now);
+            await ZenleLin.Repo.Work.AddWOAAsync(this.WorkOrderMaster.wom_u_row_id, "LN", "Lock out/Tag out Not Confirmed", lotoStarted.Value, DateTime.Now);
             await ZenleLin.Repo.AuditTrail.FinishSessionAsync(this._workOrderMaster.wom_u_row_id, false, "Lock out/Tag out Not Completed", null);
             Close(this);
         }
