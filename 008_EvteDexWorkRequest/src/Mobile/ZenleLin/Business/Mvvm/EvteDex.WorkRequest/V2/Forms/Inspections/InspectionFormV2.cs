@@ -286,8 +286,6 @@ namespace EvteDex.WorkRequest.Forms.Inspections
             CreateBinding(_notesTabItem).For(c => c.TabSelectedCommand).To<InspectionViewModel>(vm => vm.ShowNotesTabCommand).Apply();
             CreateBinding(_listTabItem).For(c => c.TabSelectedCommand).To<InspectionViewModel>(vm => vm.ShowListTabCommand).Apply();
             CreateBinding(_summaryTabItem).For(c => c.TabSelectedCommand).To<InspectionViewModel>(vm => vm.ShowSummaryTabCommand).Apply();
-            CreateBinding(_helpTabItem).For(c => c.Enabled).To<InspectionViewModel>(vm => vm.ShowHelpCommand).Apply();
-            CreateBinding(_notesTabItem).For(c => c.Enabled).To<InspectionViewModel>(vm => vm.ShowNotesTabCommand).Apply();
 
             // summary section
 
