@@ -312,6 +312,7 @@ namespace EvteDex.WorkRequest.ViewModels.Rounds
             }
             else
             {
+                UpdateNotes(Notes);
                 _roundHistoryDisplay = _roundHistoryDetails[idx];
                 _roundHistoryDisplayIndex = idx;
                 RaisePropertyChanged(() => RoundHistoryDisplay);
@@ -796,14 +797,14 @@ namespace EvteDex.WorkRequest.ViewModels.Rounds
                     await SetScanStatus("S");
                     ShowRoundInspection();
                 }
-                else if (MoveToPoint(result.Text))
+                else if (MoveToPoint(result.Text.TrimEnd('\r', '\n')))
                 {
                     await SetScanStatus("S");
                     ShowRoundInspection();
                 }
                 else
                 {
-                    await HandleOffRoundScan(result.Text);
+                    await HandleOffRoundScan(result.Text.TrimEnd('\r', '\n'));
                 }
             }
 
