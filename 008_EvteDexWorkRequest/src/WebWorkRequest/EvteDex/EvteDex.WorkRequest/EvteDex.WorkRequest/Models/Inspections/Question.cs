@@ -441,6 +441,7 @@ namespace EvteDex.WorkRequest.Models.Inspections
                         }
                         AnswerText = "N/A";
                         SignatureImage = null;
+                        Photo = null;
                         _answer.ihd_m_image = null;
                     }
                     else
