@@ -139,7 +139,7 @@ namespace EvteDex.WorkRequest.ViewModels.Work
             ObservableCollection<WorkOrderSummary> allDataList = new ObservableCollection<WorkOrderSummary>();
             _segmentedFilteredWorkOrderList = new List<SegmentedList<WorkOrderSummary>>();
                 allDataList = workOrderList;
-                var groupDataList = allDataList.GroupBy(item => item.wom_d_date_due, item => item).OrderBy(newGroup1 => string.IsNullOrEmpty(newGroup1.Key) ? (DateTime?)null : (DateTime?)newGroup1.Key.ToDateTime());
+                var groupDataList = allDataList.GroupBy(item => string.IsNullOrEmpty(item.wom_d_date_due) ? null : item.wom_d_date_due, item => item).OrderBy(newGroup1 => string.IsNullOrEmpty(newGroup1.Key) ? (DateTime?)null : (DateTime?)newGroup1.Key.ToDateTime());
                 foreach (var oneWeekWO in groupDataList.Where(x => x.Key != string.Empty))
                 {
                     int oneGroupCnt = oneWeekWO.Count();
