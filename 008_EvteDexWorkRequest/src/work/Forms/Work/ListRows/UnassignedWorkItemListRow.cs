@@ -60,7 +60,7 @@ namespace EvteDex.WorkRequest.Forms.Work.ListRows
             this._details.Height = 30;
             this._details.Top = 36;
             this._details.Font = StyleManager.AppFonts.Header;
-            this._details.BindingProperty = "TimeWorkedDisplay";
+            this._details.BindingProperty = "wom_c_details";
             this.AddChild(this._details);
 
             this._timeSpent = this.ControlFactory.CreateQuaralinLabelValue();
@@ -112,6 +112,8 @@ namespace EvteDex.WorkRequest.Forms.Work.ListRows
 				else
 				{
 					this._rowHeight = 80;
+					this._timeSpent.Top = 56;
+					this._details.IsVisible = true;
 				}
 
 				this._woType.ImageName = _workOrderModel.WorkTypeIcon;
