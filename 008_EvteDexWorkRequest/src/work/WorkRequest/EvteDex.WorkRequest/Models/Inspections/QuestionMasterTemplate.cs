@@ -92,11 +92,11 @@ select count(*)
                     detail.iqm_c_Help = iqm.iqm_c_Help; 
                     detail.iqm_b_allow_na = iqm.iqm_b_allow_na;
                     await detail.Save(cn);
-                    var qst = new Question();
+                    var qst = await Question.Create(txid, ihm_u_row_id, detail, cn);
 
                     await InspectionQuestionOption.SaveFromTemplate(cn, txid, iqm.iqm_u_row_id, detail.ind_u_row_id);
 
-                    Questions.Add(qst);
+                    Add(qst);
                 }
 
                 ret = iqmList.Count;
@@ -151,7 +151,7 @@ select count(*)
                 SectionNumber = SectionNumber,
                 _section = _section,
                 Inspection = Inspection,
-                _questions = _questions
+                _questions = questions
             };
         }
 
