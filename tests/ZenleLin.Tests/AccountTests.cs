@@ -428,6 +428,18 @@ namespace ZenleLin.Tests
             assets.ScanCommand.Execute();
             await Until(() => pickedAsset != null);
             Assert.Equal(fan.asm_u_row_id, pickedAsset.asm_u_row_id);
+
+            // what is typed before the list has loaded searches it once it has
+            var earlyLocations = Load<LocationSelectionViewModel>();
+            earlyLocations.SearchBarTextChanged("boiler");
+            earlyLocations.DidAppear();
+            await Until(() => earlyLocations.FilteredLocations != null);
+            Assert.Equal(new[] { "Boiler Room" }, earlyLocations.FilteredLocations.Select(l => l.lom_c_description));
+            var earlyAssets = Load<AssetPickerViewModel>();
+            earlyAssets.SearchBarTextChanged("pump");
+            earlyAssets.DidAppear();
+            await Until(() => earlyAssets.FilteredAssets != null);
+            Assert.Equal(new[] { "PMP-03" }, earlyAssets.FilteredAssets.Select(a => a.asm_c_asset_id));
         }
 
         #endregion

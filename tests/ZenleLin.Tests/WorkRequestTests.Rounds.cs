@@ -89,6 +89,12 @@ namespace ZenleLin.Tests
             _popups.Answers["ShowScanner"] = (m, a) => new BarcodeResult { Text = "BLR-01" };
             detail.ScanNowCommand.Execute();
             await Until(() => detail.ScannedCount == "1");
+
+            // a note written at the point is kept when the round moves on to the next one
+            var scanned = detail.RoundHistoryDisplay;
+            detail.Notes = "Gauge glass cracked";
+            detail.MoveToPoint(1);
+            Assert.Equal("CMP-01", detail.RoundHistoryDisplay.asm_c_asset_id);
             detail.DoneCommand.Execute();
             await Until(() => RepositoryTests.Outbox.Calls.Any(c => c.Value.Length == 3 && c.Value[1] as string == "refreshActivitySeconds"));
             var left = (RoundHistoryMaster)RepositoryTests.Outbox.Calls.Last(c => c.Key == "AddForUpdate" && c.Value[1] is RoundHistoryMaster).Value[1];
@@ -97,6 +103,7 @@ namespace ZenleLin.Tests
             pending.DidAppear();
             await Until(() => pending.RoundHistoryMasterSummaries.Any(r => r.nPointsScanned == 1));
             Assert.DoesNotContain(_dataErrors.Calls, c => c.Key == "AddDataErrorAsync");
+            Assert.Equal("Gauge glass cracked", (await Repo.Rounds.GetRoundHistoryDetailAsync(scanned.rhd_u_row_id)).rhd_c_notes);
         }
 
         #endregion

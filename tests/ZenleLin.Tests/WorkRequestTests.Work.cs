@@ -122,6 +122,7 @@ namespace ZenleLin.Tests
             Assert.Contains("[LOTO-MECH]", loto.SafetyGroups);
 
             loto.YesCommand.Execute();
+            loto.YesCommand.Execute(); // tapped twice: the lock-out is confirmed once
             await Until(() => LastRequest.ViewModelType == typeof(WorkOrderPerformViewModel));
             Assert.Equal("LO", Assert.Single(await Repo.Work.GetActivitiesForWOAsync(workOrder.wom_u_row_id)).woa_c_activity_type);
         }
