@@ -47,7 +47,7 @@ namespace ZenleLin.Core.ViewModels
             }
         }
 
-        private void FitlerLocation(string locationName) {
+        private void FilterLocations(string locationName) {
             if (_locations == null) {
                 return;
             }
@@ -66,7 +66,7 @@ namespace ZenleLin.Core.ViewModels
             base.SearchBarTextChanged(searchText);
             if (_filterText != searchText) {
                 _filterText = searchText;
-                FitlerLocation(_filterText);
+                FilterLocations(_filterText);
             }
         }
         #endregion
@@ -88,7 +88,7 @@ namespace ZenleLin.Core.ViewModels
             }
             else
             {
-                FitlerLocation(_filterText);
+                FilterLocations(_filterText);
                 RaisePropertyChanged(() => AllLocations);
                 RaisePropertyChanged(() => FilteredLocations);
                 Redraw();

@@ -44,7 +44,7 @@ namespace ZenleLin.Core.ViewModels
                 Close(this);
             }
         }
-        private void FitlerLocation(string assetName)
+        private void FilterAssets(string assetName)
         {
            
             if (string.IsNullOrEmpty(assetName))
@@ -64,7 +64,7 @@ namespace ZenleLin.Core.ViewModels
             if (_filterText != searchText)
             {
                 _filterText = searchText;
-                FitlerLocation(_filterText);
+                FilterAssets(_filterText);
             }
         }
         public async override void DidAppear()
@@ -81,7 +81,7 @@ namespace ZenleLin.Core.ViewModels
             }
             else
             {
-                FitlerLocation(_filterText);
+                FilterAssets(_filterText);
                 RaisePropertyChanged(() => AllAssets);
                 RaisePropertyChanged(() => FilteredAssets);
 

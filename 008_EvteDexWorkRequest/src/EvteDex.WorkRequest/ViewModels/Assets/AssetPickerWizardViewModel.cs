@@ -92,9 +92,9 @@ namespace EvteDex.WorkRequest.ViewModels.Assets
             }
         }
 
-        /// <summary>The fitler location.</summary>
+        /// <summary>The filter assets.</summary>
         /// <param name="assetName">The asset name.</param>
-        private void FitlerLocation(string assetName)
+        private void FilterAssets(string assetName)
         {
             if (string.IsNullOrEmpty(assetName))
             {
@@ -126,7 +126,7 @@ namespace EvteDex.WorkRequest.ViewModels.Assets
             if (_filterText != searchText)
             {
                 _filterText = searchText;
-                FitlerLocation(_filterText);
+                FilterAssets(_filterText);
             }
         }
 
@@ -144,7 +144,7 @@ namespace EvteDex.WorkRequest.ViewModels.Assets
             }
             else
             {
-                FitlerLocation(_filterText);
+                FilterAssets(_filterText);
 
                 RaisePropertyChanged(() => AllAssets);
                 RaisePropertyChanged(() => FilteredAssets);
