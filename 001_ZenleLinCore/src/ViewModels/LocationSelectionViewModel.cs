@@ -47,7 +47,10 @@ namespace ZenleLin.Core.ViewModels
             }
         }
 
-        private void FitlerLocation(string locationName) {
+        private void FilterLocations(string locationName) {
+            if (_locations == null) {
+                return;
+            }
             if (string.IsNullOrEmpty(locationName)) {
                 _filteredLocations = _locations;
             } else {
@@ -63,7 +66,7 @@ namespace ZenleLin.Core.ViewModels
             base.SearchBarTextChanged(searchText);
             if (_filterText != searchText) {
                 _filterText = searchText;
-                FitlerLocation(_filterText);
+                FilterLocations(_filterText);
             }
         }
         #endregion
@@ -85,7 +88,7 @@ namespace ZenleLin.Core.ViewModels
             }
             else
             {
-                _filteredLocations = _locations;
+                FilterLocations(_filterText);
                 RaisePropertyChanged(() => AllLocations);
                 RaisePropertyChanged(() => FilteredLocations);
                 Redraw();

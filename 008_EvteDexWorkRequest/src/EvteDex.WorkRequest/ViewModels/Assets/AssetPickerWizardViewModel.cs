@@ -92,9 +92,9 @@ namespace EvteDex.WorkRequest.ViewModels.Assets
             }
         }
 
-        /// <summary>The fitler location.</summary>
+        /// <summary>The filter assets.</summary>
         /// <param name="assetName">The asset name.</param>
-        private void FitlerLocation(string assetName)
+        private void FilterAssets(string assetName)
         {
             if (string.IsNullOrEmpty(assetName))
             {
@@ -104,7 +104,7 @@ namespace EvteDex.WorkRequest.ViewModels.Assets
             {
                 var lowerName = assetName.ToLower();
                 this._filteredAssets =
-                    this._allAssets.Where(asset => (asset.asm_c_description != null && asset.asm_c_description.ToLower().Contains(lowerName))
+                    this._allAssets?.Where(asset => (asset.asm_c_description != null && asset.asm_c_description.ToLower().Contains(lowerName))
                         || (asset.asm_c_asset_id != null && asset.asm_c_asset_id.ToLower().Contains(lowerName))).ToObservableCollection();
             }
 
@@ -126,7 +126,7 @@ namespace EvteDex.WorkRequest.ViewModels.Assets
             if (_filterText != searchText)
             {
                 _filterText = searchText;
-                FitlerLocation(_filterText);
+                FilterAssets(_filterText);
             }
         }
 
@@ -144,7 +144,7 @@ namespace EvteDex.WorkRequest.ViewModels.Assets
             }
             else
             {
-                _filteredAssets = _allAssets;
+                FilterAssets(_filterText);
 
                 RaisePropertyChanged(() => AllAssets);
                 RaisePropertyChanged(() => FilteredAssets);

@@ -44,7 +44,7 @@ namespace ZenleLin.Core.ViewModels
                 Close(this);
             }
         }
-        private void FitlerLocation(string assetName)
+        private void FilterAssets(string assetName)
         {
            
             if (string.IsNullOrEmpty(assetName))
@@ -54,7 +54,7 @@ namespace ZenleLin.Core.ViewModels
             else
             {
                 _filteredAssets =
-                   _allAssets.Where(asset => (asset.asm_c_description != null && asset.asm_c_description.ToLower().Contains(assetName.ToLower()))||(asset.asm_c_asset_id!=null && asset.asm_c_asset_id.ToLower().Contains(assetName.ToLower()))).ToObservableCollection();
+                   _allAssets?.Where(asset => (asset.asm_c_description != null && asset.asm_c_description.ToLower().Contains(assetName.ToLower()))||(asset.asm_c_asset_id!=null && asset.asm_c_asset_id.ToLower().Contains(assetName.ToLower()))).ToObservableCollection();
             }
             RaisePropertyChanged(() => FilteredAssets);
         }
@@ -64,7 +64,7 @@ namespace ZenleLin.Core.ViewModels
             if (_filterText != searchText)
             {
                 _filterText = searchText;
-                FitlerLocation(_filterText);
+                FilterAssets(_filterText);
             }
         }
         public async override void DidAppear()
@@ -81,7 +81,7 @@ namespace ZenleLin.Core.ViewModels
             }
             else
             {
-                _filteredAssets = _allAssets;
+                FilterAssets(_filterText);
                 RaisePropertyChanged(() => AllAssets);
                 RaisePropertyChanged(() => FilteredAssets);
 
@@ -109,7 +109,7 @@ namespace ZenleLin.Core.ViewModels
                 string barcode = parts.Length > 1 ? parts[1] : parts[0];
                 if (!string.IsNullOrEmpty(barcode))
                 {
-                    var ast =  _allAssets.Where(car => car.asm_c_asset_id.ToLower() == barcode.ToLower()).FirstOrDefault();
+                    var ast =  _allAssets.Where(car => car.asm_c_asset_id != null && car.asm_c_asset_id.ToLower() == barcode.ToLower()).FirstOrDefault();
                     if (ast == null)
                     {
                         await Popups.ShowPopupAsync(string.Format("{0} - {1} {2}", LanguageResources.Common_Asset, barcode, LanguageResources.BarCodeNoMatch));
