@@ -464,6 +464,16 @@ namespace ZenleLin.Tests
             Assert.Equal(AppContext.Current.DeviceId.ToString(), about.DeviceId);
             var activationGuid = AppContext.Current.ActivationGuid;
 
+            // a device the server no longer knows is refused and keeps its outbox
+            Action<string> activationStatus = status => { lock (_server.Store.SyncRoot) { _server.Store.Table("HandHeldMaster").Single(d => d.Is("hhm_u_activationid", activationGuid))["hhm_c_activation_status"] = status; } };
+            activationStatus("D");
+            about.DeactivateCommand.Execute();
+            await Shown("ShowPopup");
+            await Until(() => !about.IsBusy);
+            Assert.Equal("This device is not activated.", LastPopup);
+            Assert.Equal(1, await Db.Connection.ExecuteScalarAsync<int>("select count(*) from Outbox"));
+            activationStatus("A");
+
             about.DeactivateCommand.Execute();
             await Shown("ShowViewModel");
 

@@ -213,13 +213,13 @@ namespace ZenleLin.Core.ViewModels
                         if (response.bAuthorized == "True")
                         {
                             this.ShowViewModel<ActivationViewModel>();
+                            await Database.Db.Connection.ExecuteAsync("delete from Outbox");
+                            await Database.Db.Connection.ExecuteAsync("delete from AuditTrail");
                         }
                         else
                         {
                             this.Popups.ShowPopup("Error", response.sMessage);
                         }
-                        await Database.Db.Connection.ExecuteAsync("delete from Outbox");
-                        await Database.Db.Connection.ExecuteAsync("delete from AuditTrail");
                     });
             }
         }
