@@ -11,7 +11,7 @@ namespace ZenleLin.Core.DeviceServices
 
         Int32 GetInt(String column, Int32 defaultValue = 0);
 
-        Int32 GetGuid(String column, Guid defaultValue = new Guid());
+        Guid GetGuid(String column, Guid defaultValue = new Guid());
 
         Int32 RowCount { get; }
     }
