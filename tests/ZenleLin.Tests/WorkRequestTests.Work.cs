@@ -176,6 +176,15 @@ namespace ZenleLin.Tests
             var trail = Assert.Single(await Repo.System.GetAuditTrailAsync());
             Assert.Equal(new[] { "WorkOrder", "Tighten belts", "Left in Process" }, new[] { trail.aud_c_type, trail.aud_c_description, trail.aud_c_type_state });
             Assert.Contains("End Session In Process", (await Repo.System.GetAuditTrailDetailAsync(trail.aud_i_row_id)).Select(d => d.atd_c_notes));
+
+            // a save that fails says so before the screen closes
+            var again = Load<WorkOrderPerformViewModel>(LastRequest);
+            again.WillAppear();
+            await Until(() => again.Inspections != null);
+            await Db.Connection.ExecuteAsync("drop table WorkOrderActivity");
+            again.DoneCommand.Execute();
+            await Until(() => _dispatcher.Calls.Count(c => c.Key == "ChangePresentation") == 2);
+            Assert.Equal("Error closing work.", _popups.Call("ShowPopupAsync")[0]);
         }
 
         [Fact]

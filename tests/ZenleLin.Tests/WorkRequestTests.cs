@@ -38,6 +38,8 @@ namespace ZenleLin.Tests
             Fake timers;
             _appInfo = (Fake)(object)Mvx.Resolve<IAppInfo>();
             _appInfo.Answers["GetAppKey"] = (m, a) => "WR";
+            _appInfo.Answers["GetVersion"] = (m, a) => new Version(3, 0, 9);
+            Mvx.RegisterSingleton<IDeviceInfo>(Fake.Of<IDeviceInfo>(out _));
             Mvx.RegisterSingleton<IPopupDialog>(Fake.Of<IPopupDialog>(out _popups));
             Mvx.RegisterSingleton<IMvxViewDispatcher>(Fake.Of<IMvxViewDispatcher>(out _dispatcher));
             Mvx.RegisterSingleton<ISystemDataServices>(Fake.Of<ISystemDataServices>(out _dataErrors));

@@ -244,6 +244,7 @@ namespace EvteDex.WorkRequest.ViewModels.Work
             catch (Exception ex)
             {
                 AddException(ex);
+                await Popups.ShowPopupAsync("Error closing work.", ex.Message);
             }
 
             this.Close(this);
