@@ -14,6 +14,7 @@ using ZenleLin.Core.Models;
 using ZenleLin.Models.Assets;
 using ZenleLin.Models.Common;
 using ZenleLin.Models.Inspections;
+using ZenleLin.Models.Inventory;
 using ZenleLin.Models.Rounds;
 using ZenleLin.Models.Sync;
 using ZenleLin.Models.Work;
@@ -174,6 +175,21 @@ namespace ZenleLin.Tests
             Assert.Equal("Roof", (await Repo.Location.GetLocationAsync(roof.lom_u_row_id)).lom_c_description);
             Assert.Equal(roof.lom_u_row_id, (await Repo.Location.GetLocationStringAsync("R-1")).lom_u_row_id);
             Assert.Null(await Repo.Location.GetLocationStringAsync("X-9"));
+        }
+
+        [Fact]
+        public async Task InventoryItemsAreListedAllOrByTheirDescription()
+        {
+            await Db.Connection.CreateTablesAsync(typeof(InventorySerialMaster), typeof(InventoryItemMaster));
+            var available = new CodeTableMaster { ctm_u_row_id = Guid.NewGuid(), ctm_c_description = "Available" };
+            var drive = new InventoryItemMaster { iim_u_row_id = Guid.NewGuid(), iim_c_description = "Variable Frequency Drive", iim_c_fcstname = "Drive" };
+            var motor = new InventoryItemMaster { iim_u_row_id = Guid.NewGuid(), iim_c_description = "Electric Motor", iim_c_fcstname = "Motor" };
+            await Insert(available, drive, motor,
+                new InventorySerialMaster { ism_u_row_id = Guid.NewGuid(), ism_u_iim_u_row_id = drive.iim_u_row_id, ism_u_ctm_u_row_id_ism_status = available.ctm_u_row_id },
+                new InventorySerialMaster { ism_u_row_id = Guid.NewGuid(), ism_u_iim_u_row_id = motor.iim_u_row_id, ism_u_ctm_u_row_id_ism_status = available.ctm_u_row_id });
+
+            Assert.Equal(new[] { "Drive", "Motor" }, (await Repo.Inventory.GetAllInventoryItems(null)).Select(i => i.DeviceType).OrderBy(t => t));
+            Assert.Equal(new[] { "Motor" }, (await Repo.Inventory.GetAllInventoryItems("motor")).Select(i => i.DeviceType));
         }
 
         [Fact]

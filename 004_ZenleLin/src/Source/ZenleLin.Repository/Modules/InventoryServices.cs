@@ -505,7 +505,12 @@ namespace ZenleLin.Repository.Modules
             "   join InventoryItemMaster on ism_u_iim_u_row_id = iim_u_row_id\n" +
             "   join CodeTableMaster on ctm_u_row_id = ism_u_ctm_u_row_id_ism_status collate nocase ";
 
-            items = (await Db.Connection.QueryAsync<InventoryTypeSummary>(statement, filterString)).ToObservableCollection();
+            if (!string.IsNullOrEmpty(filterString))
+            {
+                statement += " where iim_c_description like ? ";
+            }
+
+            items = (await Db.Connection.QueryAsync<InventoryTypeSummary>(statement, string.Format("%{0}%", filterString))).ToObservableCollection();
 
             return items;
         }
