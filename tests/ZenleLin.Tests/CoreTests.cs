@@ -305,6 +305,15 @@ namespace ZenleLin.Tests
             Assert.Equal(new[] { LanguageResources.Login_PasswordMissing }, errors.Select(e => e.ErrorMessage));
         }
 
+        [Fact]
+        public void AnAsyncSemaphoreKeepsAReleaseGivenBeforeTheWait()
+        {
+            var semaphore = new ZenleLin.Core.Utils.AsyncSemaphore();
+            semaphore.Release();
+            Assert.True(semaphore.WaitAsync().IsCompleted);
+            Assert.False(semaphore.WaitAsync().IsCompleted);
+        }
+
         #endregion
     }
 }

@@ -6,6 +6,7 @@ namespace ZenleLin.Core.Utils
     public class AsyncSemaphore
     {
         private readonly Queue<TaskCompletionSource<bool>> _queueWaiters = new Queue<TaskCompletionSource<bool>>();
+        private int _releaseCount;
 
         public AsyncSemaphore()
         {
@@ -53,6 +54,11 @@ namespace ZenleLin.Core.Utils
         {
             lock (_queueWaiters)
             {
+                if (_releaseCount > 0)
+                {
+                    _releaseCount--;
+                    return Task.FromResult(true);
+                }
                 var waiter = new TaskCompletionSource<bool>();
                 _queueWaiters.Enqueue(waiter);
                 if (ms > 0)
@@ -72,6 +78,10 @@ namespace ZenleLin.Core.Utils
                 if (_queueWaiters.Count > 0)
                 {
                     toRelease = _queueWaiters.Dequeue();
+                }
+                else
+                {
+                    _releaseCount++;
                 }
             }
 
