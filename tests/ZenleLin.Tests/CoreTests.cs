@@ -271,6 +271,12 @@ namespace ZenleLin.Tests
             Assert.True(sites.GetBoolNavParam(SiteSelectionViewModel.SITE_SWITCHER).Value);
             Assert.False(sites.IsBackButtonVisible);
 
+            // asked to show its back button, it keeps the screens behind it
+            new HomeViewModel().ShowViewModel<SiteSelectionViewModel>(QuaralinViewModel.BoolLaunchArg.Create(SiteSelectionViewModel.SHOW_BACK_BUTTON, true));
+            var backable = Load<SiteSelectionViewModel>(LastRequest);
+            Assert.True(backable.IsBackButtonVisible);
+            Assert.False(backable.ClearBackStack);
+
             // Print queue -> print item with the queue entry (a parameter object)
             var entry = new PrintQueue { prq_u_row_id = Guid.NewGuid(), prq_c_description = "Work order 12", prq_c_document_url = "http://127.0.0.1/doc.pdf" };
             Load<PrintQueueViewModel>().ShowPrintQueueItemCommand.Execute(entry);

@@ -79,11 +79,11 @@ namespace ZenleLin.Core.ViewModels
 				/// Means that someone wants a site back!
 				IsBackButtonVisible = true;
 			}
-			if (!IsBackButtonVisible) {
-				ClearBackStack = true;
-			}
 			if (GetBoolNavParam (SHOW_BACK_BUTTON, false).Value) {
 				IsBackButtonVisible = true;
+			}
+			if (!IsBackButtonVisible) {
+				ClearBackStack = true;
 			}
 		}
 		#endregion
